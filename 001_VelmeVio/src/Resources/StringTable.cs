@@ -9,7 +9,7 @@ namespace Resources;
 /// instance fields are arranged.
 /// </summary>
 [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
-internal class StringTable
+internal partial class StringTable
 {
 		/// <summary>
 		/// Shared pool that every entry is cut from. Each entry is a byte range, not a character

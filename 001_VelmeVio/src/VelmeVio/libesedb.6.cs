@@ -268,11 +268,11 @@ namespace VelmeVio
 		public List<MailBoxMessageHeader> getFolderHeaderList(MailboxFolder currentSelectedFolder,Mailbox currentSelectedMailbox)
 		{
 			List<MailBoxMessageHeader> message_header_list = new List<MailBoxMessageHeader>();
-			if (exchange_database_version == StringTable.GetString499() || exchange_database_version == StringTable.GetString500())
+			if (exchange_database_version == StringTable.GetText499() || exchange_database_version == StringTable.GetText500())
 			{
 				message_header_list = this.LoadMessageHeader20032007(currentSelectedFolder);
 			}
-			else if (exchange_database_version == StringTable.GetString502())
+			else if (exchange_database_version == StringTable.GetText502())
 			{
 				message_header_list = this.LoadMessageHeader2010(currentSelectedFolder,currentSelectedMailbox);
 			}
@@ -307,7 +307,7 @@ namespace VelmeVio
 					{
 						// Each value is formatted to text here, so every field the callers read is
 						// a string whatever its column type.
-						ret=string.Format(StringTable.GetString488(), item[key]);
+						ret=string.Format(StringTable.GetText488(), item[key]);
 						found = true;
 						break;
 					}
@@ -316,10 +316,10 @@ namespace VelmeVio
 
 			}
 
-			ret = ret.Replace(StringTable.GetString489(), StringTable.GetString1());
+			ret = ret.Replace(StringTable.GetText489(), StringTable.GetString1());
 			// A formatted value equal to GetString490 is mapped to empty, so callers can test for
 			// a missing value with IsNullOrEmpty alone.
-			if(ret == StringTable.GetString490())
+			if(ret == StringTable.GetText490())
             {
 				ret = StringTable.GetString1();
 				
@@ -728,7 +728,7 @@ namespace VelmeVio
 					{
 						try
 						{
-							message = message.Replace(StringTable.GetString486(), StringTable.GetString1()).Replace(StringTable.GetString487(), StringTable.GetString1());
+							message = message.Replace(StringTable.GetText486(), StringTable.GetString1()).Replace(StringTable.GetText487(), StringTable.GetString1());
 							var item = new ListViewItem(message);
 							if (logview.Items.Count % 2 == 0)
 							{
@@ -756,7 +756,7 @@ namespace VelmeVio
 				}
 				else if (callback != null)
 				{
-					message = message.Replace(StringTable.GetString486(), StringTable.GetString1()).Replace(StringTable.GetString487(), StringTable.GetString1());
+					message = message.Replace(StringTable.GetText486(), StringTable.GetString1()).Replace(StringTable.GetText487(), StringTable.GetString1());
 					callback.SetText(message);
 				}
 
@@ -789,7 +789,7 @@ namespace VelmeVio
 					{
 						try
 						{
-							message = message.Replace(StringTable.GetString486(), StringTable.GetString1()).Replace(StringTable.GetString487(), StringTable.GetString1());
+							message = message.Replace(StringTable.GetText486(), StringTable.GetString1()).Replace(StringTable.GetText487(), StringTable.GetString1());
 							var item = new ListViewItem(message);
 							if (logview.Items.Count % 2 == 0)
 							{
@@ -819,7 +819,7 @@ namespace VelmeVio
 
 					if (callback != null)
 					{
-						message = message.Replace(StringTable.GetString486(), StringTable.GetString1()).Replace(StringTable.GetString487(), StringTable.GetString1());
+						message = message.Replace(StringTable.GetText486(), StringTable.GetString1()).Replace(StringTable.GetText487(), StringTable.GetString1());
 						callback.SetText(message);
 						callback.StepTo(currentrecord);
 					}
@@ -833,7 +833,7 @@ namespace VelmeVio
 						}
 						else
 						{
-							message = message.Replace(StringTable.GetString486(), StringTable.GetString1()).Replace(StringTable.GetString487(), StringTable.GetString1());
+							message = message.Replace(StringTable.GetText486(), StringTable.GetString1()).Replace(StringTable.GetText487(), StringTable.GetString1());
 							loadingStatus.Text = message;
 							loadingStatus.Update();
 							loadingStatus.Refresh();
@@ -1102,7 +1102,7 @@ namespace VelmeVio
 			{
 				image_index = 8;
 			}
-			else if (folder_name.ToLower().Contains(StringTable.GetString735()))
+			else if (folder_name.ToLower().Contains(StringTable.GetText735()))
 			{
 				image_index = 2;
 			}
@@ -1158,7 +1158,7 @@ namespace VelmeVio
 									// a node key and as a path part.
 									folder_name = folder_name.Replace(StringTable.GetString1227(), StringTable.GetString1());
 									folder_name = folder_name.Replace(StringTable.GetString225(), StringTable.GetString1());
-									folder_name = folder_name.Replace(StringTable.GetString381(), StringTable.GetString1());
+									folder_name = folder_name.Replace(StringTable.GetText381(), StringTable.GetString1());
 									folder_name = folder_name.Replace(StringTable.GetString364(), StringTable.GetString1());
 									folder_name = folder_name.Replace(StringTable.GetString60(), StringTable.GetString1());
 									folder_name = folder_name.Replace(StringTable.GetString59(), StringTable.GetString1());
