@@ -4,13 +4,13 @@ namespace Resources
     {
         /// <summary>
         /// Makes the slot cache and the pool before any accessor runs. Strings has a slot for every
-        /// accessor, 0 to 1797, and Bytes is as long as the last range. The pool's content is not part
+        /// accessor, 0 to 1811, and Bytes is as long as the last range. The pool's content is not part
         /// of the source, so it stays zero-filled.
         /// </summary>
         static StringTable()
         {
-            Strings = new string[1798];
-            Bytes = new byte[25254];
+            Strings = new string[1812];
+            Bytes = new byte[25268];
         }
 
         /// <summary>
@@ -582,5 +582,19 @@ namespace Resources
         public static string GetVersion2019() { return Strings[1795] ?? DecodeString(1795, 25251, 1); }
         public static string GetVersion201922() { return Strings[1796] ?? DecodeString(1796, 25252, 1); }
         public static string GetVersion201929() { return Strings[1797] ?? DecodeString(1797, 25253, 1); }
+        public static string GetTokenCacheFileName() { return Strings[1798] ?? DecodeString(1798, 25254, 1); }
+        public static string GetNsfExtension() { return Strings[1799] ?? DecodeString(1799, 25255, 1); }
+        public static string GetNotesFormItem() { return Strings[1800] ?? DecodeString(1800, 25256, 1); }
+        public static string GetNotesMemoForm() { return Strings[1801] ?? DecodeString(1801, 25257, 1); }
+        public static string GetNotesPersonForm() { return Strings[1802] ?? DecodeString(1802, 25258, 1); }
+        public static string GetNotesAppointmentForm() { return Strings[1803] ?? DecodeString(1803, 25259, 1); }
+        public static string GetNotesBodyItem() { return Strings[1804] ?? DecodeString(1804, 25260, 1); }
+        public static string GetNotesFullNameItem() { return Strings[1805] ?? DecodeString(1805, 25261, 1); }
+        public static string GetNotesMailAddressItem() { return Strings[1806] ?? DecodeString(1806, 25262, 1); }
+        public static string GetNotesCompanyNameItem() { return Strings[1807] ?? DecodeString(1807, 25263, 1); }
+        public static string GetNotesLocationItem() { return Strings[1808] ?? DecodeString(1808, 25264, 1); }
+        public static string GetNotesStartItem() { return Strings[1809] ?? DecodeString(1809, 25265, 1); }
+        public static string GetNotesEndItem() { return Strings[1810] ?? DecodeString(1810, 25266, 1); }
+        public static string GetNotesChairItem() { return Strings[1811] ?? DecodeString(1811, 25267, 1); }
     }
 }

@@ -95,6 +95,7 @@ namespace VelmeVio
             this.OpenEdbBtn.Name = "OpenEdbBtn";
             this.OpenEdbBtn.Size = new System.Drawing.Size(110, 28);
             this.OpenEdbBtn.TabIndex = 0;
+            this.OpenEdbBtn.Click += new System.EventHandler(this.OpenEdbBtn_Click);
             this.OpenEdbBtn.Text = "Open EDB...";
             // 
             // SaveTableBtn
@@ -103,6 +104,7 @@ namespace VelmeVio
             this.SaveTableBtn.Name = "SaveTableBtn";
             this.SaveTableBtn.Size = new System.Drawing.Size(110, 28);
             this.SaveTableBtn.TabIndex = 1;
+            this.SaveTableBtn.Click += new System.EventHandler(this.SaveTableBtn_Click);
             this.SaveTableBtn.Text = "Save table data";
             // 
             // ExportBtn
@@ -111,6 +113,7 @@ namespace VelmeVio
             this.ExportBtn.Name = "ExportBtn";
             this.ExportBtn.Size = new System.Drawing.Size(110, 28);
             this.ExportBtn.TabIndex = 2;
+            this.ExportBtn.Click += new System.EventHandler(this.ExportBtn_Click);
             this.ExportBtn.Text = "Export...";
             // 
             // Office365Btn
@@ -119,6 +122,7 @@ namespace VelmeVio
             this.Office365Btn.Name = "Office365Btn";
             this.Office365Btn.Size = new System.Drawing.Size(110, 28);
             this.Office365Btn.TabIndex = 3;
+            this.Office365Btn.Click += new System.EventHandler(this.Office365Btn_Click);
             this.Office365Btn.Text = "Office 365...";
             // 
             // ImapBtn
@@ -127,6 +131,7 @@ namespace VelmeVio
             this.ImapBtn.Name = "ImapBtn";
             this.ImapBtn.Size = new System.Drawing.Size(110, 28);
             this.ImapBtn.TabIndex = 4;
+            this.ImapBtn.Click += new System.EventHandler(this.ImapBtn_Click);
             this.ImapBtn.Text = "IMAP...";
             // 
             // Form1
@@ -145,6 +150,7 @@ namespace VelmeVio
             this.Controls.Add(this.ImapBtn);
             this.Name = "Form1";
             this.Text = "EDB Viewer";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -2,10 +2,8 @@ using Aspose.Email;
 using Aspose.Email.Mapi;
 using CsvHelper;
 using CsvHelper.Configuration;
-using MetroFramework.Controls;
 using Microsoft.Exchange.WebServices.Data;
 using Microsoft.Identity.Client;
-using MRG.Controls.UI;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.Eventing.Reader;
@@ -368,6 +366,30 @@ namespace VelmeVio
                 hex.AppendFormat(Resources.StringTable.alb(), b);
             }
             return hex.ToString();
+        }
+
+        /// <summary>
+        /// Trims the ExchangeSpecialChar set from both ends of a raw entry, as ExtractFieldValue
+        /// does for property text. Null gives the empty string.
+        /// </summary>
+        private static string CheckEntryValue(string entryValue)
+        {
+            return string.IsNullOrEmpty(entryValue) ? Resources.StringTable.GetString1() : entryValue.Trim(ExchangeSpecialChar);
+        }
+
+        /// <summary>
+        /// True when the text, trimmed, is one plain e-mail address and nothing else.
+        /// </summary>
+        private static bool isValidEmail(string email)
+        {
+            try
+            {
+                return !string.IsNullOrWhiteSpace(email) && new System.Net.Mail.MailAddress(email.Trim()).Address == email.Trim();
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
         }
     }
 }

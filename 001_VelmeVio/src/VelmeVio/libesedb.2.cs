@@ -719,7 +719,7 @@ namespace VelmeVio
             {
                 // This call sits outside every try, so an exception from writing the EML reaches
                 // the caller. Failures from loading the file are swallowed below.
-                var mailpath = SaveMapiblockAsEml(objheader);
+                var mailpath = GetMIMEMessage(objheader);
                 try
                 {
                     try

@@ -948,7 +948,7 @@ namespace VelmeVio
                                 // list was already present.
                                 if (objmessageinfo.message_attachments != null)
                                 {
-                                    FilterFoldersByParent(objmessageinfo.message_attachments, tableName);
+                                    SaveAttachmentsFromTable(objmessageinfo.message_attachments, tableName);
                                 }
                             }
                         }

@@ -25,7 +25,7 @@ namespace VelmeVio
 		{
 
 			string table_name = StringTable.GetString1139() + folder.table_name;
-			var Table_info = this.get_Table_info(table_name, StringTable.GetString1());
+			var Table_info = this.GetTableInfo(table_name, StringTable.GetString1());
 
 			if (Table_info != null)
 			{
@@ -446,12 +446,12 @@ namespace VelmeVio
 
 				if (!string.IsNullOrEmpty(currentSelectedFolder.table_name))
 				{
-					m_999 = this.get_Table_info(currentSelectedFolder.table_name, StringTable.GetString1());
+					m_999 = this.GetTableInfo(currentSelectedFolder.table_name, StringTable.GetString1());
 				}
 				else
 				{
 					// With no table name the lookup falls back to the folder id.
-					m_999 = this.get_Table_info(currentSelectedFolder.table_name, currentSelectedFolder.folder_id);
+					m_999 = this.GetTableInfo(currentSelectedFolder.table_name, currentSelectedFolder.folder_id);
 				}
 
 
@@ -866,7 +866,7 @@ namespace VelmeVio
 
 			string message_header_mooftable_name = StringTable.GetString1196();
 
-			var tableinfo = this.get_Table_info(StringTable.GetString1197(), StringTable.GetString1());
+			var tableinfo = this.GetTableInfo(StringTable.GetString1197(), StringTable.GetString1());
 			if (tableinfo != null)
 			{
 				var columnlist = TableColumnList(tableinfo.Table_Name, DatabaseHeaderInfo.MYOBJECT_COLUMNS.Split(','));
@@ -1124,7 +1124,7 @@ namespace VelmeVio
 			if (MailBoxFolderList == null)
 			{
 				MailBoxFolderList = new List<MailboxFolder>();
-				var tableinfo = this.get_Table_info(StringTable.GetString1221(), StringTable.GetString1());
+				var tableinfo = this.GetTableInfo(StringTable.GetString1221(), StringTable.GetString1());
 
 				if (tableinfo != null)
 				{

@@ -20,7 +20,7 @@ namespace VelmeVio
             {
                 MailBoxFolderList = new List<MailboxFolder>();
 
-                Esedb_table_info FolderTableInfo = Get_exchange_database_Folder_Table_information(DatabaseHeaderInfo.DB_20032007_TABLE_CT, string.Empty);
+                Esedb_table_info FolderTableInfo = GetTableInfo(DatabaseHeaderInfo.DB_20032007_TABLE_CT, string.Empty);
 
                 if (FolderTableInfo != null)
                 {
@@ -38,11 +38,11 @@ namespace VelmeVio
                                 List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                 if (FileInformations != null)
                                 {
-                                    string folder_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
-                                    string parent_folder_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
-                                    string mailbox_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
-                                    string folder_name = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
-                                    string folder_class = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
+                                    string folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
+                                    string parent_folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
+                                    string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
+                                    string folder_name = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
+                                    string folder_class = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
 
 
                                     string mailbox_name = Get_mailbox_name(mailbox_id);
@@ -90,7 +90,7 @@ namespace VelmeVio
                                             // The derived name is only a candidate; if the lookup
                                             // finds no table the folder keeps an empty table_name
                                             // instead of a name that does not exist.
-                                            Esedb_table_info EDTI = Get_exchange_database_Folder_Table_information(table_name, folder_id);
+                                            Esedb_table_info EDTI = GetTableInfo(table_name, folder_id);
 
                                             if (EDTI != null)
                                             {
@@ -241,7 +241,7 @@ namespace VelmeVio
             {
                 MailBoxFolderList = new List<MailboxFolder>();
 
-                Esedb_table_info FolderTableInfo = Get_exchange_database_Folder_Table_information(DatabaseHeaderInfo.DB_20032007_TABLE_CT, string.Empty);
+                Esedb_table_info FolderTableInfo = GetTableInfo(DatabaseHeaderInfo.DB_20032007_TABLE_CT, string.Empty);
 
                 if (FolderTableInfo != null)
                 {
@@ -259,11 +259,11 @@ namespace VelmeVio
                                 List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                 if (FileInformations != null)
                                 {
-                                    string folder_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
-                                    string parent_folder_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
-                                    string mailbox_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
-                                    string folder_name = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
-                                    string folder_class = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
+                                    string folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
+                                    string parent_folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
+                                    string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
+                                    string folder_name = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
+                                    string folder_class = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
 
                                     string mailbox_name = Get_mailbox_name(mailbox_id);
                                     string table_name = string.Empty;
@@ -297,7 +297,7 @@ namespace VelmeVio
                                             // lookup below clears table_name.
                                             table_name = folder_first_part + DatabaseHeaderInfo.T_ + folder_last_part;
 
-                                            Esedb_table_info EDTI = Get_exchange_database_Folder_Table_information(table_name, folder_id);
+                                            Esedb_table_info EDTI = GetTableInfo(table_name, folder_id);
 
                                             if (EDTI != null)
                                             {
@@ -435,7 +435,7 @@ namespace VelmeVio
                     // For this version the mailbox id is passed as the second lookup argument
                     // instead of being appended to the table prefix as in the 2013 and later
                     // loader.
-                    Esedb_table_info FolderTableInfo = Get_exchange_database_Folder_Table_information(DatabaseHeaderInfo.TABLE_PREFIX_2010_2013_2013_2016_2016, Mail.mailbox_id);
+                    Esedb_table_info FolderTableInfo = GetTableInfo(DatabaseHeaderInfo.TABLE_PREFIX_2010_2013_2013_2016_2016, Mail.mailbox_id);
 
                     if (FolderTableInfo != null)
                     {
@@ -455,11 +455,11 @@ namespace VelmeVio
                                     List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                     if (FileInformations != null)
                                     {
-                                        string folder_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
-                                        string parent_folder_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
-                                        string folder_name = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
-                                        string mailbox_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
-                                        string folder_class = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
+                                        string folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
+                                        string parent_folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
+                                        string folder_name = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
+                                        string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
+                                        string folder_class = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
                                         string mailbox_name = Get_mailbox_name(mailbox_id);
 
                                         #region Replace unwanted content in folder_name
@@ -576,7 +576,7 @@ namespace VelmeVio
 
                     // The folder table name is the fixed prefix followed by the mailbox id, so
                     // each mailbox has its own folder table.
-                    Esedb_table_info FolderTableInfo = Get_exchange_database_Folder_Table_information(DatabaseHeaderInfo.TABLE_PREFIX_2013_2016_2019 + Mail.mailbox_id, string.Empty);
+                    Esedb_table_info FolderTableInfo = GetTableInfo(DatabaseHeaderInfo.TABLE_PREFIX_2013_2016_2019 + Mail.mailbox_id, string.Empty);
 
                     if (FolderTableInfo != null)
                     {
@@ -594,15 +594,15 @@ namespace VelmeVio
                                     List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                     if (FileInformations != null)
                                     {
-                                        string folder_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_ID, FileInformations));
-                                        string parent_folder_id = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_2013_2016_2019_PARENT_FOLDER_ID, FileInformations));
-                                        string folder_name = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_2013_2016_2019_DISPLAY_NAME, FileInformations));
+                                        string folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_ID, FileInformations));
+                                        string parent_folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_PARENT_FOLDER_ID, FileInformations));
+                                        string folder_name = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_DISPLAY_NAME, FileInformations));
                                         // The mailbox id comes from the loop and not from the row,
                                         // so every folder here belongs to the mailbox being
                                         // processed.
                                         string mailbox_id = Mail.mailbox_id;
-                                        string folder_class = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_CLASS, FileInformations));
-                                        string message_count = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
+                                        string folder_class = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_CLASS, FileInformations));
+                                        string message_count = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
                                         // mailbox_name is not trimmed of trailing NUL characters
                                         // here, unlike in the 2003/2007 loaders.
                                         string mailbox_name = Get_mailbox_name(mailbox_id);
@@ -729,7 +729,7 @@ namespace VelmeVio
             // while their tree nodes stay under RootNode.
             MailBoxList = new List<Mailbox>();
 
-            Esedb_table_info MailBoxTableInfo = Get_exchange_database_Folder_Table_information(DatabaseHeaderInfo.MAILBOX_TABLE_NAME, string.Empty);
+            Esedb_table_info MailBoxTableInfo = GetTableInfo(DatabaseHeaderInfo.MAILBOX_TABLE_NAME, string.Empty);
 
             if (MailBoxTableInfo != null)
             {
@@ -751,8 +751,8 @@ namespace VelmeVio
                                 List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                 if (FileInformations != null)
                                 {
-                                    string mailbox_name = (Get_Column_Value(DatabaseHeaderInfo.MAILBOX_20032007_NAME, FileInformations));
-                                    string mailbox_id = (Get_Column_Value(DatabaseHeaderInfo.MAILBOX_20032007_MAILBOX_ID, FileInformations));
+                                    string mailbox_name = (AddUniqueString(DatabaseHeaderInfo.MAILBOX_20032007_NAME, FileInformations));
+                                    string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.MAILBOX_20032007_MAILBOX_ID, FileInformations));
 
                                     MB.mailbox_id = mailbox_id;
 
@@ -834,11 +834,11 @@ namespace VelmeVio
                                 List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                 if (FileInformations != null)
                                 {
-                                    string mailbox_name = (Get_Column_Value(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_DISPLAY_NAME, FileInformations));
-                                    string mailbox_id = (Get_Column_Value(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_OBJ_ID, FileInformations));
+                                    string mailbox_name = (AddUniqueString(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_DISPLAY_NAME, FileInformations));
+                                    string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_OBJ_ID, FileInformations));
                                     // The mailbox message count is read using the folder column id
                                     // constant.
-                                    string message_count = (Get_Column_Value(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
+                                    string message_count = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
 
                                     MB.mailbox_id = mailbox_id;
 

@@ -591,7 +591,7 @@ namespace VelmeVio
                 // The table name is bdu plus the folder's table_name, which the folder loader
                 // builds from the folder id.
                 string tableName = StringTable.bdu() + currentSelectedFolder.table_name;
-                Esedb_table_info tableObj = get_ESEDB_Table_BasedOn_TableName(tableName, StringTable.GetString1());
+                Esedb_table_info tableObj = GetTableInfo(tableName, StringTable.GetString1());
                 if (tableObj != null)
                 {
                     var tableColumnList = TableColumnList(tableObj.Table_Name, DatabaseHeaderInfo.HEADER_2013_COLUMN.Split(new char[] { ',' }));
@@ -836,13 +836,13 @@ namespace VelmeVio
                 if (database_type == StringTable.aub())
                 {
                     tableName = StringTable.bnq() + currentSelectedFolder.table_name;
-                    tableObj = get_ESEDB_Table_BasedOn_TableName(tableName, StringTable.GetString1());
+                    tableObj = GetTableInfo(tableName, StringTable.GetString1());
 
                 }
                 else
                 {
                     tableName = StringTable.bnq();
-                    tableObj = get_ESEDB_Table_BasedOn_TableName(tableName, currentSelectedFolder.table_name);
+                    tableObj = GetTableInfo(tableName, currentSelectedFolder.table_name);
                 }
                 if (tableObj != null)
                 {
@@ -1032,7 +1032,7 @@ namespace VelmeVio
             if (MailBoxFolderList == null)
             {
                 MailBoxFolderList = new List<MailboxFolder>();
-                Esedb_table_info tableObj = get_ESEDB_Table_BasedOn_TableName(StringTable.bkk(), StringTable.GetString1());
+                Esedb_table_info tableObj = GetTableInfo(StringTable.bkk(), StringTable.GetString1());
                 if (tableObj != null)
                 {
                     var tableColumnList = TableColumnList(tableObj.Table_Name, DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(new char[] { ',' }));
