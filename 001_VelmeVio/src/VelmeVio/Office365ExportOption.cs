@@ -545,7 +545,7 @@ namespace VelmeVio
                             // The log list is replaced for each mailbox, so entries never carry
                             // over between mailboxes.
                             MessageLog = new List<savingLogProgress>();
-                            this.tempPath = this.tempPath;
+                            _ewsmapicls.tempPath = this.tempPath;
                             // The mapped target mailbox must be set on _ewsmapicls before
                             // _set_root_folder. If the root folder cannot be set, the mailbox gets
                             // the failure status and none of its folders are touched.
