@@ -34,13 +34,21 @@ namespace Aspose.Email.Clients.Imap
     {
         readonly MailKitImap client = new MailKitImap();
 
-        /// <summary>Connects to the server and logs in.</summary>
+        /// <summary>Connects to the server and logs in; on a failure the connection is closed and the error thrown.</summary>
         public ImapClient(string host, int port, string username, string password, SecurityOptions securityOptions)
         {
-            client.Connect(host, port, securityOptions == SecurityOptions.None ? SecureSocketOptions.None
-                : securityOptions == SecurityOptions.SSLExplicit ? SecureSocketOptions.StartTls
-                : securityOptions == SecurityOptions.SSLImplicit ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.Auto);
-            client.Authenticate(username, password);
+            try
+            {
+                client.Connect(host, port, securityOptions == SecurityOptions.None ? SecureSocketOptions.None
+                    : securityOptions == SecurityOptions.SSLExplicit ? SecureSocketOptions.StartTls
+                    : securityOptions == SecurityOptions.SSLImplicit ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.Auto);
+                client.Authenticate(username, password);
+            }
+            catch (Exception)
+            {
+                Dispose();
+                throw;
+            }
         }
 
         /// <summary>The server's hierarchy delimiter, e.g. "/".</summary>

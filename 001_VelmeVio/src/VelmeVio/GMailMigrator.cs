@@ -147,6 +147,9 @@ namespace VelmeVio
 
         private void CancelMissionBtn_Click(object sender, EventArgs e)
         {
+            // A running worker stops at its next check instead of going on with the caller's
+            // client, which is closed with this form.
+            cancel_process = true;
             this.Close();
         }
         private bool IsValidEmail(string email)
