@@ -172,9 +172,10 @@ namespace VelmeVio
 
                 string subbfolderPath;
                 bool reset = true;
-                // If a create fails with an error containing the GetText686 text, prefixInbox is
-                // set and the whole path is rebuilt from the start with the GetText685 prefix.
-                // prefixInbox is a field, so every later folder in this form is prefixed too.
+                // If a create fails with an error containing the GetText686 text while prefixInbox
+                // is not yet set, prefixInbox is set and the whole path is rebuilt once from the
+                // start with the GetText685 prefix. prefixInbox is a field, so every later folder
+                // in this form is prefixed too. Any other error of a segment ends the call with null.
                 do
                 {
                     reset = false;
@@ -211,12 +212,13 @@ namespace VelmeVio
                         }
                         catch (Exception ex)
                         {
-                            if (ex.Message.Contains(StringTable.GetText686()))
+                            if (!prefixInbox && ex.Message.Contains(StringTable.GetText686()))
                             {
                                 prefixInbox = true;
                                 reset = true;
                                 break;
                             }
+                            throw;
                         }
                     }
                 }
@@ -363,6 +365,8 @@ namespace VelmeVio
                     tempMailBoxFolderList = getMailboxFolderList(mailboxitem);
                     if (tempMailBoxFolderList.Count > 0)
                     {
+                        // Set when a folder fails, so the mailbox does not end as done.
+                        bool failed = false;
                         foreach (MailboxFolder folderItem in tempMailBoxFolderList)
                         {
                             mailboxitem.Status = StringTable.GetText687();
@@ -385,13 +389,14 @@ namespace VelmeVio
                                         // Messages are appended to whichever folder the client has
                                         // selected, not to CurrentFolder. This select must
                                         // therefore come before any item of this folder is added.
+                                        // A failure, also for a folder not resolved, fails the folder.
                                         this.imapclientservices.SelectFolder(CurrentFolder.Name);
                                         this.imapclientservices.SubscribeFolder(imapclientservices.CurrentFolder.Name);
 
                                     }
                                     catch (Exception ec)
                                     {
-
+                                        throw;
                                     }
 
                                     if (CurrentFolder != null)
@@ -453,6 +458,8 @@ namespace VelmeVio
 
 
                                             int i = 0;
+                                            // Items appended to the server; i counts every item.
+                                            int saved = 0;
 
                                             foreach (MailBoxMessageHeader messageHeader in msgHeaderList)
                                             {
@@ -546,6 +553,12 @@ namespace VelmeVio
                                                             AddMessageImap(message);
                                                         }
                                                     }
+                                                    // AddMessageImap throws when the item is not
+                                                    // appended, so this counts only stored items.
+                                                    if (message != null)
+                                                    {
+                                                        saved++;
+                                                    }
 
                                                 }
                                                 catch (Exception ex)
@@ -557,9 +570,8 @@ namespace VelmeVio
                                                 }
 
                                                 // i is raised after the try/catch, so items that
-                                                // failed to load or upload still count. The Saved
-                                                // Count column therefore shows items processed, not
-                                                // items stored.
+                                                // failed to load or upload still count towards the
+                                                // progress bar; the Saved Count column shows saved.
                                                 i++;
 
                                                 if (MigrateSaveBtn.InvokeRequired)
@@ -569,7 +581,7 @@ namespace VelmeVio
                                                     {
                                                         try
                                                         {
-                                                            tempLog.saved_message_count = i;
+                                                            tempLog.saved_message_count = saved;
                                                             progressBar1.Value = i;
                                                             if (messageHeader.message_subject != null)
                                                             {
@@ -596,7 +608,7 @@ namespace VelmeVio
                                                 {
                                                     try
                                                     {
-                                                        tempLog.saved_message_count = i;
+                                                        tempLog.saved_message_count = saved;
                                                         progressBar1.Value = i;
                                                         if (messageHeader.message_subject != null)
                                                         {
@@ -637,14 +649,14 @@ namespace VelmeVio
                                 }
                                 catch (Exception ex)
                                 {
-
+                                    failed = true;
                                 }
                             }
 
                         }
 
                         // Set once every folder of this mailbox has been gone through.
-                        mailboxitem.Status = StringTable.GetText693();
+                        mailboxitem.Status = failed ? StringTable.GetText1512() : StringTable.GetText693();
                         if (cancel_process)
                         {
                             break;
@@ -817,16 +829,18 @@ namespace VelmeVio
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
                 }
             }
             catch
             {
+                throw;
             }
         }
         /// <summary>
         /// Writes the message as EML to a randomly named file under tempPath. It then appends that
-        /// file to the client's selected folder and deletes it.
+        /// file to the client's selected folder and deletes it. A failure is thrown to the caller.
         /// </summary>
         private void AddMessageImap(Aspose.Email.Mapi.MapiMessage message)
         {
@@ -843,10 +857,13 @@ namespace VelmeVio
                 }
                 catch (Exception ex)
                 {
+                    File.Delete(tempMessagingpath);
+                    throw;
                 }
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         /// <summary>
