@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Isam.Esent.Interop;
 using Xunit;
 
 namespace VelmeVio.Tests
@@ -72,6 +73,29 @@ namespace VelmeVio.Tests
                     Assert.NotEmpty(form._libesedb.last_error_message);
                 }
             }
+        }
+
+        [Fact]
+        public void AFailedOpenReleasesItsSessionAndInstance()
+        {
+            string broken = Path.GetTempFileName();
+            File.WriteAllText(broken, "not a database");
+            using (Form1 form = new Form1())
+            {
+                Assert.False(form.LoadDatabase(broken));
+                Assert.Throws<EsentErrorException>(() => Api.JetAttachDatabase(form._libesedb.Esedb_session, WriteDatabase(), AttachDatabaseGrbit.ReadOnly));
+                Assert.Throws<EsentErrorException>(() => new Session(form._libesedb.Esedb_instance));
+            }
+        }
+
+        [Fact]
+        public void TheFirstLogWriteCreatesTheLogFolder()
+        {
+            libesedb db = new libesedb { logFilePath = Path.Combine(Path.GetTempPath(), "log" + Guid.NewGuid().ToString("N"), "Log_File.log") };
+            db.LogWrite("Opening");
+            Assert.NotNull(db.logStreamWriter);
+            db.logStreamWriter.Dispose();
+            Assert.Contains("Opening", File.ReadAllText(db.logFilePath));
         }
 
         [Fact]

@@ -45,6 +45,7 @@ namespace VelmeVio
                 if (logStreamWriter == null)
                 {
                     if (File.Exists(logFilePath)) { File.Delete(logFilePath); }
+                    Directory.CreateDirectory(Path.GetDirectoryName(logFilePath));
                     FileStream fsm = new FileStream(logFilePath, FileMode.OpenOrCreate);
                     logStreamWriter = new StreamWriter(fsm);
                     logStreamWriter.WriteLine(DateTime.Now.ToString());

@@ -259,10 +259,17 @@ namespace VelmeVio
                 }
                 catch (Exception ex)
                 {
-                    // Any failure after Init leaves the instance and session created but not
-                    // disposed. Because databaseopen is false here, CloseESEDB will skip disposing
-                    // them.
+                    // CloseESEDB skips the session and instance while databaseopen is false, so
+                    // any that were created before the failure are disposed here.
                     this.databaseopen = false;
+                    if (Esedb_session != null)
+                    {
+                        Esedb_session.Dispose();
+                    }
+                    if (Esedb_instance != null)
+                    {
+                        Esedb_instance.Dispose();
+                    }
                     this.last_error_message = ex.Message;
                     return false;
                 }
