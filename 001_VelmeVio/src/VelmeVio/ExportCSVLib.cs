@@ -991,7 +991,7 @@ namespace VelmeVio
         /// Opens the four output files and their CSV writers and clears the per-type "row written"
         /// flags. It must run before WriteCSVHeader or any Write*Record call, because those use the
         /// writers without checking for null. It returns false if any step throws; in that case
-        /// some writers may already be open while others are still null.
+        /// the writers it had opened are closed again.
         /// </summary>
         public bool CSVOpen(String foldername)
         {
@@ -1051,6 +1051,24 @@ namespace VelmeVio
             }
             catch
             {
+                // The caller skips CSVClose when this returns false, so the writers already
+                // opened are closed here.
+                if (writerMailStream != null)
+                {
+                    writerMailStream.Close();
+                }
+                if (writerContactStream != null)
+                {
+                    writerContactStream.Close();
+                }
+                if (writerCalendarStream != null)
+                {
+                    writerCalendarStream.Close();
+                }
+                if (writerTaskStream != null)
+                {
+                    writerTaskStream.Close();
+                }
                 return false;
             }
         }

@@ -146,7 +146,8 @@ namespace VelmeVio
             }
             catch (Exception)
             {
-
+                // The stamped folder could not be made: the destination stays the one shown.
+                destinationPath = textBox1.Text;
             }
         }
 
@@ -270,7 +271,7 @@ namespace VelmeVio
                 {
                     dateTimeInString = dateTimeInString.Replace(StringTable.LoadString1073(), StringTable.GetString65());
                     dti.LongTimePattern = dateFormat;
-                    DateTime dt = DateTime.Parse(dateTimeInString);
+                    DateTime dt = DateTime.ParseExact(dateTimeInString, dateFormat, dti);
                     return dt;
                 }
             }
@@ -402,6 +403,8 @@ namespace VelmeVio
                 if (pst != null)
                 {
                     pst.Dispose();
+                    // A later CreatePSTFile that fails then leaves no store, not this closed one.
+                    pst = null;
                 }
             }
             catch { }
@@ -1459,7 +1462,7 @@ namespace VelmeVio
                                     // Merged mode writes one mbox file per mailbox into a
                                     // directory named after the store. This file is opened before
                                     // the folder loop and closed after it.
-                                    string PST_Path = pstStore + StringTable.GetString59() + item.mailbox_name + StringTable.GetString1429();
+                                    string PST_Path = pstStore + StringTable.GetString59() + DestinationStoreName + StringTable.GetString1429();
                                     MboxStorageWriter mboxStore = null;
                                     // When not merged, mboxStore stays null here and one writer is
                                     // opened per folder that has at least one item.

@@ -27,11 +27,12 @@ namespace VelmeVio
             {
                 Directory.CreateDirectory(Application.StartupPath + folder);
             }
+            StreamWriter write = null;
             try
             {
                 // The file is opened in append mode. Repeated calls for the same table and id add
                 // another block after the existing one.
-                StreamWriter write = new StreamWriter(Application.StartupPath + folder + "\\" + Table_Name + "-" + header_id + ".eselog", true);//open file to write values
+                write = new StreamWriter(Application.StartupPath + folder + "\\" + Table_Name + "-" + header_id + ".eselog", true);//open file to write values
                 
                 List<Func<JET_SESID, JET_TABLEID, string>> columnretrievers = new List<Func<JET_SESID, JET_TABLEID, string>>();//create for to retrieve column names
                 List<string> heade = new List<string>();
@@ -147,9 +148,9 @@ namespace VelmeVio
                                             try
                                             {
                                                 // Code page 1200 is UTF-16, so it is read as
-                                                // Unicode. Every other code page is read as ASCII,
-                                                // which turns bytes above 0x7F into '?'.
-                                                Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.ASCII;
+                                                // Unicode. Every other code page is read in that
+                                                // code page, such as 1252 for western text.
+                                                Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)columnInfo.Cp);
                                                 var HasValue2 = Api.RetrieveColumnAsString(Esedb_session, table3, columnid, encoding2) ?? "";
                                                 columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
                                             }
@@ -162,7 +163,7 @@ namespace VelmeVio
                                         case JET_coltyp.LongText: // for LongText values
                                             try
                                             {
-                                                Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.ASCII;
+                                                Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)columnInfo.Cp);
                                                 var HasValue2 = Api.RetrieveColumnAsString(Esedb_session, table3, columnid, encoding2) ?? "";
                                                 columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
                                             }
@@ -285,9 +286,19 @@ namespace VelmeVio
                     catch { } //empty
 
                 }
-                write.Close();
             }
-            catch { } //empty
+            catch (Exception ex)
+            {
+                this.last_error_message = ex.Message;
+                LogWrite(Resources.StringTable.GetErrorLogPrefix() + this.last_error_message);
+            }
+            finally
+            {
+                if (write != null)
+                {
+                    write.Close();
+                }
+            }
         }
         /// <summary>
         /// Writes the whole table to "&lt;Table_Name&gt;.eselog". The first line is the column
@@ -303,11 +314,12 @@ namespace VelmeVio
             {
                 Directory.CreateDirectory(Application.StartupPath + folder);
             }
+            StreamWriter write = null;
             try
             {
                 // The file is opened in append mode, so a second run writes another header line in
                 // the middle of the file.
-                StreamWriter write = new StreamWriter(Application.StartupPath + folder + "\\" + Table_Name + ".eselog", true);
+                write = new StreamWriter(Application.StartupPath + folder + "\\" + Table_Name + ".eselog", true);
                 List<Func<JET_SESID, JET_TABLEID, string>> columnretrievers = new List<Func<JET_SESID, JET_TABLEID, string>>();//create for to retrieve column names
                 List<string> heade = new List<string>();
                 var table_grade = Api.GetTableColumns(session, dbid, Table_Name);// get column names
@@ -412,7 +424,7 @@ namespace VelmeVio
                                         case JET_coltyp.Text: //for text values
                                             try
                                             {
-                                                Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.ASCII;
+                                                Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)columnInfo.Cp);
                                                 var HasValue2 = Api.RetrieveColumnAsString(session, table3, columnid, encoding2) ?? "";
                                                 columnsValues.Add($"{HasValue2}");
                                             }
@@ -426,7 +438,7 @@ namespace VelmeVio
                                         case JET_coltyp.LongText: // for LongText values
                                             try
                                             {
-                                                Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.ASCII;
+                                                Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)columnInfo.Cp);
                                                 var HasValue2 = Api.RetrieveColumnAsString(session, table3, columnid, encoding2) ?? "";
                                                 columnsValues.Add($"{HasValue2}");
                                             }
@@ -546,10 +558,19 @@ namespace VelmeVio
 
                 }
 
-                write.Close();//close string writer
-
             }
-            catch { } //empty
+            catch (Exception ex)
+            {
+                this.last_error_message = ex.Message;
+                LogWrite(Resources.StringTable.GetErrorLogPrefix() + this.last_error_message);
+            }
+            finally
+            {
+                if (write != null)
+                {
+                    write.Close();//close string writer
+                }
+            }
         }
 
         /// <summary>

@@ -75,6 +75,8 @@ namespace VelmeVio
 
         public void esentutlInfo()
         {
+            Process p = null;
+            StreamReader strm = null;
             try
             {
                 ProcessStartInfo proc = new ProcessStartInfo();
@@ -89,8 +91,8 @@ namespace VelmeVio
                 proc.CreateNoWindow = true;
                 proc.RedirectStandardOutput = true;
                 String result = "";
-                Process p = Process.Start(proc);
-                StreamReader strm = p.StandardOutput;
+                p = Process.Start(proc);
+                strm = p.StandardOutput;
                 String line = null;
                 do
                 {
@@ -142,6 +144,19 @@ namespace VelmeVio
                 catch { }
             }
             catch { }
+            finally
+            {
+                // A read error skips the close above, so the stream and the process are released
+                // here in every case.
+                if (strm != null)
+                {
+                    strm.Dispose();
+                }
+                if (p != null)
+                {
+                    p.Dispose();
+                }
+            }
         }
 
         public Esedb_Data_Rows ExtractMailBoxTableDataSingleRow(string Table_Name, List<ColumnInfo> ColInfo, bool seekable, string IndexColumnName, string SeekId)
@@ -277,14 +292,14 @@ namespace VelmeVio
                             {
                                 Encoding Encode = Encoding.Unicode;
                                 // Code page 1200 is UTF-16 little-endian. Any other code page is
-                                // read as ASCII, so bytes above 127 become '?'.
+                                // read in that code page, such as 1252 for western text.
                                 if ((int)col.Cp == 1200)
                                 {
                                     Encode = Encoding.Unicode;
                                 }
                                 else
                                 {
-                                    Encode = Encoding.ASCII;
+                                    Encode = Encoding.GetEncoding((int)col.Cp);
                                 }
                                 string tempdt = Api.RetrieveColumnAsString(this.Esedb_session, table, id, Encode) ?? "";
                                 result.Add(columnName, string.Format("{0}", tempdt));
@@ -301,7 +316,7 @@ namespace VelmeVio
                                 }
                                 else
                                 {
-                                    Encode = Encoding.ASCII;
+                                    Encode = Encoding.GetEncoding((int)col.Cp);
                                 }
                                 string tempdt = Api.RetrieveColumnAsString(this.Esedb_session, table, id, Encode) ?? "";
                                 result.Add(columnName, string.Format("{0}", tempdt));

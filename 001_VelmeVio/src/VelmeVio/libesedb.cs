@@ -759,15 +759,19 @@ namespace VelmeVio
                         {
                             if (objheader.messageInfo != null && objheader.messageInfo.message_attachments != null)
                             {
-                                // Attachments whose file is missing are skipped. If any read or
-                                // add throws, the catch ends the loop, and the attachments that
-                                // follow are lost.
+                                // Attachments whose file is missing are skipped. An attachment whose
+                                // read or add throws is skipped too, and the loop goes on with the
+                                // next one.
                                 foreach (dramezo.clsAttachment attach in objheader.messageInfo.message_attachments)
                                 {
                                     if (System.IO.File.Exists(attach.attachment_filepath) == true)
                                     {
-                                        byte[] filebytes = System.IO.File.ReadAllBytes(attach.attachment_filepath);
-                                        appointment_item.Attachments.Add(attach.attachment_filename, filebytes);
+                                        try
+                                        {
+                                            byte[] filebytes = System.IO.File.ReadAllBytes(attach.attachment_filepath);
+                                            appointment_item.Attachments.Add(attach.attachment_filename, filebytes);
+                                        }
+                                        catch { }
                                     }
                                 }
                             }
@@ -838,21 +842,31 @@ namespace VelmeVio
                         catch
                         { }
 
-                        // These fields share one try block, unlike those of the appointment. A
-                        // date that cannot be parsed throws here and skips every later step:
-                        // subject, owner, body and attachments. The task then comes back with only
-                        // its recipients and any dates set before the failure.
+                        // As for the appointment, a date that cannot be parsed is left unset and
+                        // the later steps still run.
                         if (string.IsNullOrEmpty(objheader.messageInfo.task.task_reminder) == false)
                         {
-                            messageItem.ReminderTime = DateTime.Parse(objheader.messageInfo.task.task_reminder);
+                            try
+                            {
+                                messageItem.ReminderTime = DateTime.Parse(objheader.messageInfo.task.task_reminder);
+                            }
+                            catch { }
                         }
                         if (string.IsNullOrEmpty(objheader.messageInfo.task.task_start) == false)
                         {
-                            messageItem.StartDate = DateTime.Parse(objheader.messageInfo.task.task_start);
+                            try
+                            {
+                                messageItem.StartDate = DateTime.Parse(objheader.messageInfo.task.task_start);
+                            }
+                            catch { }
                         }
                         if (string.IsNullOrEmpty(objheader.messageInfo.task.task_due) == false)
                         {
-                            messageItem.DueDate = DateTime.Parse(objheader.messageInfo.task.task_due);
+                            try
+                            {
+                                messageItem.DueDate = DateTime.Parse(objheader.messageInfo.task.task_due);
+                            }
+                            catch { }
                         }
                         // The subject comes from the message header, not from the task data, while
                         // the appointment above takes its subject from the calendar data.
@@ -889,8 +903,12 @@ namespace VelmeVio
                                 {
                                     if (System.IO.File.Exists(attach.attachment_filepath) == true)
                                     {
-                                        byte[] filebytes = System.IO.File.ReadAllBytes(attach.attachment_filepath);
-                                        messageItem.Attachments.Add(attach.attachment_filename, filebytes);
+                                        try
+                                        {
+                                            byte[] filebytes = System.IO.File.ReadAllBytes(attach.attachment_filepath);
+                                            messageItem.Attachments.Add(attach.attachment_filename, filebytes);
+                                        }
+                                        catch { }
                                     }
                                 }
                             }
