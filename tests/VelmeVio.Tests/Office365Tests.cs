@@ -79,6 +79,19 @@ namespace VelmeVio.Tests
         }
 
         [Fact]
+        public void AMailFolderWhoseNameOnlyContainsASpecialFolderTypeIsMadeUnderTheRoot()
+        {
+            EWSMapiCls ews = Connect();
+            Assert.True(ews._set_root_folder());
+            foreach (string type in new[] { StringTable.GetString205(), StringTable.GetString193(), StringTable.GetString199() })
+            {
+                Microsoft.Exchange.WebServices.Data.Folder folder = ews.InitFolderPathID("Archived " + type, "IPF.Note");
+                Assert.StartsWith("Archived ", folder.DisplayName);
+                Assert.Equal("IPF.Note", folder.FolderClass);
+            }
+        }
+
+        [Fact]
         public void TheMappingDialogTakesATypedMailboxThatTheServerKnows()
         {
             EWSMapiCls ews = Connect();
@@ -105,23 +118,39 @@ namespace VelmeVio.Tests
             Assert.True(login._isEmptyOrInvalid(null));
         }
 
+        static AccessParameters SignedIn(Office365LoginInterface login, string token, double expiresInMinutes)
+        {
+            AuthenticationResult result = new AuthenticationResult(token, false, null, DateTimeOffset.UtcNow.AddMinutes(expiresInMinutes),
+                DateTimeOffset.UtcNow.AddMinutes(expiresInMinutes), null, null, null, null, Guid.NewGuid());
+            return new AccessParameters
+            {
+                TenantId = login.enterprise_tenant_id, ClientId = login.enterprise_client_id, Tenant_type = StringTable.bwd(),
+                authResult = result, session_expire_time = result.ExpiresOn, exservices = Connect().exservices,
+            };
+        }
+
         [Fact]
-        public void LoginAgainKeepsTheConnectionOutsideTheRefreshWindowAndForAnExpiredToken()
+        public void LoginAgainKeepsTheConnectionOutsideTheRefreshWindow()
         {
             Office365LoginInterface login = new Office365LoginInterface();
-            ExchangeService service = Connect().exservices;
-            foreach ((string token, double expiresInMinutes) in new[] { (Token(-5, 60), 60.0), (Token(-120, -60), 5.0) })
-            {
-                AuthenticationResult result = new AuthenticationResult(token, false, null, DateTimeOffset.UtcNow.AddMinutes(expiresInMinutes),
-                    DateTimeOffset.UtcNow.AddMinutes(expiresInMinutes), null, null, null, null, Guid.NewGuid());
-                AccessParameters parameters = new AccessParameters
-                {
-                    TenantId = login.enterprise_tenant_id, ClientId = login.enterprise_client_id, Tenant_type = StringTable.bwd(),
-                    authResult = result, session_expire_time = result.ExpiresOn, exservices = service,
-                };
-                Assert.Same(service, login.LoginAgain(parameters).Result);
-                Assert.Same(result, parameters.authResult);
-            }
+            AccessParameters parameters = SignedIn(login, Token(-5, 60), 60);
+            (ExchangeService service, AuthenticationResult result) = (parameters.exservices, parameters.authResult);
+            Assert.Same(service, login.LoginAgain(parameters).Result);
+            Assert.Same(result, parameters.authResult);
+        }
+
+        /// <summary>
+        /// An expired session is refreshed. Here MSAL refuses the hidden tenant's authority, so the
+        /// refresh shows as that refusal reaching the caller, with the stored sign-in kept.
+        /// </summary>
+        [Fact]
+        public async System.Threading.Tasks.Task LoginAgainRefreshesAnExpiredSession()
+        {
+            Office365LoginInterface login = new Office365LoginInterface();
+            AccessParameters parameters = SignedIn(login, Token(-120, -60), -60);
+            AuthenticationResult result = parameters.authResult;
+            await Assert.ThrowsAsync<ArgumentException>(() => login.LoginAgain(parameters));
+            Assert.Same(result, parameters.authResult);
         }
     }
 }

@@ -194,7 +194,8 @@ namespace VelmeVio
                     }
                     catch
                     {
-                        return false;
+                        // The outer handler shows why the second attempt failed and returns false.
+                        throw;
                     }
                 }
                 else
@@ -256,7 +257,8 @@ namespace VelmeVio
                     }
                     catch
                     {
-                        return false;
+                        // The outer handler shows why the second attempt failed and returns false.
+                        throw;
                     }
                 }
             }
@@ -303,13 +305,13 @@ namespace VelmeVio
                 if (string.IsNullOrEmpty(errormessage))
                 {
                     // Paths naming these special folders go straight to the folders bound in
-                    // _set_root_folder instead of being created under the root. The match is a
-                    // lower-cased substring test, so any segment containing the name counts.
-                    if (folderpath.ToLower().Contains(StringTable.GetString205()))
+                    // _set_root_folder instead of being created under the root. A segment must be
+                    // the name, ignoring case; one that only contains it is an ordinary folder.
+                    if (splits1.Any(split => split.ToLower() == StringTable.GetString205()))
                         return ContactCurrentFolder;
-                    if (folderpath.ToLower().Contains(StringTable.GetString193()))
+                    if (splits1.Any(split => split.ToLower() == StringTable.GetString193()))
                         return CalendarCurrentFolder;
-                    if (folderpath.ToLower().Contains(StringTable.GetString199()))
+                    if (splits1.Any(split => split.ToLower() == StringTable.GetString199()))
                         return TaskCurrentFolder;
                     // Walks the path one segment at a time. Each segment is looked up among the
                     // children of the folder reached so far and is created when it is missing, so
@@ -371,6 +373,9 @@ namespace VelmeVio
                             catch (Exception E)
                             {
                                 Console.WriteLine(E.Message);
+                                // A segment that cannot be found or made leaves no parent for the
+                                // deeper ones, so the path fails as a whole.
+                                return null;
                             }
                 }
 
@@ -380,7 +385,8 @@ namespace VelmeVio
             {
                 Console.WriteLine(ex.Message);
                 // Returns null when splitting or normalizing throws, for example when folderpath
-                // is null. Callers have to handle a null folder.
+                // is null, as it does when a segment fails above. Callers have to handle a null
+                // folder.
                 return null;
             }
         }
@@ -621,8 +627,7 @@ namespace VelmeVio
 
         /// <summary>
         /// Uploads one mail message by saving it as EML to a temp file and sending those bytes as
-        /// MIME content. Every failure is swallowed, so the caller is never told that an item was
-        /// skipped.
+        /// MIME content. A failure is passed on to the caller.
         /// </summary>
         public void ImportMailItems(FolderId folder, MapiMessage message)
         {
@@ -671,13 +676,15 @@ namespace VelmeVio
                         message.DeliveryTime);
                     try
                     {
-                        // The temp file is deleted only after a successful save. If the save
-                        // throws, the EML file stays in tempPath.
+                        // The temp file is deleted after the save, or before a failed save is
+                        // passed on.
                         offit.Save(folder);
                         File.Delete(fileName);
                     }
                     catch (Exception E)
                     {
+                        File.Delete(fileName);
+                        throw;
                     }
 
                     offit = null;
@@ -685,6 +692,7 @@ namespace VelmeVio
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
@@ -772,9 +780,8 @@ namespace VelmeVio
                         if (!string.IsNullOrEmpty(h3)) mpae2.CountryOrRegion = h3;
 
                         var h4 = mfsi.PhysicalAddresses.HomeAddress.CountryCode;
-                        // The country code is appended to any country text already set. Country
-                        // "Germany" with code "DE" becomes "GermanyDE".
-                        if (!string.IsNullOrEmpty(h4)) mpae2.CountryOrRegion += h4;
+                        // The country code stands in only when there is no country text.
+                        if (!string.IsNullOrEmpty(h4) && string.IsNullOrEmpty(h3)) mpae2.CountryOrRegion = h4;
 
                         var h5 = mfsi.PhysicalAddresses.HomeAddress.PostalCode;
                         if (!string.IsNullOrEmpty(h5)) mpae2.PostalCode = h5;
@@ -968,11 +975,13 @@ namespace VelmeVio
                     }
                     catch (Exception E)
                     {
+                        throw;
                     }
                 }
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
@@ -1019,11 +1028,13 @@ namespace VelmeVio
                     }
                     catch (Exception E)
                     {
+                        throw;
                     }
                 }
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
@@ -1054,17 +1065,19 @@ namespace VelmeVio
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
                 }
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
         /// <summary>
         /// Converts the message to a MAPI task before copying fields. The cast throws for non-task
-        /// items, and the outer catch then skips the item silently.
+        /// items, and the outer catch passes that on to the caller, as it does a failed save.
         /// </summary>
         public void ImportActivityItems(ExchangeService service, FolderId folder, MapiMessage message)
         {
@@ -1102,11 +1115,13 @@ namespace VelmeVio
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
                 }
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
@@ -1148,11 +1163,13 @@ namespace VelmeVio
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
                 }
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         #endregion

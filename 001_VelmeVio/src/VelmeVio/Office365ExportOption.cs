@@ -559,6 +559,7 @@ namespace VelmeVio
                                 this.tempMailBoxFolderList = getInitializeFolder(mailbox);
                                 if (tempMailBoxFolderList.Count > 0)
                                 {
+                                    bool folderFailed = false;
                                     foreach (var szfolder in tempMailBoxFolderList)
                                     {
                                         try
@@ -575,7 +576,8 @@ namespace VelmeVio
 
                                                     // The target folder is resolved from the source path
                                                     // and folder class. When it is null, the folder is
-                                                    // skipped with no log row.
+                                                    // skipped with no log row and the mailbox is marked
+                                                    // as failed.
                                                     CurrentExchangeFolder = _ewsmapicls.InitFolderPathID(folderPath, szfolder.folder_class);
                                                     if (CurrentExchangeFolder != null)
                                                     {
@@ -774,12 +776,18 @@ namespace VelmeVio
                                                         }
                                                         msgHeaderList = null;
                                                     }
+                                                    else
+                                                    {
+                                                        folderFailed = true;
+                                                    }
 
 
                                                 }
                                             }
                                             catch
-                                            { }
+                                            {
+                                                folderFailed = true;
+                                            }
 
                                         }
                                         catch
@@ -788,12 +796,12 @@ namespace VelmeVio
                                         }
                                     }
                                     #region Success
-                                    // This status is set after the folder loop whatever happened
-                                    // to single folders or items, because their exceptions are
-                                    // caught inside the loop. It is not reached when no folders
-                                    // are checked, so those mailboxes keep the status given in
-                                    // Load.
-                                    mailbox.Status = StringTable.GetText693();
+                                    // This status is set after the folder loop; a folder that
+                                    // failed as a whole marks the mailbox as failed, while single
+                                    // items are caught and shown inside the loop. It is not
+                                    // reached when no folders are checked, so those mailboxes keep
+                                    // the status given in Load.
+                                    mailbox.Status = folderFailed ? StringTable.GetText1512() : StringTable.GetText693();
                                     if (label1.InvokeRequired)
                                     {
                                         label1.Invoke((MethodInvoker)delegate
@@ -831,6 +839,7 @@ namespace VelmeVio
                     }
                     catch
                     {
+                        mailbox.Status = StringTable.GetText1512();
                     }
 
                 }

@@ -129,12 +129,15 @@ namespace VelmeVio
                                                    .ExecuteAsync();
                     }
 
-                    // authResult can be null here if the interactive fallback failed, which makes
-                    // these reads throw.
-                    accessParameters.authResult = authResult;
-                    accessParameters.session_expire_time = authResult.ExpiresOn;
-                    accessParameters._login_username = authResult.Account.Username;
-                    accessParameters._login_type = StringTable.bvy();
+                    // authResult is null here if the interactive fallback failed; the stored login
+                    // is then left as it was and null is returned.
+                    if (authResult != null)
+                    {
+                        accessParameters.authResult = authResult;
+                        accessParameters.session_expire_time = authResult.ExpiresOn;
+                        accessParameters._login_username = authResult.Account.Username;
+                        accessParameters._login_type = StringTable.bvy();
+                    }
                 }
                 else
                 {
@@ -197,15 +200,18 @@ namespace VelmeVio
                 }
                 catch (Exception)
                 {
-                    // If the subtraction fails, 60 minutes is assumed, which skips the refresh.
+                    // If the subtraction fails, 60 minutes is assumed, which leaves the refresh to
+                    // the token check below.
                     session_expire_min = 60;
                 }
 
-                // Refresh happens only within 10 minutes of expiry and only while the current
-                // token still parses as valid.
-                if (session_expire_min < 10 && !_isEmptyOrInvalid(_access_paramiter.authResult.AccessToken))
+                // Refresh happens within 10 minutes of expiry, and whenever the current token is
+                // empty or no longer valid.
+                if (session_expire_min < 10 || _isEmptyOrInvalid(_access_paramiter.authResult.AccessToken))
                 {
-                    _access_paramiter.authResult = await RefreshAccessToken(_access_paramiter.authResult, _access_paramiter);
+                    // A refresh that gives no result (the sign-in was cancelled or refused) keeps
+                    // the stored login, so a later call can try again.
+                    _access_paramiter.authResult = await RefreshAccessToken(_access_paramiter.authResult, _access_paramiter) ?? _access_paramiter.authResult;
 
                     // A new ExchangeService is built because the credentials carry the token value
                     // that was current when they were created.
@@ -217,9 +223,10 @@ namespace VelmeVio
             }
             catch
             {
+                // The caller shows the error.
+                throw;
             }
-            // If nothing is refreshed or an error is swallowed, the existing connection is
-            // returned unchanged.
+            // If no refresh is due, the existing connection is returned unchanged.
             return _access_paramiter.exservices;
         }
     }
