@@ -17,6 +17,7 @@ namespace Aspose.Email.Mapi
         public string Initials { get; set; }
         public string MiddleName { get; set; }
         public string Nickname { get; set; }
+        public string Suffix { get; set; }
         public string Surname { get; set; }
     }
 
@@ -172,7 +173,7 @@ namespace Aspose.Email.Mapi
             return new[]
             {
                 S("NameInfo.DisplayName", 0x3001), S("NameInfo.GivenName", 0x3A06), S("NameInfo.Surname", 0x3A11), S("NameInfo.MiddleName", 0x3A44),
-                S("NameInfo.Initials", 0x3A0A), S("NameInfo.Nickname", 0x3A4F), N("NameInfo.FileUnder", NT.PidLidFileUnder),
+                S("NameInfo.Initials", 0x3A0A), S("NameInfo.Nickname", 0x3A4F), S("NameInfo.Suffix", 0x3A05), N("NameInfo.FileUnder", NT.PidLidFileUnder),
                 S(Q + "Title", 0x3A17), S(Q + "CompanyName", 0x3A16), S(Q + "DepartmentName", 0x3A18), S(Q + "OfficeLocation", 0x3A19),
                 S(Q + "Profession", 0x3A46), S(Q + "ManagerName", 0x3A4E), S(Q + "Assistant", 0x3A30),
                 S(P + "Account", 0x3A00), S(P + "BusinessHomePage", 0x3A51), (P + "Children", Msg.Tag(0x3A58, MsgKit.Enums.PropertyType.PT_MV_UNICODE), true),
@@ -217,7 +218,7 @@ namespace Aspose.Email.Mapi
             var n = NameInfo;
             string fn = n.DisplayName ?? string.Join(" ", new[] { n.GivenName, n.MiddleName, n.Surname }.Where(s => !string.IsNullOrEmpty(s)));
             Ics.Append(sb, "FN", Ics.Escape(fn));
-            Line("N", n.Surname, n.GivenName, n.MiddleName, "", "");
+            Line("N", n.Surname, n.GivenName, n.MiddleName, "", n.Suffix);
             Line("NICKNAME", n.Nickname);
             Line("ORG", ProfessionalInfo.CompanyName, ProfessionalInfo.DepartmentName);
             Line("TITLE", ProfessionalInfo.Title);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Aspose.Email.Mapi;
 using dramezo;
 using Resources;
 using Xunit;
@@ -9,8 +10,8 @@ using Xunit;
 namespace VelmeVio.Tests
 {
     /// <summary>
-    /// The rules that libesedb's readers rest on: its hex, date and field helpers, compressed RTF
-    /// and the MIME messages it writes.
+    /// The rules that libesedb's readers rest on: its hex, date and field helpers, compressed RTF,
+    /// the MIME messages it writes, the contacts it builds and its attachment files.
     /// </summary>
     public class LibesedbRulesTests
     {
@@ -79,6 +80,32 @@ namespace VelmeVio.Tests
             Assert.Equal(new[] { "ann@example.com", "bob@example.com" }, read.To.Mailboxes.Select(m => m.EmailAddress));
             Assert.Equal("Ann Smith", read.To.Mailboxes.First().DisplayName);
             Assert.Null(read.Cc);
+        }
+
+        [Fact]
+        public void AContactKeepsItsSuffixAsTheSuffix()
+        {
+            MailBoxMessageHeader header = new MailBoxMessageHeader { messageInfo = new ESEmessageInfo { contact = new clsContact { suffix = "Jr." } } };
+            MapiContact contact = new libesedb().CreateMapiContact(header);
+            Assert.Equal("Jr.", contact.NameInfo.Suffix);
+            Assert.Null(contact.NameInfo.FileUnder);
+        }
+
+        [Fact]
+        public void EachAttachmentGetsAFileOfItsOwn()
+        {
+            string scratch = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            libesedb esedb = new libesedb { tempPath = scratch };
+            MethodInfo pathOf = typeof(libesedb).GetMethod("GetAttachmentFilePath", BindingFlags.NonPublic | BindingFlags.Instance);
+            string first = (string)pathOf.Invoke(esedb, new object[] { "image001.png" });
+            Assert.Equal(Path.Combine(scratch, "image001.png"), first);
+            File.WriteAllBytes(first, new byte[] { 1 });
+            string second = (string)pathOf.Invoke(esedb, new object[] { "image001.png" });
+            Assert.NotEqual(first, second);
+            Assert.Equal(scratch, Path.GetDirectoryName(second));
+            string unnamed = (string)pathOf.Invoke(esedb, new object[] { "" });
+            Assert.False(Directory.Exists(unnamed));
+            Assert.Equal(scratch, Path.GetDirectoryName(unnamed));
         }
     }
 }

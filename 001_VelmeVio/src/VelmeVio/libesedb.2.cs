@@ -555,7 +555,7 @@ namespace VelmeVio
                 {
                     try
                     {
-                        objcontact.NameInfo.FileUnder = objheader.messageInfo.contact.suffix;
+                        objcontact.NameInfo.Suffix = objheader.messageInfo.contact.suffix;
                     }
                     catch
                     {
@@ -976,23 +976,23 @@ namespace VelmeVio
 
                 }
 
-                // Body precedence here is text, then RTF, then HTML, which is the reverse of the
-                // contact's order. Only the first non-empty form is set. When the EML loaded, this
+                // Body precedence here is HTML, then RTF, then text, the same order as the
+                // contact's. Only the first non-empty form is set. When the EML loaded, this
                 // runs after FromMailMessage and replaces the body the conversion produced
                 // whenever any of the three forms is present.
                 try
                 {
-                    if (!string.IsNullOrEmpty(objheader.messageInfo.txt_body))
+                    if (!string.IsNullOrEmpty(objheader.messageInfo.html_body))
                     {
-                        objmessage.Body = objheader.messageInfo.txt_body;
+                        objmessage.SetBodyContent(objheader.messageInfo.html_body, BodyContentType.Html);
                     }
                     else if (!string.IsNullOrEmpty(objheader.messageInfo.rtf_body))
                     {
                         objmessage.BodyRtf = objheader.messageInfo.rtf_body;
                     }
-                    else if (!string.IsNullOrEmpty(objheader.messageInfo.html_body))
+                    else if (!string.IsNullOrEmpty(objheader.messageInfo.txt_body))
                     {
-                        objmessage.SetBodyContent(objheader.messageInfo.html_body, BodyContentType.Html);
+                        objmessage.Body = objheader.messageInfo.txt_body;
                     }
                 }
                 catch

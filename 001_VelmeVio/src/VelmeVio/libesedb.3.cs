@@ -746,7 +746,7 @@ namespace VelmeVio
 								{
 									contact.email1 = email1 = AddUniqueString(StringTable.LoadString980(), columnData);
 								}
-								contact.email2 = email2 = AddUniqueString(StringTable.LoadString973(), columnData);
+								contact.email2 = email2 = AddUniqueString(StringTable.LoadString981(), columnData);
 								if (string.IsNullOrEmpty(email2))
 								{
 									contact.email2 = email2 = AddUniqueString(StringTable.LoadString981(), columnData);
@@ -798,7 +798,10 @@ namespace VelmeVio
 								{
 									contact.display_as2 = display_as2 = AddUniqueString(StringTable.LoadString990(), columnData);
 								}
-								contact.email3 = email3 = AddUniqueString(StringTable.LoadString991(), columnData);
+								if (string.IsNullOrEmpty(email3))
+								{
+									contact.email3 = email3 = AddUniqueString(StringTable.LoadString991(), columnData);
+								}
 								contact.displayas3 = displayas3 = AddUniqueString(StringTable.LoadString992(), columnData);
 								contact.state = state = AddUniqueString(StringTable.LoadString993(), columnData);
 								contact.city = city = AddUniqueString(StringTable.LoadString994(), columnData);
@@ -857,7 +860,10 @@ namespace VelmeVio
 								{
 									contact.business_country = country = AddUniqueString(StringTable.LoadString1018(), columnData);
 								}
-								contact.business_postal_code = postal = AddUniqueString(StringTable.LoadString1019(), columnData);
+								if (string.IsNullOrEmpty(postal))
+								{
+									contact.business_postal_code = postal = AddUniqueString(StringTable.LoadString1019(), columnData);
+								}
 								contact.business_phone = businessphone = AddUniqueString(StringTable.LoadString1020(), columnData);
 								contact.business_phone2 = businessphone2 = AddUniqueString(StringTable.LoadString1021(), columnData);
 								contact.business_fax_number = fax = AddUniqueString(StringTable.LoadString1022(), columnData);

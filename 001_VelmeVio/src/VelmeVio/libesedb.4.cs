@@ -738,7 +738,7 @@ namespace VelmeVio
                                     }
                                     if (string.IsNullOrEmpty(displayAs))
                                     {
-                                        contact.display_as = (displayAs = AddUniqueString(StringTable.LoadString1000(), rows));
+                                        contact.display_as = (displayAs = AddUniqueString(StringTable.LoadString971(), rows));
                                     }
                                     contact.file_as1 = (fileAs1 = AddUniqueString(StringTable.LoadString972(), rows));
                                     // file_as2 is read only when file_as1 is empty. Otherwise it
@@ -788,11 +788,11 @@ namespace VelmeVio
                                     {
                                         contact.email1 = (email1 = AddUniqueString(StringTable.LoadString1055(), rows));
                                     }
-                                    if (string.IsNullOrEmpty(displayAs))
+                                    if (string.IsNullOrEmpty(email1))
                                     {
                                         contact.email1 = (email1 = AddUniqueString(StringTable.LoadString971(), rows));
                                     }
-                                    contact.email2 = (email2 = AddUniqueString(StringTable.LoadString973(), rows));
+                                    contact.email2 = (email2 = AddUniqueString(StringTable.LoadString981(), rows));
                                     if (string.IsNullOrEmpty(email2))
                                     {
                                         contact.email2 = (email2 = AddUniqueString(StringTable.LoadString981(), rows));
@@ -844,7 +844,10 @@ namespace VelmeVio
                                     {
                                         contact.display_as2 = (displayAs2 = AddUniqueString(StringTable.LoadString990(), rows));
                                     }
-                                    contact.email3 = (email3 = AddUniqueString(StringTable.LoadString991(), rows));
+                                    if (string.IsNullOrEmpty(email3))
+                                    {
+                                        contact.email3 = (email3 = AddUniqueString(StringTable.LoadString991(), rows));
+                                    }
                                     contact.displayas3 = (displayAs3 = AddUniqueString(StringTable.LoadString992(), rows));
                                     contact.state = (state = AddUniqueString(StringTable.LoadString993(), rows));
                                     contact.city = (city = AddUniqueString(StringTable.LoadString994(), rows));
@@ -900,7 +903,10 @@ namespace VelmeVio
                                     {
                                         contact.business_country = (businessCountry = AddUniqueString(StringTable.LoadString1018(), rows));
                                     }
-                                    contact.business_postal_code = (businessPostalCode = AddUniqueString(StringTable.LoadString1019(), rows));
+                                    if (string.IsNullOrEmpty(businessPostalCode))
+                                    {
+                                        contact.business_postal_code = (businessPostalCode = AddUniqueString(StringTable.LoadString1019(), rows));
+                                    }
                                     contact.business_phone = (businessPhone = AddUniqueString(StringTable.LoadString1020(), rows));
                                     contact.business_phone2 = (businessPhone2 = AddUniqueString(StringTable.LoadString1021(), rows));
                                     contact.business_fax_number = (businessFax = AddUniqueString(StringTable.LoadString1022(), rows));

@@ -103,9 +103,9 @@ namespace VelmeVio
                                                 string text11 = text2.Substring(4, 2);
                                                 if (!string.IsNullOrEmpty(text11))
                                                 {
-                                                    // Read as a decimal number, so "12" means twelve
+                                                    // Read as a hex byte, so "0C" means twelve
                                                     // entries.
-                                                    int num = int.Parse(text11);
+                                                    int num = int.Parse(text11, NumberStyles.HexNumber);
                                                     if (num > 0)
                                                     {
                                                         string text12 = text2.Substring(6);
@@ -414,8 +414,8 @@ namespace VelmeVio
                                         try
                                         {
                                             num10 = DateTime.Parse(objheader.message_date).Year;
+                                            num11 = num10 + 1;
                                             num10--;
-                                            num11++;
                                         }
                                         catch { }
                                         List<string> list4 = new List<string>();

@@ -54,7 +54,7 @@ namespace VelmeVio
 
 									// AddUniqueString returns an empty string when the column is
 									// absent, so a row without a name column gives an empty file
-									// name and GetAttachmentFilePath then yields tempPath itself.
+									// name, and GetAttachmentFilePath then picks a random one.
 									string attachmentfilename = this.AddUniqueString(StringTable.GetString1141(), rows);
 									string attachementdata = AddUniqueString(StringTable.GetString1142(), rows);
 									attachmentfilename = attachmentfilename.Replace(StringTable.GetString364(), StringTable.GetString1143());
@@ -75,9 +75,9 @@ namespace VelmeVio
 											// writing.
 											byte[] bytes = ExtractEvenCharBytes(attachementdata);
 
-											// WriteAllBytes overwrites an existing file, so two
-											// attachments with the same name in one run leave only
-											// the content of the later one on disk.
+											// GetAttachmentFilePath never returns a file that
+											// already exists, so two attachments with the same
+											// name are written to two files.
 											File.WriteAllBytes(filepath, bytes);
 
 										}
@@ -124,6 +124,12 @@ namespace VelmeVio
 			if (filename == "." || filename == "..")
 			{
 				filename = filename.Replace('.', '_');
+			}
+			// An empty name would give tempPath itself, and a name already on disk would be
+			// overwritten, so both take a random file name. The attachment keeps its stored name.
+			if (string.IsNullOrEmpty(filename) || File.Exists(Path.Combine(tempPath, filename)))
+			{
+				filename = Path.GetRandomFileName();
 			}
 			return Path.Combine(tempPath, filename);
 		}
@@ -594,8 +600,8 @@ namespace VelmeVio
 										{
 											// When the sender has no opening delimiter, the
 											// address is appended in delimiters. When it has one,
-											// an invalid address between the delimiters is
-											// replaced by the first valid entry of the
+											// a non-empty invalid address between the delimiters
+											// is replaced by the first valid entry of the
 											// comma-separated display name.
 											if (!message_from.Contains(StringTable.GetString2()))
 											{
@@ -609,7 +615,7 @@ namespace VelmeVio
 												if (!string.IsNullOrEmpty(displayname))
 												{
 													var emailaddress = FindTextBetween(message_from, StringTable.GetString2(), StringTable.GetString3());
-													if (!isValidEmail(emailaddress))
+													if (!string.IsNullOrEmpty(emailaddress) && !isValidEmail(emailaddress))
 													{
 														var emailarr = displayname.Split(',');
 														foreach (var item in emailarr)

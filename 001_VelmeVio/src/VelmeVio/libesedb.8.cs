@@ -323,8 +323,8 @@ namespace VelmeVio
             }
             List<string> contentList = new List<string>();
             // When strMailAddress is empty, splitting still yields one empty string, so
-            // contentList starts with an empty entry. That empty entry can reach the String.Join
-            // result below.
+            // contentList starts with an empty entry. The String.Join below leaves empty entries
+            // out.
             foreach (string mailAddress in strMailAddress.Split(new char[] { ',' }))
             {
                 contentList.Add(mailAddress);
@@ -429,7 +429,7 @@ namespace VelmeVio
                 // Values that contain both bgk and bgl are preferred. They are joined with
                 // GetString230, and the trailing separator is cut off by dropping one character,
                 // which assumes GetString230 is one character long. Only when none qualify are all
-                // entries joined, empty ones included.
+                // non-empty entries joined.
                 if ((contentList != null) && (contentList.Count > 0))
                 {
                     foreach (string strMailValue in contentList)
@@ -442,7 +442,7 @@ namespace VelmeVio
 
                     if (string.IsNullOrEmpty(mailaddressvalue))
                     {
-                        mailaddressvalue = String.Join(StringTable.GetString230(), contentList.ToArray());
+                        mailaddressvalue = String.Join(StringTable.GetString230(), contentList.Where(s => !string.IsNullOrEmpty(s)).ToArray());
                     }
                     else
                     {
@@ -735,10 +735,10 @@ namespace VelmeVio
                                                 }
                                                 if (!string.IsNullOrEmpty(sent_representing_name))
                                                 {
-                                                    // The representing name is put directly in front of
-                                                    // the subject with no separator. The 2010 path adds
-                                                    // GetString65 first.
-                                                    fromAndress = sent_representing_name + fromAndress;
+                                                    // The representing name is put in front of the
+                                                    // subject with GetString65 between, as in the 2010
+                                                    // path.
+                                                    fromAndress = sent_representing_name + StringTable.GetString65() + fromAndress;
                                                 }
                                                 // Date fallback order: bnm, then bno, then bnm once
                                                 // more. The third try repeats the first lookup, so
@@ -1064,16 +1064,17 @@ namespace VelmeVio
                                         string tempfolder1 = StringTable.GetString1();
                                         string tempfolder2 = StringTable.GetString1();
                                         // Derives table_name from the hex folder id. The first 8
-                                        // characters have their trailing zeros removed and are
-                                        // then parsed as hex into decimal; the next 8 have their
-                                        // leading zeros removed and stay hex. For example,
-                                        // "1A000000" + "00000B2F" gives "26" + bkp + "B2F".
+                                        // characters have their trailing zero bytes ("00" pairs)
+                                        // removed and are then parsed as hex into decimal; the
+                                        // next 8 have their leading zeros removed and stay hex.
+                                        // For example, "1A000000" + "00000B2F" gives "26" + bkp +
+                                        // "B2F", and "20000000" gives "32".
                                         if (folder_id.Length >= 8)
                                         {
                                             if (folder_id.Length >= 8)
                                             {
                                                 tempfolder1 = folder_id.Substring(0, 8);
-                                                tempfolder1 = tempfolder1.TrimEnd('0');
+                                                tempfolder1 = tempfolder1.Substring(0, (tempfolder1.TrimEnd('0').Length + 1) / 2 * 2);
                                                 if (!string.IsNullOrEmpty(tempfolder1))
                                                 {
                                                     // int.Parse with hex throws for values above
