@@ -60,15 +60,13 @@ namespace VelmeVio
                                             if (folder_id.Length >= 8)
                                             {
                                                 folder_first_part = folder_id.Substring(0, 8);
-                                                // TrimEnd changes the value and not just the width,
-                                                // so "10000000" parses as 0x1 and yields "1", the
-                                                // same result as "01000000" after that one is
-                                                // trimmed.
-                                                folder_first_part = folder_first_part.TrimEnd('0');
-                                                // The first eight hex characters have trailing '0'
-                                                // characters trimmed before parsing, so "1A000000"
-                                                // is read as 0x1A and becomes "26"; an all-zero part
-                                                // becomes empty and is left out of the table name.
+                                                // Trailing zero bytes ("00" pairs) are trimmed, so
+                                                // "10000000" parses as 0x10 and yields "16".
+                                                folder_first_part = folder_first_part.Substring(0, (folder_first_part.TrimEnd('0').Length + 1) / 2 * 2);
+                                                // The first eight hex characters have trailing zero
+                                                // bytes trimmed before parsing, so "1A000000" is read
+                                                // as 0x1A and becomes "26"; an all-zero part becomes
+                                                // empty and is left out of the table name.
                                                 if (!string.IsNullOrEmpty(folder_first_part)) folder_first_part = (Int32.Parse(folder_first_part, System.Globalization.NumberStyles.HexNumber)).ToString();
                                             }
 
@@ -278,7 +276,7 @@ namespace VelmeVio
                                             if (folder_id.Length >= 8)
                                             {
                                                 folder_first_part = folder_id.Substring(0, 8);
-                                                folder_first_part = folder_first_part.TrimEnd('0');
+                                                folder_first_part = folder_first_part.Substring(0, (folder_first_part.TrimEnd('0').Length + 1) / 2 * 2);
                                                 // Same derivation as for public folders: the trimmed
                                                 // first eight hex characters are converted to
                                                 // decimal, and the next eight are kept in hex with
