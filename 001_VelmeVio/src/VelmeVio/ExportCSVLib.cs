@@ -699,10 +699,9 @@ namespace VelmeVio
                     record.PrimaryFax_OriginalDisplayName = string.IsNullOrEmpty(mapiContact.ElectronicAddresses.PrimaryFax.OriginalDisplayName) ? Resources.StringTable.GetString1() : mapiContact.ElectronicAddresses.PrimaryFax.OriginalDisplayName;
                     record.Account = string.IsNullOrEmpty(mapiContact.PersonalInfo.Account) ? Resources.StringTable.GetString1() : mapiContact.PersonalInfo.Account;
                     record.BusinessHomePage = string.IsNullOrEmpty(mapiContact.PersonalInfo.BusinessHomePage) ? Resources.StringTable.GetString1() : mapiContact.PersonalInfo.BusinessHomePage;
-                    // Only the first child is exported. When Children is not null but holds no
-                    // entries, indexing it throws, and the whole row is dropped with a false
-                    // result. When Children is null, the field keeps its default value.
-                    if (mapiContact.PersonalInfo.Children != null)
+                    // Only the first child is exported. When Children is null or holds no
+                    // entries, the field keeps its default value.
+                    if (mapiContact.PersonalInfo.Children != null && mapiContact.PersonalInfo.Children.Length > 0)
                     {
                         record.Children = string.IsNullOrEmpty(mapiContact.PersonalInfo.Children[0]) ? Resources.StringTable.GetString1() : mapiContact.PersonalInfo.Children[0];
                     }
