@@ -749,10 +749,6 @@ namespace VelmeVio
 								contact.email2 = email2 = AddUniqueString(StringTable.LoadString981(), columnData);
 								if (string.IsNullOrEmpty(email2))
 								{
-									contact.email2 = email2 = AddUniqueString(StringTable.LoadString981(), columnData);
-								}
-								if (string.IsNullOrEmpty(email2))
-								{
 									contact.email2 = email2 = AddUniqueString(StringTable.LoadString959(), columnData);
 								}
 								if (string.IsNullOrEmpty(email2))

@@ -795,10 +795,6 @@ namespace VelmeVio
                                     contact.email2 = (email2 = AddUniqueString(StringTable.LoadString981(), rows));
                                     if (string.IsNullOrEmpty(email2))
                                     {
-                                        contact.email2 = (email2 = AddUniqueString(StringTable.LoadString981(), rows));
-                                    }
-                                    if (string.IsNullOrEmpty(email2))
-                                    {
                                         contact.email2 = (email2 = AddUniqueString(StringTable.LoadString959(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email2))
