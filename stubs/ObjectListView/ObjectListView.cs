@@ -1,4 +1,4 @@
-// Replacement for the Paravit object list view, written for this program from how its forms call it:
+// Replacement for the ObjectListView library (BrightIdeasSoftware), written for this program from how its forms call it:
 // only the members those forms use. Each added model object becomes one row (an OLVListItem); each
 // OLVColumn's cell shows the model's public property named by its AspectName, read by reflection.
 using System;
@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Paravit
+namespace BrightIdeasSoftware
 {
     public class ObjectListView : ListView, ISupportInitialize
     {

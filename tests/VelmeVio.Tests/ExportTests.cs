@@ -11,7 +11,7 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using dramezo;
 using dramezo.setting;
-using Paravit;
+using BrightIdeasSoftware;
 using Resources;
 using Xunit;
 

@@ -15,7 +15,7 @@ namespace Resources
 
         /// <summary>
         /// Accessors that the code calls and no other part declares, in the one-line pattern of
-        /// StringTable.3.cs. A numbered one takes the slot its number gives, a named one the next
+        /// StringTable.Slots1118To1468.cs. A numbered one takes the slot its number gives, a named one the next
         /// free slot after 1546. Each range starts after the last known one (24696) and is 1 byte
         /// long, since its real length is not known; names of the same slot share its range.
         /// </summary>

@@ -14,7 +14,7 @@ using dramezo;
 using System.IO;
 using dramezo.setting;
 using System.ComponentModel;
-using Paravit;
+using BrightIdeasSoftware;
 using Resources;
 
 namespace VelmeVio

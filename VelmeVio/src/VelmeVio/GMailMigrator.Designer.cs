@@ -1,4 +1,4 @@
-using Paravit;
+using BrightIdeasSoftware;
 using System;
 using System.Windows.Forms;
 
@@ -34,10 +34,10 @@ namespace VelmeVio
             this.MigrateCancelBtn = new System.Windows.Forms.Button();
             this.MigrateSaveBtn = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.fastObjectListView1 = new Paravit.FastObjectListView();
-            this.cPath = new Paravit.OLVColumn();
-            this.olvColumnFoundItems = new Paravit.OLVColumn();
-            this.From1 = new Paravit.OLVColumn();
+            this.fastObjectListView1 = new BrightIdeasSoftware.FastObjectListView();
+            this.cPath = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnFoundItems = new BrightIdeasSoftware.OLVColumn();
+            this.From1 = new BrightIdeasSoftware.OLVColumn();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.toolStripStatusL1 = new System.Windows.Forms.Label();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -221,7 +221,7 @@ namespace VelmeVio
         private System.ComponentModel.IContainer components;
         private GroupBox groupBox2;
         private Panel panel1;
-        private global::Paravit.FastObjectListView fastObjectListView1;
+        private global::BrightIdeasSoftware.FastObjectListView fastObjectListView1;
         private OLVColumn cPath;
         private OLVColumn olvColumnFoundItems;
         private OLVColumn From1;

@@ -4,7 +4,7 @@ using System.Linq;
 namespace VelmeVio
 {
     /// <summary>
-    /// In VelmeVio, not dramezo: libesedb.5.cs calls it unqualified and does not import dramezo.
+    /// In VelmeVio, not dramezo: libesedb.MessageData2013.cs calls it unqualified and does not import dramezo.
     /// </summary>
     public static class Extensions
     {

@@ -1,5 +1,5 @@
 using Aspose.Email.Mapi;
-using Paravit;
+using BrightIdeasSoftware;
 using Resources;
 using System;
 using System.Collections.Generic;
