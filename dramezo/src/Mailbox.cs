@@ -37,7 +37,7 @@ namespace dramezo
     /// <summary>
     /// Holds the root node under which the mailbox nodes are added.
     /// </summary>
-    public class FolderTreeContext3
+    public class FolderTreeContext
     {
         public TreeNode RootNode { get; set; }
     }
@@ -47,7 +47,7 @@ namespace dramezo
     /// </summary>
     public class ListMailboxBuilder
     {
-        public FolderTreeContext3 Root { get; set; }
+        public FolderTreeContext Root { get; set; }
         public Mailbox mailbox { get; set; }
 
         /// <summary>

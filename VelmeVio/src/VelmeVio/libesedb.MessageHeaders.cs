@@ -1027,7 +1027,7 @@ namespace VelmeVio
         {
             // The folder list is built only the first time, while MailBoxFolderList is null. Later
             // calls reuse it, but mailboxes and tree nodes are added again on every call.
-            FolderTreeContext3 addmbfolder = new FolderTreeContext3();
+            FolderTreeContext addmbfolder = new FolderTreeContext();
             addmbfolder.RootNode = RootNode;
             if (MailBoxFolderList == null)
             {
