@@ -164,7 +164,7 @@ namespace VelmeVio
                 return false;
             }
         }
-        private Aspose.Email.Clients.Imap.ImapFolderInfo CreateFolderExchangeOnline(string FolderPath, string Source)
+        private Aspose.Email.Clients.Imap.ImapFolderInfo CreateImapFolder(string FolderPath, string Source)
         {
             try
             {
@@ -262,7 +262,7 @@ namespace VelmeVio
 
             try
             {
-                folderInfo = CreateFolderExchangeOnline(FolderPath, Source);
+                folderInfo = CreateImapFolder(FolderPath, Source);
                 if (folderInfo == null && folderInfoColl != null)
                 {
                     foreach (Aspose.Email.Clients.Imap.ImapFolderInfo folItem in folderInfoColl)
@@ -744,7 +744,7 @@ namespace VelmeVio
                                         // later runs reuse it even if the tree changes. It is
                                         // FullPath with EDBFilePath removed and GetText696
                                         // replaced by GetString59, which is one of the separators
-                                        // CreateFolderExchangeOnline splits on.
+                                        // CreateImapFolder splits on.
                                         if (string.IsNullOrEmpty(item.folderPath))
                                         {
                                             string Path = item.folder_node.FullPath;
