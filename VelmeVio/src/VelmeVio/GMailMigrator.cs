@@ -846,7 +846,7 @@ namespace VelmeVio
         {
             try
             {
-                string tempMessagingpath = this.tempPath + StringTable.GetText698() + GetFormNumber() + StringTable.GetString221();
+                string tempMessagingpath = this.tempPath + StringTable.GetText698() + GetRandomFileName() + StringTable.GetString221();
                 message.Save(tempMessagingpath, Aspose.Email.SaveOptions.DefaultEml);
 
                 try
@@ -870,7 +870,7 @@ namespace VelmeVio
         /// This method creates a random file name
         /// </summary>
         /// <returns></returns>
-        public string GetFormNumber()
+        public string GetRandomFileName()
         {
             // XORs the four 32-bit words of a new GUID into one value. Names are 32 bits long, so
             // a clash is unlikely but possible.
