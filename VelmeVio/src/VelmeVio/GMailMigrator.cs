@@ -122,12 +122,12 @@ namespace VelmeVio
         /// Returns the checked state of the first node in ListTreeNode whose FullPath matches.
         /// Returns false when none matches or the list is empty.
         /// </summary>
-        private bool isInCheckedNodeList(string node)
+        private bool isNodeChecked(string nodePath)
         {
             bool status = false;
             foreach (TreeNode treeNodeitem in ListTreeNode)
             {
-                if (treeNodeitem.FullPath == node)
+                if (treeNodeitem.FullPath == nodePath)
                 {
                     if (treeNodeitem.Checked)
                     {
