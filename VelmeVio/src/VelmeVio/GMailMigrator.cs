@@ -516,10 +516,10 @@ namespace VelmeVio
                                                         Aspose.Email.Mapi.MapiCalendar calendar = _libesedb.CreateMapiAppointment(messageHeader);
                                                         if (calendar != null)
                                                         {
-                                                            MemoryStream bs = new MemoryStream();
-                                                            calendar.Save(bs, Aspose.Email.Calendar.AppointmentSaveFormat.Msg);
-                                                            bs.Position = 0;
-                                                            message = Aspose.Email.Mapi.MapiMessage.FromStream(bs);
+                                                            MemoryStream ms = new MemoryStream();
+                                                            calendar.Save(ms, Aspose.Email.Calendar.AppointmentSaveFormat.Msg);
+                                                            ms.Position = 0;
+                                                            message = Aspose.Email.Mapi.MapiMessage.FromStream(ms);
                                                             if (message != null)
                                                             {
                                                                 AddMessageImap(message);
@@ -532,11 +532,11 @@ namespace VelmeVio
 
                                                         if (task != null)
                                                         {
-                                                            MemoryStream msk = new MemoryStream();
-                                                            task.Save(msk, Aspose.Email.Mapi.TaskSaveFormat.Msg);
+                                                            MemoryStream ms = new MemoryStream();
+                                                            task.Save(ms, Aspose.Email.Mapi.TaskSaveFormat.Msg);
 
-                                                            msk.Position = 0;
-                                                            message = Aspose.Email.Mapi.MapiMessage.FromStream(msk);
+                                                            ms.Position = 0;
+                                                            message = Aspose.Email.Mapi.MapiMessage.FromStream(ms);
                                                             if (message != null)
                                                             {
 
