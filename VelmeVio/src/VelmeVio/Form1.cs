@@ -101,7 +101,7 @@ namespace VelmeVio
                     _libesedb.Load_ESEDB_2013_2016_2016_PrivateFolderInformation();
                 }
             }
-            tableComboBox.Items.AddRange(_libesedb.EseTableList.Select(table => (object)table.Table_Name).ToArray());
+            tableComboBox.Items.AddRange(_libesedb.EseTableList.Select(table => table.Table_Name).ToArray());
             tableComboBox.SelectedIndex = 0;
             return true;
         }
