@@ -52,11 +52,11 @@ namespace VelmeVio
 
 									var rows = data.Rows;
 
-									// AddUniqueString returns an empty string when the column is
+									// GetColumnValue returns an empty string when the column is
 									// absent, so a row without a name column gives an empty file
 									// name, and GetAttachmentFilePath then picks a random one.
-									string attachmentfilename = this.AddUniqueString(StringTable.GetString1141(), rows);
-									string attachementdata = AddUniqueString(StringTable.GetString1142(), rows);
+									string attachmentfilename = this.GetColumnValue(StringTable.GetString1141(), rows);
+									string attachementdata = GetColumnValue(StringTable.GetString1142(), rows);
 									attachmentfilename = attachmentfilename.Replace(StringTable.GetString364(), StringTable.GetString1143());
 									// The directory is checked for every attachment, not once
 									// before the loop, so it is recreated if it is removed while
@@ -160,8 +160,8 @@ namespace VelmeVio
 							{
 								var rows = data.Rows;
 
-								string attachmentfilename = this.AddUniqueString(StringTable.GetString969(), rows);
-								string attachementdata = AddUniqueString(StringTable.GetString1144(), rows);
+								string attachmentfilename = this.GetColumnValue(StringTable.GetString969(), rows);
+								string attachementdata = GetColumnValue(StringTable.GetString1144(), rows);
 								attachmentfilename = attachmentfilename.Replace(StringTable.GetString364(), StringTable.GetString1143());
 								if (!Directory.Exists(tempPath))
 								{
@@ -226,8 +226,8 @@ namespace VelmeVio
 
 								var rows = data.Rows;
 
-								string attachmentfilename = this.AddUniqueString(StringTable.GetString969(), rows);
-								string attachementdata = AddUniqueString(StringTable.GetString1144(), rows);
+								string attachmentfilename = this.GetColumnValue(StringTable.GetString969(), rows);
+								string attachementdata = GetColumnValue(StringTable.GetString1144(), rows);
 								attachmentfilename = attachmentfilename.Replace(StringTable.GetString364(), StringTable.GetString1143());
 								if (!Directory.Exists(tempPath))
 								{
@@ -296,7 +296,7 @@ namespace VelmeVio
 		/// later rows are not looked at. With no match the result is the empty string from
 		/// GetString1.
 		/// </summary>
-		string AddUniqueString(string column_name, List<System.Collections.Hashtable> data)
+		string GetColumnValue(string column_name, List<System.Collections.Hashtable> data)
 		{
 			string ret = StringTable.GetString1();
 			bool found = false;
@@ -500,12 +500,12 @@ namespace VelmeVio
 									if (rows != null)
 									{
 
-										string id = this.AddUniqueString(StringTable.GetString1149(), rows);
-										string message_type = this.AddUniqueString(StringTable.GetString1150(), rows);
-										string message_from = this.AddUniqueString(StringTable.GetString1151(), rows);
-										string displayname = this.AddUniqueString(StringTable.GetString1152(), rows);
-										string shortbody = this.AddUniqueString(StringTable.GetString920(), rows);
-										string hasattachment = this.AddUniqueString(StringTable.GetString1153(), rows);
+										string id = this.GetColumnValue(StringTable.GetString1149(), rows);
+										string message_type = this.GetColumnValue(StringTable.GetString1150(), rows);
+										string message_from = this.GetColumnValue(StringTable.GetString1151(), rows);
+										string displayname = this.GetColumnValue(StringTable.GetString1152(), rows);
+										string shortbody = this.GetColumnValue(StringTable.GetString920(), rows);
+										string hasattachment = this.GetColumnValue(StringTable.GetString1153(), rows);
 
 
 										// The sender address is taken from up to three encoded
@@ -513,7 +513,7 @@ namespace VelmeVio
 										// previous gave no display name containing GetString1127.
 										if (string.IsNullOrEmpty(displayname))
 										{
-											message_from = this.AddUniqueString(StringTable.GetString1154(), rows);
+											message_from = this.GetColumnValue(StringTable.GetString1154(), rows);
 											if (!string.IsNullOrEmpty(message_from))
 											{
 												message_from = DecodeHexField(message_from);
@@ -528,7 +528,7 @@ namespace VelmeVio
 										}
 										if (string.IsNullOrEmpty(displayname) || !displayname.Contains(StringTable.GetString1127()))
 										{
-											displayname = this.AddUniqueString(StringTable.GetString1155(), rows);
+											displayname = this.GetColumnValue(StringTable.GetString1155(), rows);
 											if (!string.IsNullOrEmpty(displayname))
 											{
 												displayname = DecodeHexField(displayname);
@@ -536,7 +536,7 @@ namespace VelmeVio
 										}
 										if (string.IsNullOrEmpty(displayname) || !displayname.Contains(StringTable.GetString1127()))
 										{
-											displayname = this.AddUniqueString(StringTable.GetString1156(), rows);
+											displayname = this.GetColumnValue(StringTable.GetString1156(), rows);
 											if (!string.IsNullOrEmpty(displayname))
 											{
 												displayname = DecodeHexField(displayname);
@@ -549,7 +549,7 @@ namespace VelmeVio
 										// The date columns are tried in a fixed order, and the
 										// first one that formats to a non-empty value wins.
 										// Reordering them changes which date is shown.
-										string messagedate = this.AddUniqueString(StringTable.GetString967(), rows);
+										string messagedate = this.GetColumnValue(StringTable.GetString967(), rows);
 										if (!string.IsNullOrEmpty(messagedate))
 										{
 											messagedate = FormatTimestamp(messagedate, StringTable.GetString941());
@@ -557,7 +557,7 @@ namespace VelmeVio
 
 										if (string.IsNullOrEmpty(messagedate))
 										{
-											messagedate = this.AddUniqueString(StringTable.GetString1157(), rows);
+											messagedate = this.GetColumnValue(StringTable.GetString1157(), rows);
 											if (!string.IsNullOrEmpty(messagedate))
 											{
 												messagedate = FormatTimestamp(messagedate, StringTable.GetString941());
@@ -566,7 +566,7 @@ namespace VelmeVio
 
 										if (string.IsNullOrEmpty(messagedate))
 										{
-											messagedate = this.AddUniqueString(StringTable.GetString1158(), rows);
+											messagedate = this.GetColumnValue(StringTable.GetString1158(), rows);
 											if (!string.IsNullOrEmpty(messagedate))
 											{
 												messagedate = FormatTimestamp(messagedate, StringTable.GetString941());
@@ -575,7 +575,7 @@ namespace VelmeVio
 
 										if (string.IsNullOrEmpty(messagedate))
 										{
-											messagedate = this.AddUniqueString(StringTable.GetString1159(), rows);
+											messagedate = this.GetColumnValue(StringTable.GetString1159(), rows);
 											if (!string.IsNullOrEmpty(messagedate))
 											{
 												messagedate = FormatTimestamp(messagedate, StringTable.GetString941());
@@ -584,16 +584,16 @@ namespace VelmeVio
 
 										if (string.IsNullOrEmpty(messagedate))
 										{
-											messagedate = this.AddUniqueString(StringTable.GetString1160(), rows);
+											messagedate = this.GetColumnValue(StringTable.GetString1160(), rows);
 											if (!string.IsNullOrEmpty(messagedate))
 											{
 												messagedate = FormatTimestamp(messagedate, StringTable.GetString941());
 											}
 										}
 
-										string subject = this.AddUniqueString(StringTable.GetString1161(), rows);
-										string subject_prefix = this.AddUniqueString(StringTable.GetString1162(), rows);
-										string normalized_subject = this.AddUniqueString(StringTable.GetString1163(), rows);
+										string subject = this.GetColumnValue(StringTable.GetString1161(), rows);
+										string subject_prefix = this.GetColumnValue(StringTable.GetString1162(), rows);
+										string normalized_subject = this.GetColumnValue(StringTable.GetString1163(), rows);
 
 
 										if (!string.IsNullOrEmpty(displayname))
@@ -888,11 +888,11 @@ namespace VelmeVio
 							var rows = esedbdata.Rows;
 							if (rows != null)
 							{
-								string id = this.AddUniqueString(StringTable.GetString1141(), rows);
-								string key = this.AddUniqueString(StringTable.GetString1198(), rows);
+								string id = this.GetColumnValue(StringTable.GetString1141(), rows);
+								string key = this.GetColumnValue(StringTable.GetString1198(), rows);
 								if (key == StringTable.GetString1199())
 								{
-									parentid = this.AddUniqueString(StringTable.GetString1200(), rows);
+									parentid = this.GetColumnValue(StringTable.GetString1200(), rows);
 								}
 								if (key == StringTable.GetString1201())
 								{
@@ -906,10 +906,10 @@ namespace VelmeVio
 							if (rows != null)
 							{
 
-								string recordparentid = this.AddUniqueString(StringTable.GetString1200(), rows);
+								string recordparentid = this.GetColumnValue(StringTable.GetString1200(), rows);
 								if (recordparentid == parentid)
 								{
-									message_header_mooftable_name = this.AddUniqueString(StringTable.GetString1141(), rows);
+									message_header_mooftable_name = this.GetColumnValue(StringTable.GetString1141(), rows);
 								}
 							}
 						}
@@ -1150,12 +1150,12 @@ namespace VelmeVio
 								var rows = esedbdata.Rows;
 								if (rows != null)
 								{
-									string folder_id = this.AddUniqueString(StringTable.GetString1222(), rows);
-									string parent_folder_id = this.AddUniqueString(StringTable.GetString1223(), rows);
+									string folder_id = this.GetColumnValue(StringTable.GetString1222(), rows);
+									string parent_folder_id = this.GetColumnValue(StringTable.GetString1223(), rows);
 									string mailbox_id = StringTable.GetString1224();
-									string folder_name = this.AddUniqueString(StringTable.GetString244(), rows);
-									string folder_class = this.AddUniqueString(StringTable.GetString1225(), rows);
-									string message_count = this.AddUniqueString(StringTable.GetString1226(), rows);
+									string folder_name = this.GetColumnValue(StringTable.GetString244(), rows);
+									string folder_class = this.GetColumnValue(StringTable.GetString1225(), rows);
+									string message_count = this.GetColumnValue(StringTable.GetString1226(), rows);
 									string mailbox_name = Get_mailbox_name(mailbox_id);
 
 

@@ -38,11 +38,11 @@ namespace VelmeVio
                                 List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                 if (FileInformations != null)
                                 {
-                                    string folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
-                                    string parent_folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
-                                    string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
-                                    string folder_name = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
-                                    string folder_class = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
+                                    string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
+                                    string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
+                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
+                                    string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
+                                    string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
 
 
                                     string mailbox_name = Get_mailbox_name(mailbox_id);
@@ -257,11 +257,11 @@ namespace VelmeVio
                                 List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                 if (FileInformations != null)
                                 {
-                                    string folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
-                                    string parent_folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
-                                    string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
-                                    string folder_name = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
-                                    string folder_class = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
+                                    string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
+                                    string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
+                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
+                                    string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
+                                    string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
 
                                     string mailbox_name = Get_mailbox_name(mailbox_id);
                                     string table_name = string.Empty;
@@ -453,11 +453,11 @@ namespace VelmeVio
                                     List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                     if (FileInformations != null)
                                     {
-                                        string folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
-                                        string parent_folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
-                                        string folder_name = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
-                                        string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
-                                        string folder_class = (AddUniqueString(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
+                                        string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
+                                        string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
+                                        string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
+                                        string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
+                                        string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
                                         string mailbox_name = Get_mailbox_name(mailbox_id);
 
                                         #region Replace unwanted content in folder_name
@@ -592,15 +592,15 @@ namespace VelmeVio
                                     List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                     if (FileInformations != null)
                                     {
-                                        string folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_ID, FileInformations));
-                                        string parent_folder_id = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_PARENT_FOLDER_ID, FileInformations));
-                                        string folder_name = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_DISPLAY_NAME, FileInformations));
+                                        string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_ID, FileInformations));
+                                        string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_PARENT_FOLDER_ID, FileInformations));
+                                        string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_DISPLAY_NAME, FileInformations));
                                         // The mailbox id comes from the loop and not from the row,
                                         // so every folder here belongs to the mailbox being
                                         // processed.
                                         string mailbox_id = Mail.mailbox_id;
-                                        string folder_class = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_CLASS, FileInformations));
-                                        string message_count = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
+                                        string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_CLASS, FileInformations));
+                                        string message_count = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
                                         // mailbox_name is not trimmed of trailing NUL characters
                                         // here, unlike in the 2003/2007 loaders.
                                         string mailbox_name = Get_mailbox_name(mailbox_id);
@@ -749,8 +749,8 @@ namespace VelmeVio
                                 List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                 if (FileInformations != null)
                                 {
-                                    string mailbox_name = (AddUniqueString(DatabaseHeaderInfo.MAILBOX_20032007_NAME, FileInformations));
-                                    string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.MAILBOX_20032007_MAILBOX_ID, FileInformations));
+                                    string mailbox_name = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_20032007_NAME, FileInformations));
+                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_20032007_MAILBOX_ID, FileInformations));
 
                                     MB.mailbox_id = mailbox_id;
 
@@ -832,11 +832,11 @@ namespace VelmeVio
                                 List<System.Collections.Hashtable> FileInformations = EDR.Rows;
                                 if (FileInformations != null)
                                 {
-                                    string mailbox_name = (AddUniqueString(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_DISPLAY_NAME, FileInformations));
-                                    string mailbox_id = (AddUniqueString(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_OBJ_ID, FileInformations));
+                                    string mailbox_name = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_DISPLAY_NAME, FileInformations));
+                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_OBJ_ID, FileInformations));
                                     // The mailbox message count is read using the folder column id
                                     // constant.
-                                    string message_count = (AddUniqueString(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
+                                    string message_count = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
 
                                     MB.mailbox_id = mailbox_id;
 

@@ -125,13 +125,13 @@ namespace VelmeVio
 							// columns are never read and receipentEmailAddressList stays empty.
 							// The contact e-mail fallback near the end then has nothing to draw
 							// on.
-							string messageMime = AddUniqueString(StringTable.LoadString902(), columnData);
+							string messageMime = GetColumnValue(StringTable.LoadString902(), columnData);
 							if (string.IsNullOrEmpty(messageMime))
 							{
 								// The column holds hex text and is split on four separators after
 								// decoding. StringSplitOptions.None keeps empty pieces; the
 								// IsNullOrEmpty check below drops them after normalising.
-								string[] recepientData = HexToText(AddUniqueString(StringTable.LoadString903(), columnData)).Split(new string[] { StringTable.LoadString904(), StringTable.LoadString905(), StringTable.LoadString906(), StringTable.LoadString907() }, StringSplitOptions.None);
+								string[] recepientData = HexToText(GetColumnValue(StringTable.LoadString903(), columnData)).Split(new string[] { StringTable.LoadString904(), StringTable.LoadString905(), StringTable.LoadString906(), StringTable.LoadString907() }, StringSplitOptions.None);
 								foreach (string strreceipent in recepientData)
 								{
 									// This normalisation is repeated in all four recipient passes.
@@ -190,7 +190,7 @@ namespace VelmeVio
 								// later columns are never merged in.
 								if (receipentEmailAddressList.Count == 0)
 								{
-									foreach (string strreceipent in HexToText(AddUniqueString(StringTable.LoadString912(), columnData)).Split(new string[] { StringTable.LoadString904(), StringTable.LoadString905(), StringTable.LoadString906(), StringTable.LoadString907() }, StringSplitOptions.None))
+									foreach (string strreceipent in HexToText(GetColumnValue(StringTable.LoadString912(), columnData)).Split(new string[] { StringTable.LoadString904(), StringTable.LoadString905(), StringTable.LoadString906(), StringTable.LoadString907() }, StringSplitOptions.None))
 									{
 										string receipent = strreceipent.Replace(StringTable.LoadString908(), StringTable.LoadString909());
 										if (receipent.Contains(StringTable.LoadString910()))
@@ -233,7 +233,7 @@ namespace VelmeVio
 								}
 								if (receipentEmailAddressList.Count == 0)
 								{
-									foreach (string strreceipent in HexToText(AddUniqueString(StringTable.LoadString913(), columnData)).Split(new string[] { StringTable.LoadString904(), StringTable.LoadString905(), StringTable.LoadString906(), StringTable.LoadString907() }, StringSplitOptions.None))
+									foreach (string strreceipent in HexToText(GetColumnValue(StringTable.LoadString913(), columnData)).Split(new string[] { StringTable.LoadString904(), StringTable.LoadString905(), StringTable.LoadString906(), StringTable.LoadString907() }, StringSplitOptions.None))
 									{
 										string receipent = strreceipent.Replace(StringTable.LoadString908(), StringTable.LoadString909());
 										if (receipent.Contains(StringTable.LoadString910()))
@@ -280,7 +280,7 @@ namespace VelmeVio
 									// This last pass splits on three separators. LoadString907 is
 									// not among them, so text around it stays in one piece when
 									// ExtractMatches runs.
-									foreach (string strreceipent in HexToText(AddUniqueString(StringTable.LoadString914(), columnData)).Split(new string[] { StringTable.LoadString904(), StringTable.LoadString905(), StringTable.LoadString906() }, StringSplitOptions.None))
+									foreach (string strreceipent in HexToText(GetColumnValue(StringTable.LoadString914(), columnData)).Split(new string[] { StringTable.LoadString904(), StringTable.LoadString905(), StringTable.LoadString906() }, StringSplitOptions.None))
 									{
 										string receipent = strreceipent.Replace(StringTable.LoadString908(), StringTable.LoadString909());
 										if (receipent.Contains(StringTable.LoadString910()))
@@ -423,9 +423,9 @@ namespace VelmeVio
 								}
 							}
 							//update body 
-							messageInfo.html_body = message_body_html = AddUniqueString(StringTable.LoadString916(), columnData);
-							messageInfo.rtf_body = message_body_rtf = AddUniqueString(StringTable.LoadString917(), columnData);
-							messageInfo.txt_body = message_body_plain = AddUniqueString(StringTable.LoadString918(), columnData);
+							messageInfo.html_body = message_body_html = GetColumnValue(StringTable.LoadString916(), columnData);
+							messageInfo.rtf_body = message_body_rtf = GetColumnValue(StringTable.LoadString917(), columnData);
+							messageInfo.txt_body = message_body_plain = GetColumnValue(StringTable.LoadString918(), columnData);
 
 							if (!string.IsNullOrEmpty(message_body_html))
 							{
@@ -445,7 +445,7 @@ namespace VelmeVio
 								// the plain body.
 								messageInfo.txt_body = objheader.short_body;
 							}
-							string attachmentId = AddUniqueString(StringTable.LoadString919(), columnData);
+							string attachmentId = GetColumnValue(StringTable.LoadString919(), columnData);
 							// Attachment ids are collected only when the column is non-empty and
 							// messageInfo has no list yet.
 							if (!string.IsNullOrEmpty(attachmentId) && messageInfo.message_attachments == null)
@@ -484,47 +484,47 @@ namespace VelmeVio
 								// Each appointment field tries its columns in the order written
 								// and stops at the first non-empty value, so that order sets the
 								// priority between columns.
-								appointment.appointment_timezone = message_timezone = AddUniqueString(StringTable.LoadString925(), columnData);
+								appointment.appointment_timezone = message_timezone = GetColumnValue(StringTable.LoadString925(), columnData);
 								if (string.IsNullOrEmpty(message_timezone))
 								{
-									appointment.appointment_timezone = message_timezone = AddUniqueString(StringTable.LoadString926(), columnData);
+									appointment.appointment_timezone = message_timezone = GetColumnValue(StringTable.LoadString926(), columnData);
 								}
 								if (string.IsNullOrEmpty(message_timezone))
 								{
-									appointment.appointment_timezone = message_timezone = AddUniqueString(StringTable.LoadString927(), columnData);
+									appointment.appointment_timezone = message_timezone = GetColumnValue(StringTable.LoadString927(), columnData);
 								}
 								if (string.IsNullOrEmpty(message_timezone))
 								{
-									appointment.appointment_timezone = message_timezone = AddUniqueString(StringTable.LoadString928(), columnData);
+									appointment.appointment_timezone = message_timezone = GetColumnValue(StringTable.LoadString928(), columnData);
 								}
 								if (string.IsNullOrEmpty(message_timezone))
 								{
-									appointment.appointment_timezone = message_timezone = AddUniqueString(StringTable.LoadString929(), columnData);
+									appointment.appointment_timezone = message_timezone = GetColumnValue(StringTable.LoadString929(), columnData);
 								}
-								appointment.appointment_location = message_location = AddUniqueString(StringTable.LoadString930(), columnData);
+								appointment.appointment_location = message_location = GetColumnValue(StringTable.LoadString930(), columnData);
 								if (string.IsNullOrEmpty(message_location))
 								{
-									appointment.appointment_location = message_location = AddUniqueString(StringTable.LoadString931(), columnData);
-								}
-								if (string.IsNullOrEmpty(message_location))
-								{
-									appointment.appointment_location = message_location = AddUniqueString(StringTable.LoadString932(), columnData);
+									appointment.appointment_location = message_location = GetColumnValue(StringTable.LoadString931(), columnData);
 								}
 								if (string.IsNullOrEmpty(message_location))
 								{
-									appointment.appointment_location = message_location = AddUniqueString(StringTable.LoadString933(), columnData);
+									appointment.appointment_location = message_location = GetColumnValue(StringTable.LoadString932(), columnData);
 								}
-								appointment.appointment_subject = message_subject = AddUniqueString(StringTable.LoadString934(), columnData);
-								appointment.appointment_showas = message_showas = AddUniqueString(StringTable.LoadString935(), columnData);
+								if (string.IsNullOrEmpty(message_location))
+								{
+									appointment.appointment_location = message_location = GetColumnValue(StringTable.LoadString933(), columnData);
+								}
+								appointment.appointment_subject = message_subject = GetColumnValue(StringTable.LoadString934(), columnData);
+								appointment.appointment_showas = message_showas = GetColumnValue(StringTable.LoadString935(), columnData);
 								if (string.IsNullOrEmpty(message_showas))
 								{
-									appointment.appointment_showas = message_showas = AddUniqueString(StringTable.LoadString936(), columnData);
+									appointment.appointment_showas = message_showas = GetColumnValue(StringTable.LoadString936(), columnData);
 								}
 								if (string.IsNullOrEmpty(message_showas))
 								{
-									appointment.appointment_showas = message_showas = AddUniqueString(StringTable.LoadString937(), columnData);
+									appointment.appointment_showas = message_showas = GetColumnValue(StringTable.LoadString937(), columnData);
 								}
-								appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString938(), columnData);
+								appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString938(), columnData);
 								// The fallback test looks at the formatted value. The next column
 								// is tried whenever FormatTimestamp returns empty for a candidate,
 								// not only when the column itself is empty. Every date in this
@@ -533,92 +533,92 @@ namespace VelmeVio
 
 								if (string.IsNullOrEmpty(startDate))
 								{
-									appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString940(), columnData);
+									appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString940(), columnData);
 									appointment.appointment_start = startDate = FormatTimestamp(startDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(startDate))
 								{
-									appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString941(), columnData);
+									appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString941(), columnData);
 									appointment.appointment_start = startDate = FormatTimestamp(startDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(startDate))
 								{
-									appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString942(), columnData);
+									appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString942(), columnData);
 									appointment.appointment_start = startDate = FormatTimestamp(startDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(startDate))
 								{
-									appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString943(), columnData);
+									appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString943(), columnData);
 									appointment.appointment_start = startDate = FormatTimestamp(startDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(startDate))
 								{
-									appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString944(), columnData);
+									appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString944(), columnData);
 									appointment.appointment_start = startDate = FormatTimestamp(startDate, StringTable.LoadString939());
 								}
 
 								if (string.IsNullOrEmpty(startDate))
 								{
-									appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString945(), columnData);
+									appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString945(), columnData);
 									appointment.appointment_start = startDate = FormatTimestamp(startDate, StringTable.LoadString939());
 								}
 
 								if (string.IsNullOrEmpty(startDate))
 								{
-									appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString946(), columnData);
+									appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString946(), columnData);
 									appointment.appointment_start = startDate = FormatTimestamp(startDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(startDate))
 								{
-									appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString947(), columnData);
+									appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString947(), columnData);
 									appointment.appointment_start = startDate = FormatTimestamp(startDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(startDate))
 								{
-									appointment.appointment_start = startDate = AddUniqueString(StringTable.LoadString948(), columnData);
+									appointment.appointment_start = startDate = GetColumnValue(StringTable.LoadString948(), columnData);
 									appointment.appointment_start = startDate = FormatTimestamp(startDate, StringTable.LoadString939());
 								}
 
-								appointment.appointment_end = endDate = AddUniqueString(StringTable.LoadString949(), columnData);
+								appointment.appointment_end = endDate = GetColumnValue(StringTable.LoadString949(), columnData);
 								appointment.appointment_end = endDate = FormatTimestamp(endDate, StringTable.LoadString939());
 								if (string.IsNullOrEmpty(endDate))
 								{
-									appointment.appointment_end = endDate = AddUniqueString(StringTable.LoadString950(), columnData);
+									appointment.appointment_end = endDate = GetColumnValue(StringTable.LoadString950(), columnData);
 									appointment.appointment_end = endDate = FormatTimestamp(endDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(endDate))
 								{
-									appointment.appointment_end = endDate = AddUniqueString(StringTable.LoadString951(), columnData);
+									appointment.appointment_end = endDate = GetColumnValue(StringTable.LoadString951(), columnData);
 									appointment.appointment_end = endDate = FormatTimestamp(endDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(endDate))
 								{
-									appointment.appointment_end = endDate = AddUniqueString(StringTable.LoadString952(), columnData);
+									appointment.appointment_end = endDate = GetColumnValue(StringTable.LoadString952(), columnData);
 									appointment.appointment_end = endDate = FormatTimestamp(endDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(endDate))
 								{
-									appointment.appointment_end = endDate = AddUniqueString(StringTable.LoadString953(), columnData);
+									appointment.appointment_end = endDate = GetColumnValue(StringTable.LoadString953(), columnData);
 									appointment.appointment_end = endDate = FormatTimestamp(endDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(endDate))
 								{
-									appointment.appointment_end = endDate = AddUniqueString(StringTable.LoadString954(), columnData);
+									appointment.appointment_end = endDate = GetColumnValue(StringTable.LoadString954(), columnData);
 									appointment.appointment_end = endDate = FormatTimestamp(endDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(endDate))
 								{
-									appointment.appointment_end = endDate = AddUniqueString(StringTable.LoadString955(), columnData);
+									appointment.appointment_end = endDate = GetColumnValue(StringTable.LoadString955(), columnData);
 									appointment.appointment_end = endDate = FormatTimestamp(endDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(endDate))
 								{
-									appointment.appointment_end = endDate = AddUniqueString(StringTable.LoadString956(), columnData);
+									appointment.appointment_end = endDate = GetColumnValue(StringTable.LoadString956(), columnData);
 									appointment.appointment_end = endDate = FormatTimestamp(endDate, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(endDate))
 								{
-									appointment.appointment_end = endDate = AddUniqueString(StringTable.LoadString957(), columnData);
+									appointment.appointment_end = endDate = GetColumnValue(StringTable.LoadString957(), columnData);
 									appointment.appointment_end = endDate = FormatTimestamp(endDate, StringTable.LoadString939());
 								}
 
@@ -637,43 +637,43 @@ namespace VelmeVio
 							if (objheader.message_type.ToLower() == StringTable.GetText689())
 							{
 								clsTask task = new clsTask();
-								task.task_owner = AddUniqueString(StringTable.LoadString958(), columnData);
+								task.task_owner = GetColumnValue(StringTable.LoadString958(), columnData);
 
 								if (string.IsNullOrEmpty(task.task_owner))
 								{
-									task.task_owner = AddUniqueString(StringTable.LoadString959(), columnData);
+									task.task_owner = GetColumnValue(StringTable.LoadString959(), columnData);
 								}
-								task.task_category = AddUniqueString(StringTable.LoadString960(), columnData);
-								task.task_start = AddUniqueString(StringTable.LoadString961(), columnData);
+								task.task_category = GetColumnValue(StringTable.LoadString960(), columnData);
+								task.task_start = GetColumnValue(StringTable.LoadString961(), columnData);
 								task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
 								if (string.IsNullOrEmpty(task.task_start))
 								{
-									task.task_start = AddUniqueString(StringTable.LoadString962(), columnData);
+									task.task_start = GetColumnValue(StringTable.LoadString962(), columnData);
 									task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(task.task_start))
 								{
-									task.task_start = AddUniqueString(StringTable.LoadString963(), columnData);
+									task.task_start = GetColumnValue(StringTable.LoadString963(), columnData);
 									task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
 								}
 								if (string.IsNullOrEmpty(task.task_start))
 								{
-									task.task_start = AddUniqueString(StringTable.LoadString964(), columnData);
+									task.task_start = GetColumnValue(StringTable.LoadString964(), columnData);
 									task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
 								}
 								// The due date starts from LoadString950, the same column used as
 								// the first fallback for the appointment end. The reminder reads
 								// LoadString945, which is also an appointment start fallback.
-								task.task_due = AddUniqueString(StringTable.LoadString950(), columnData);
+								task.task_due = GetColumnValue(StringTable.LoadString950(), columnData);
 								task.task_due = FormatTimestamp(task.task_due, StringTable.LoadString939());
 								if (string.IsNullOrEmpty(task.task_due))
 								{
-									task.task_due = AddUniqueString(StringTable.LoadString965(), columnData);
+									task.task_due = GetColumnValue(StringTable.LoadString965(), columnData);
 									task.task_due = FormatTimestamp(task.task_due, StringTable.LoadString939());
 								}
-								task.task_reminder = AddUniqueString(StringTable.LoadString945(), columnData);
+								task.task_reminder = GetColumnValue(StringTable.LoadString945(), columnData);
 								task.task_reminder = FormatTimestamp(task.task_reminder, StringTable.LoadString939());
-								task.task_subject = AddUniqueString(StringTable.LoadString934(), columnData);
+								task.task_subject = GetColumnValue(StringTable.LoadString934(), columnData);
 								if (string.IsNullOrEmpty(task.task_subject))
 								{
 									task.task_subject = objheader.message_subject;
@@ -683,204 +683,204 @@ namespace VelmeVio
 							else if (objheader.message_type.ToLower() == StringTable.LoadString899() || objheader.message_type.ToLower() == StringTable.LoadString900())
 							{
 								clsContact contact = new clsContact();
-								contact.fullname = fullname = AddUniqueString(StringTable.LoadString966(), columnData);
+								contact.fullname = fullname = GetColumnValue(StringTable.LoadString966(), columnData);
 								if (string.IsNullOrEmpty(fullname))
 								{
-									contact.fullname = fullname = AddUniqueString(StringTable.LoadString967(), columnData);
+									contact.fullname = fullname = GetColumnValue(StringTable.LoadString967(), columnData);
 								}
-								contact.subject = subject = AddUniqueString(StringTable.LoadString934(), columnData);
-								contact.display_as = display_as = AddUniqueString(StringTable.LoadString968(), columnData);
+								contact.subject = subject = GetColumnValue(StringTable.LoadString934(), columnData);
+								contact.display_as = display_as = GetColumnValue(StringTable.LoadString968(), columnData);
 								if (string.IsNullOrEmpty(display_as))
 								{
-									contact.display_as = display_as = AddUniqueString(StringTable.LoadString969(), columnData);
-								}
-								if (string.IsNullOrEmpty(display_as))
-								{
-									contact.display_as = display_as = AddUniqueString(StringTable.LoadString970(), columnData);
+									contact.display_as = display_as = GetColumnValue(StringTable.LoadString969(), columnData);
 								}
 								if (string.IsNullOrEmpty(display_as))
 								{
-									contact.display_as = display_as = AddUniqueString(StringTable.LoadString971(), columnData);
+									contact.display_as = display_as = GetColumnValue(StringTable.LoadString970(), columnData);
 								}
-								contact.file_as1 = file_as1 = AddUniqueString(StringTable.LoadString972(), columnData);
+								if (string.IsNullOrEmpty(display_as))
+								{
+									contact.display_as = display_as = GetColumnValue(StringTable.LoadString971(), columnData);
+								}
+								contact.file_as1 = file_as1 = GetColumnValue(StringTable.LoadString972(), columnData);
 								// When file_as1 is empty, file_as2 is taken from the subject
 								// column instead.
 								if (string.IsNullOrEmpty(file_as1))
 								{
-									contact.file_as2 = file_as2 = AddUniqueString(StringTable.LoadString934(), columnData);
+									contact.file_as2 = file_as2 = GetColumnValue(StringTable.LoadString934(), columnData);
 								}
-								contact.email1 = email1 = AddUniqueString(StringTable.LoadString973(), columnData);
+								contact.email1 = email1 = GetColumnValue(StringTable.LoadString973(), columnData);
 								if (string.IsNullOrEmpty(email1))
 								{
-									contact.email1 = email1 = AddUniqueString(StringTable.LoadString974(), columnData);
-								}
-								if (string.IsNullOrEmpty(email1))
-								{
-									contact.email1 = email1 = AddUniqueString(StringTable.LoadString975(), columnData);
+									contact.email1 = email1 = GetColumnValue(StringTable.LoadString974(), columnData);
 								}
 								if (string.IsNullOrEmpty(email1))
 								{
-									contact.email1 = email1 = AddUniqueString(StringTable.LoadString976(), columnData);
+									contact.email1 = email1 = GetColumnValue(StringTable.LoadString975(), columnData);
 								}
 								if (string.IsNullOrEmpty(email1))
 								{
-									contact.email1 = email1 = AddUniqueString(StringTable.LoadString977(), columnData);
+									contact.email1 = email1 = GetColumnValue(StringTable.LoadString976(), columnData);
 								}
 								if (string.IsNullOrEmpty(email1))
 								{
-									contact.email1 = email1 = AddUniqueString(StringTable.LoadString978(), columnData);
+									contact.email1 = email1 = GetColumnValue(StringTable.LoadString977(), columnData);
 								}
 								if (string.IsNullOrEmpty(email1))
 								{
-									contact.email1 = email1 = AddUniqueString(StringTable.LoadString979(), columnData);
+									contact.email1 = email1 = GetColumnValue(StringTable.LoadString978(), columnData);
 								}
 								if (string.IsNullOrEmpty(email1))
 								{
-									contact.email1 = email1 = AddUniqueString(StringTable.LoadString974(), columnData);
+									contact.email1 = email1 = GetColumnValue(StringTable.LoadString979(), columnData);
 								}
 								if (string.IsNullOrEmpty(email1))
 								{
-									contact.email1 = email1 = AddUniqueString(StringTable.LoadString976(), columnData);
+									contact.email1 = email1 = GetColumnValue(StringTable.LoadString974(), columnData);
 								}
 								if (string.IsNullOrEmpty(email1))
 								{
-									contact.email1 = email1 = AddUniqueString(StringTable.LoadString980(), columnData);
+									contact.email1 = email1 = GetColumnValue(StringTable.LoadString976(), columnData);
 								}
-								contact.email2 = email2 = AddUniqueString(StringTable.LoadString981(), columnData);
+								if (string.IsNullOrEmpty(email1))
+								{
+									contact.email1 = email1 = GetColumnValue(StringTable.LoadString980(), columnData);
+								}
+								contact.email2 = email2 = GetColumnValue(StringTable.LoadString981(), columnData);
 								if (string.IsNullOrEmpty(email2))
 								{
-									contact.email2 = email2 = AddUniqueString(StringTable.LoadString959(), columnData);
-								}
-								if (string.IsNullOrEmpty(email2))
-								{
-									contact.email2 = email2 = AddUniqueString(StringTable.LoadString982(), columnData);
+									contact.email2 = email2 = GetColumnValue(StringTable.LoadString959(), columnData);
 								}
 								if (string.IsNullOrEmpty(email2))
 								{
-									contact.email2 = email2 = AddUniqueString(StringTable.LoadString983(), columnData);
+									contact.email2 = email2 = GetColumnValue(StringTable.LoadString982(), columnData);
 								}
 								if (string.IsNullOrEmpty(email2))
 								{
-									contact.email2 = email2 = AddUniqueString(StringTable.LoadString979(), columnData);
+									contact.email2 = email2 = GetColumnValue(StringTable.LoadString983(), columnData);
 								}
 								if (string.IsNullOrEmpty(email2))
 								{
-									contact.email2 = email2 = AddUniqueString(StringTable.LoadString978(), columnData);
+									contact.email2 = email2 = GetColumnValue(StringTable.LoadString979(), columnData);
 								}
 								if (string.IsNullOrEmpty(email2))
 								{
-									contact.email2 = email2 = AddUniqueString(StringTable.LoadString984(), columnData);
+									contact.email2 = email2 = GetColumnValue(StringTable.LoadString978(), columnData);
 								}
-								contact.email3 = email3 = AddUniqueString(StringTable.LoadString985(), columnData);
+								if (string.IsNullOrEmpty(email2))
+								{
+									contact.email2 = email2 = GetColumnValue(StringTable.LoadString984(), columnData);
+								}
+								contact.email3 = email3 = GetColumnValue(StringTable.LoadString985(), columnData);
 								// Birthday and anniversary are formatted only when present. The
 								// appointment and task dates, by contrast, pass even empty values
 								// to FormatTimestamp.
-								contact.birthday = AddUniqueString(StringTable.LoadString986(), columnData);
+								contact.birthday = GetColumnValue(StringTable.LoadString986(), columnData);
 								if (!string.IsNullOrEmpty(contact.birthday))
 								{
 									contact.birthday = FormatTimestamp(contact.birthday, StringTable.LoadString939());
 								}
-								contact.anniversary = AddUniqueString(StringTable.LoadString987(), columnData);
+								contact.anniversary = GetColumnValue(StringTable.LoadString987(), columnData);
 								if (!string.IsNullOrEmpty(contact.anniversary))
 								{
 									contact.anniversary = FormatTimestamp(contact.anniversary, StringTable.LoadString939());
 								}
-								contact.display_as2 = display_as2 = AddUniqueString(StringTable.LoadString988(), columnData);
+								contact.display_as2 = display_as2 = GetColumnValue(StringTable.LoadString988(), columnData);
 								if (string.IsNullOrEmpty(display_as2))
 								{
-									contact.display_as2 = display_as2 = AddUniqueString(StringTable.LoadString989(), columnData);
+									contact.display_as2 = display_as2 = GetColumnValue(StringTable.LoadString989(), columnData);
 								}
 								if (string.IsNullOrEmpty(display_as2))
 								{
-									contact.display_as2 = display_as2 = AddUniqueString(StringTable.LoadString990(), columnData);
+									contact.display_as2 = display_as2 = GetColumnValue(StringTable.LoadString990(), columnData);
 								}
 								if (string.IsNullOrEmpty(email3))
 								{
-									contact.email3 = email3 = AddUniqueString(StringTable.LoadString991(), columnData);
+									contact.email3 = email3 = GetColumnValue(StringTable.LoadString991(), columnData);
 								}
-								contact.displayas3 = displayas3 = AddUniqueString(StringTable.LoadString992(), columnData);
-								contact.state = state = AddUniqueString(StringTable.LoadString993(), columnData);
-								contact.city = city = AddUniqueString(StringTable.LoadString994(), columnData);
-								contact.country = country = AddUniqueString(StringTable.LoadString995(), columnData);
-								contact.job_title = job_title = AddUniqueString(StringTable.LoadString996(), columnData);
-								contact.mobile_no = mobileno = AddUniqueString(StringTable.LoadString997(), columnData);
+								contact.displayas3 = displayas3 = GetColumnValue(StringTable.LoadString992(), columnData);
+								contact.state = state = GetColumnValue(StringTable.LoadString993(), columnData);
+								contact.city = city = GetColumnValue(StringTable.LoadString994(), columnData);
+								contact.country = country = GetColumnValue(StringTable.LoadString995(), columnData);
+								contact.job_title = job_title = GetColumnValue(StringTable.LoadString996(), columnData);
+								contact.mobile_no = mobileno = GetColumnValue(StringTable.LoadString997(), columnData);
 								if (string.IsNullOrEmpty(mobileno))
 								{
-									contact.mobile_no = mobileno = AddUniqueString(StringTable.LoadString997(), columnData);
+									contact.mobile_no = mobileno = GetColumnValue(StringTable.LoadString997(), columnData);
 								}
-								contact.home_address = homeaddress = AddUniqueString(StringTable.LoadString998(), columnData);
+								contact.home_address = homeaddress = GetColumnValue(StringTable.LoadString998(), columnData);
 								if (string.IsNullOrEmpty(homeaddress))
 								{
-									contact.home_address = homeaddress = AddUniqueString(StringTable.LoadString999(), columnData);
+									contact.home_address = homeaddress = GetColumnValue(StringTable.LoadString999(), columnData);
 								}
 								if (string.IsNullOrEmpty(homeaddress))
 								{
-									contact.home_address = homeaddress = AddUniqueString(StringTable.LoadString1000(), columnData);
+									contact.home_address = homeaddress = GetColumnValue(StringTable.LoadString1000(), columnData);
 								}
-								contact.home_address_street = homeaddressstreet = AddUniqueString(StringTable.LoadString1001(), columnData);
+								contact.home_address_street = homeaddressstreet = GetColumnValue(StringTable.LoadString1001(), columnData);
 								if (string.IsNullOrEmpty(homeaddressstreet))
 								{
-									contact.home_address_street = homeaddressstreet = AddUniqueString(StringTable.LoadString1002(), columnData);
+									contact.home_address_street = homeaddressstreet = GetColumnValue(StringTable.LoadString1002(), columnData);
 								}
-								contact.home_address_state = homeaddressstate = AddUniqueString(StringTable.LoadString1003(), columnData);
-								contact.home_address_city = homeaddresscity = AddUniqueString(StringTable.LoadString1004(), columnData);
-								contact.home_address_postal_code = homeaddresspostalcode = AddUniqueString(StringTable.LoadString1005(), columnData);
-								contact.home_address_country = homeaddresscountry = AddUniqueString(StringTable.LoadString1006(), columnData);
-								contact.home_phone = homephone = AddUniqueString(StringTable.LoadString1007(), columnData);
+								contact.home_address_state = homeaddressstate = GetColumnValue(StringTable.LoadString1003(), columnData);
+								contact.home_address_city = homeaddresscity = GetColumnValue(StringTable.LoadString1004(), columnData);
+								contact.home_address_postal_code = homeaddresspostalcode = GetColumnValue(StringTable.LoadString1005(), columnData);
+								contact.home_address_country = homeaddresscountry = GetColumnValue(StringTable.LoadString1006(), columnData);
+								contact.home_phone = homephone = GetColumnValue(StringTable.LoadString1007(), columnData);
 								if (string.IsNullOrEmpty(homephone))
 								{
-									contact.home_phone = homephone = AddUniqueString(StringTable.LoadString1008(), columnData);
+									contact.home_phone = homephone = GetColumnValue(StringTable.LoadString1008(), columnData);
 								}
-								contact.business_address = address = AddUniqueString(StringTable.LoadString1009(), columnData);
-								contact.business_street = street = AddUniqueString(StringTable.LoadString1010(), columnData);
+								contact.business_address = address = GetColumnValue(StringTable.LoadString1009(), columnData);
+								contact.business_street = street = GetColumnValue(StringTable.LoadString1010(), columnData);
 								// The city, state, country and postal locals are reused here.
 								// contact.city, contact.state and contact.country keep the values
 								// read above, and only the business_* fields take these new reads.
-								contact.business_city = city = AddUniqueString(StringTable.LoadString1011(), columnData);
+								contact.business_city = city = GetColumnValue(StringTable.LoadString1011(), columnData);
 								if (string.IsNullOrEmpty(city))
 								{
-									contact.business_city = city = AddUniqueString(StringTable.LoadString1012(), columnData);
+									contact.business_city = city = GetColumnValue(StringTable.LoadString1012(), columnData);
 								}
-								contact.business_state = state = AddUniqueString(StringTable.LoadString1013(), columnData);
+								contact.business_state = state = GetColumnValue(StringTable.LoadString1013(), columnData);
 								if (string.IsNullOrEmpty(state))
 								{
-									contact.business_state = state = AddUniqueString(StringTable.LoadString1014(), columnData);
+									contact.business_state = state = GetColumnValue(StringTable.LoadString1014(), columnData);
 								}
-								contact.business_postal_code = postal = AddUniqueString(StringTable.LoadString1015(), columnData);
+								contact.business_postal_code = postal = GetColumnValue(StringTable.LoadString1015(), columnData);
 								if (string.IsNullOrEmpty(postal))
 								{
-									contact.business_postal_code = postal = AddUniqueString(StringTable.LoadString1016(), columnData);
+									contact.business_postal_code = postal = GetColumnValue(StringTable.LoadString1016(), columnData);
 								}
-								contact.business_country = country = AddUniqueString(StringTable.LoadString1017(), columnData);
+								contact.business_country = country = GetColumnValue(StringTable.LoadString1017(), columnData);
 								if (string.IsNullOrEmpty(country))
 								{
-									contact.business_country = country = AddUniqueString(StringTable.LoadString1018(), columnData);
+									contact.business_country = country = GetColumnValue(StringTable.LoadString1018(), columnData);
 								}
 								if (string.IsNullOrEmpty(postal))
 								{
-									contact.business_postal_code = postal = AddUniqueString(StringTable.LoadString1019(), columnData);
+									contact.business_postal_code = postal = GetColumnValue(StringTable.LoadString1019(), columnData);
 								}
-								contact.business_phone = businessphone = AddUniqueString(StringTable.LoadString1020(), columnData);
-								contact.business_phone2 = businessphone2 = AddUniqueString(StringTable.LoadString1021(), columnData);
-								contact.business_fax_number = fax = AddUniqueString(StringTable.LoadString1022(), columnData);
-								contact.personal_homepage = homepage = AddUniqueString(StringTable.LoadString1023(), columnData);
-								contact.business_homepage = sbhomepage = AddUniqueString(StringTable.LoadString1024(), columnData);
-								contact.company_name = company_name = AddUniqueString(StringTable.LoadString1025(), columnData);
-								contact.title_nick_name = titlenickname = AddUniqueString(StringTable.LoadString1026(), columnData);
-								contact.nickname = nickname = AddUniqueString(StringTable.LoadString1027(), columnData);
-								contact.initials = initials = AddUniqueString(StringTable.LoadString1028(), columnData);
-								contact.middle_name = middlename = AddUniqueString(StringTable.LoadString1029(), columnData);
-								contact.last_name = lastname = AddUniqueString(StringTable.LoadString1030(), columnData);
-								contact.first_name = firstname = AddUniqueString(StringTable.LoadString1031(), columnData);
-								contact.suffix = suffix = AddUniqueString(StringTable.LoadString1032(), columnData);
-								contact.categories = categories = AddUniqueString(StringTable.LoadString960(), columnData);
-								contact.office_location = officelocation = AddUniqueString(StringTable.LoadString1033(), columnData);
-								contact.department = department = AddUniqueString(StringTable.LoadString1034(), columnData);
-								contact.profession = profession = AddUniqueString(StringTable.LoadString1035(), columnData);
-								contact.otherphoneno = otherphoneno = AddUniqueString(StringTable.LoadString1036(), columnData);
-								contact.otherfaxno = otherfaxno = AddUniqueString(StringTable.LoadString1037(), columnData);
-								contact.homephone2 = homephone2 = AddUniqueString(StringTable.LoadString1038(), columnData);
-								contact.fallowupflag = fallowupflag = AddUniqueString(StringTable.LoadString1039(), columnData);
+								contact.business_phone = businessphone = GetColumnValue(StringTable.LoadString1020(), columnData);
+								contact.business_phone2 = businessphone2 = GetColumnValue(StringTable.LoadString1021(), columnData);
+								contact.business_fax_number = fax = GetColumnValue(StringTable.LoadString1022(), columnData);
+								contact.personal_homepage = homepage = GetColumnValue(StringTable.LoadString1023(), columnData);
+								contact.business_homepage = sbhomepage = GetColumnValue(StringTable.LoadString1024(), columnData);
+								contact.company_name = company_name = GetColumnValue(StringTable.LoadString1025(), columnData);
+								contact.title_nick_name = titlenickname = GetColumnValue(StringTable.LoadString1026(), columnData);
+								contact.nickname = nickname = GetColumnValue(StringTable.LoadString1027(), columnData);
+								contact.initials = initials = GetColumnValue(StringTable.LoadString1028(), columnData);
+								contact.middle_name = middlename = GetColumnValue(StringTable.LoadString1029(), columnData);
+								contact.last_name = lastname = GetColumnValue(StringTable.LoadString1030(), columnData);
+								contact.first_name = firstname = GetColumnValue(StringTable.LoadString1031(), columnData);
+								contact.suffix = suffix = GetColumnValue(StringTable.LoadString1032(), columnData);
+								contact.categories = categories = GetColumnValue(StringTable.LoadString960(), columnData);
+								contact.office_location = officelocation = GetColumnValue(StringTable.LoadString1033(), columnData);
+								contact.department = department = GetColumnValue(StringTable.LoadString1034(), columnData);
+								contact.profession = profession = GetColumnValue(StringTable.LoadString1035(), columnData);
+								contact.otherphoneno = otherphoneno = GetColumnValue(StringTable.LoadString1036(), columnData);
+								contact.otherfaxno = otherfaxno = GetColumnValue(StringTable.LoadString1037(), columnData);
+								contact.homephone2 = homephone2 = GetColumnValue(StringTable.LoadString1038(), columnData);
+								contact.fallowupflag = fallowupflag = GetColumnValue(StringTable.LoadString1039(), columnData);
 								// Missing e-mails are filled by position from the recipient list:
 								// entry 0 to email1, entry 1 to email2, entry 2 to email3. The
 								// test uses the locals, which mirror the fields. The list is only

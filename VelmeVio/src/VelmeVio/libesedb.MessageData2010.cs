@@ -147,10 +147,10 @@ namespace VelmeVio
                                 // stored columns only when it is missing or empty; otherwise To,
                                 // Cc and Bcc come from the parsed message and the recipients list
                                 // stays empty.
-                                string mimeContent = AddUniqueString(StringTable.LoadString902(), rows);
+                                string mimeContent = GetColumnValue(StringTable.LoadString902(), rows);
                                 if (string.IsNullOrEmpty(mimeContent))
                                 {
-                                    string recipientField = AddUniqueString(StringTable.LoadString903(), rows);
+                                    string recipientField = GetColumnValue(StringTable.LoadString903(), rows);
                                     if (!string.IsNullOrEmpty(recipientField))
                                     {
                                         // The stored value is converted from hex to text before
@@ -231,7 +231,7 @@ namespace VelmeVio
                                     // across sources once one of them has produced a result.
                                     if (recipients.Count == 0)
                                     {
-                                        recipientField = AddUniqueString(StringTable.LoadString912(), rows);
+                                        recipientField = GetColumnValue(StringTable.LoadString912(), rows);
                                         if (!string.IsNullOrEmpty(recipientField))
                                         {
                                             recipientField = HexToText(recipientField);
@@ -293,7 +293,7 @@ namespace VelmeVio
                                     // only when both earlier columns gave nothing.
                                     if (recipients.Count == 0)
                                     {
-                                        recipientField = AddUniqueString(StringTable.LoadString913(), rows);
+                                        recipientField = GetColumnValue(StringTable.LoadString913(), rows);
                                         if (!string.IsNullOrEmpty(recipientField))
                                         {
                                             recipientField = HexToText(recipientField);
@@ -403,9 +403,9 @@ namespace VelmeVio
                                 // when HTML exists, rtf_body and txt_body keep their undecoded
                                 // stored values, and code reading them must not assume they were
                                 // converted.
-                                objmessageinfo.html_body = htmlBody = AddUniqueString(StringTable.LoadString916(), rows);
-                                objmessageinfo.rtf_body = rtfBody = AddUniqueString(StringTable.LoadString917(), rows);
-                                objmessageinfo.txt_body = textBody = AddUniqueString(StringTable.LoadString918(), rows);
+                                objmessageinfo.html_body = htmlBody = GetColumnValue(StringTable.LoadString916(), rows);
+                                objmessageinfo.rtf_body = rtfBody = GetColumnValue(StringTable.LoadString917(), rows);
+                                objmessageinfo.txt_body = textBody = GetColumnValue(StringTable.LoadString918(), rows);
                                 if (!string.IsNullOrEmpty(htmlBody))
                                 {
                                     objmessageinfo.html_body = HexToText(htmlBody);
@@ -426,7 +426,7 @@ namespace VelmeVio
                                     // plain-text body.
                                     objmessageinfo.txt_body = objheader.short_body;
                                 }
-                                attachmentIds = AddUniqueString(StringTable.LoadString919(), rows);
+                                attachmentIds = GetColumnValue(StringTable.LoadString919(), rows);
                                 // Attachment ids are parsed only when the message info has no
                                 // attachment list yet, so an existing list is never replaced here.
                                 if (!string.IsNullOrEmpty(attachmentIds) && objmessageinfo.message_attachments == null)
@@ -462,49 +462,49 @@ namespace VelmeVio
                                     // Each fallback chain takes the first non-empty column in the
                                     // order listed. Reordering the calls changes which stored
                                     // value wins when several are set.
-                                    appointment.appointment_timezone = (timeZone = AddUniqueString(StringTable.LoadString925(), rows));
+                                    appointment.appointment_timezone = (timeZone = GetColumnValue(StringTable.LoadString925(), rows));
                                     if (string.IsNullOrEmpty(timeZone))
                                     {
-                                        appointment.appointment_timezone = (timeZone = AddUniqueString(StringTable.LoadString926(), rows));
+                                        appointment.appointment_timezone = (timeZone = GetColumnValue(StringTable.LoadString926(), rows));
                                     }
                                     if (string.IsNullOrEmpty(timeZone))
                                     {
-                                        appointment.appointment_timezone = (timeZone = AddUniqueString(StringTable.LoadString927(), rows));
+                                        appointment.appointment_timezone = (timeZone = GetColumnValue(StringTable.LoadString927(), rows));
                                     }
                                     if (string.IsNullOrEmpty(timeZone))
                                     {
-                                        appointment.appointment_timezone = (timeZone = AddUniqueString(StringTable.LoadString928(), rows));
+                                        appointment.appointment_timezone = (timeZone = GetColumnValue(StringTable.LoadString928(), rows));
                                     }
                                     if (string.IsNullOrEmpty(timeZone))
                                     {
-                                        appointment.appointment_timezone = (timeZone = AddUniqueString(StringTable.LoadString929(), rows));
+                                        appointment.appointment_timezone = (timeZone = GetColumnValue(StringTable.LoadString929(), rows));
                                     }
-                                    appointment.appointment_location = (location = AddUniqueString(StringTable.LoadString930(), rows));
+                                    appointment.appointment_location = (location = GetColumnValue(StringTable.LoadString930(), rows));
                                     if (string.IsNullOrEmpty(location))
                                     {
-                                        appointment.appointment_location = (location = AddUniqueString(StringTable.LoadString931(), rows));
-                                    }
-                                    if (string.IsNullOrEmpty(location))
-                                    {
-                                        appointment.appointment_location = (location = AddUniqueString(StringTable.LoadString932(), rows));
+                                        appointment.appointment_location = (location = GetColumnValue(StringTable.LoadString931(), rows));
                                     }
                                     if (string.IsNullOrEmpty(location))
                                     {
-                                        appointment.appointment_location = (location = AddUniqueString(StringTable.LoadString933(), rows));
+                                        appointment.appointment_location = (location = GetColumnValue(StringTable.LoadString932(), rows));
                                     }
-                                    appointment.appointment_subject = (appointmentSubject = AddUniqueString(StringTable.LoadString934(), rows));
-                                    appointment.appointment_showas = (showAs = AddUniqueString(StringTable.LoadString935(), rows));
+                                    if (string.IsNullOrEmpty(location))
+                                    {
+                                        appointment.appointment_location = (location = GetColumnValue(StringTable.LoadString933(), rows));
+                                    }
+                                    appointment.appointment_subject = (appointmentSubject = GetColumnValue(StringTable.LoadString934(), rows));
+                                    appointment.appointment_showas = (showAs = GetColumnValue(StringTable.LoadString935(), rows));
                                     if (string.IsNullOrEmpty(showAs))
                                     {
-                                        appointment.appointment_showas = (showAs = AddUniqueString(StringTable.LoadString936(), rows));
+                                        appointment.appointment_showas = (showAs = GetColumnValue(StringTable.LoadString936(), rows));
                                     }
                                     if (string.IsNullOrEmpty(showAs))
                                     {
-                                        appointment.appointment_showas = (showAs = AddUniqueString(StringTable.LoadString937(), rows));
+                                        appointment.appointment_showas = (showAs = GetColumnValue(StringTable.LoadString937(), rows));
                                     }
                                     // Start time candidates are each read and then formatted with
                                     // the same format before the empty check.
-                                    appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString938(), rows));
+                                    appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString938(), rows));
                                     // The emptiness checks below test the formatted value, not the
                                     // raw column. A candidate counts as missing whenever
                                     // FormatTimestamp returns an empty result for it, and the next
@@ -512,89 +512,89 @@ namespace VelmeVio
                                     appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     if (string.IsNullOrEmpty(startTime))
                                     {
-                                        appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString940(), rows));
+                                        appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString940(), rows));
                                         appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(startTime))
                                     {
-                                        appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString941(), rows));
+                                        appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString941(), rows));
                                         appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(startTime))
                                     {
-                                        appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString942(), rows));
+                                        appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString942(), rows));
                                         appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(startTime))
                                     {
-                                        appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString943(), rows));
+                                        appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString943(), rows));
                                         appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(startTime))
                                     {
-                                        appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString944(), rows));
+                                        appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString944(), rows));
                                         appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(startTime))
                                     {
-                                        appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString945(), rows));
+                                        appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString945(), rows));
                                         appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(startTime))
                                     {
-                                        appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString946(), rows));
+                                        appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString946(), rows));
                                         appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(startTime))
                                     {
-                                        appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString947(), rows));
+                                        appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString947(), rows));
                                         appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(startTime))
                                     {
-                                        appointment.appointment_start = (startTime = AddUniqueString(StringTable.LoadString948(), rows));
+                                        appointment.appointment_start = (startTime = GetColumnValue(StringTable.LoadString948(), rows));
                                         appointment.appointment_start = (startTime = FormatTimestamp(startTime, StringTable.LoadString939()));
                                     }
-                                    appointment.appointment_end = (endTime = AddUniqueString(StringTable.LoadString949(), rows));
+                                    appointment.appointment_end = (endTime = GetColumnValue(StringTable.LoadString949(), rows));
                                     appointment.appointment_end = (endTime = FormatTimestamp(endTime, StringTable.LoadString939()));
                                     if (string.IsNullOrEmpty(endTime))
                                     {
-                                        appointment.appointment_end = (endTime = AddUniqueString(StringTable.LoadString950(), rows));
+                                        appointment.appointment_end = (endTime = GetColumnValue(StringTable.LoadString950(), rows));
                                         appointment.appointment_end = (endTime = FormatTimestamp(endTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(endTime))
                                     {
-                                        appointment.appointment_end = (endTime = AddUniqueString(StringTable.LoadString951(), rows));
+                                        appointment.appointment_end = (endTime = GetColumnValue(StringTable.LoadString951(), rows));
                                         appointment.appointment_end = (endTime = FormatTimestamp(endTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(endTime))
                                     {
-                                        appointment.appointment_end = (endTime = AddUniqueString(StringTable.LoadString952(), rows));
+                                        appointment.appointment_end = (endTime = GetColumnValue(StringTable.LoadString952(), rows));
                                         appointment.appointment_end = (endTime = FormatTimestamp(endTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(endTime))
                                     {
-                                        appointment.appointment_end = (endTime = AddUniqueString(StringTable.LoadString953(), rows));
+                                        appointment.appointment_end = (endTime = GetColumnValue(StringTable.LoadString953(), rows));
                                         appointment.appointment_end = (endTime = FormatTimestamp(endTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(endTime))
                                     {
-                                        appointment.appointment_end = (endTime = AddUniqueString(StringTable.LoadString954(), rows));
+                                        appointment.appointment_end = (endTime = GetColumnValue(StringTable.LoadString954(), rows));
                                         appointment.appointment_end = (endTime = FormatTimestamp(endTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(endTime))
                                     {
-                                        appointment.appointment_end = (endTime = AddUniqueString(StringTable.LoadString955(), rows));
+                                        appointment.appointment_end = (endTime = GetColumnValue(StringTable.LoadString955(), rows));
                                         appointment.appointment_end = (endTime = FormatTimestamp(endTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(endTime))
                                     {
-                                        appointment.appointment_end = (endTime = AddUniqueString(StringTable.LoadString956(), rows));
+                                        appointment.appointment_end = (endTime = GetColumnValue(StringTable.LoadString956(), rows));
                                         appointment.appointment_end = (endTime = FormatTimestamp(endTime, StringTable.LoadString939()));
                                     }
                                     if (string.IsNullOrEmpty(endTime))
                                     {
-                                        appointment.appointment_end = (endTime = AddUniqueString(StringTable.LoadString957(), rows));
+                                        appointment.appointment_end = (endTime = GetColumnValue(StringTable.LoadString957(), rows));
                                         appointment.appointment_end = (endTime = FormatTimestamp(endTime, StringTable.LoadString939()));
                                     }
                                     // The subject falls back to the header's subject when no
@@ -617,84 +617,84 @@ namespace VelmeVio
                                     task.task_owner = objheader.message_from;
                                     if (string.IsNullOrEmpty(task.task_owner))
                                     {
-                                        task.task_owner = AddUniqueString(StringTable.LoadString958(), rows);
+                                        task.task_owner = GetColumnValue(StringTable.LoadString958(), rows);
                                     }
                                     if (string.IsNullOrEmpty(task.task_owner))
                                     {
-                                        task.task_owner = AddUniqueString(StringTable.LoadString959(), rows);
+                                        task.task_owner = GetColumnValue(StringTable.LoadString959(), rows);
                                     }
                                     if (string.IsNullOrEmpty(task.task_owner))
                                     {
-                                        task.task_owner = AddUniqueString(StringTable.LoadString1043(), rows);
+                                        task.task_owner = GetColumnValue(StringTable.LoadString1043(), rows);
                                     }
-                                    task.task_category = AddUniqueString(StringTable.LoadString960(), rows);
-                                    task.task_start = AddUniqueString(StringTable.LoadString961(), rows);
+                                    task.task_category = GetColumnValue(StringTable.LoadString960(), rows);
+                                    task.task_start = GetColumnValue(StringTable.LoadString961(), rows);
                                     task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
                                     if (string.IsNullOrEmpty(task.task_start))
                                     {
-                                        task.task_start = AddUniqueString(StringTable.LoadString962(), rows);
+                                        task.task_start = GetColumnValue(StringTable.LoadString962(), rows);
                                         task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
                                     }
                                     if (string.IsNullOrEmpty(task.task_start))
                                     {
-                                        task.task_start = AddUniqueString(StringTable.LoadString963(), rows);
+                                        task.task_start = GetColumnValue(StringTable.LoadString963(), rows);
                                         task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
                                     }
                                     if (string.IsNullOrEmpty(task.task_start))
                                     {
-                                        task.task_start = AddUniqueString(StringTable.LoadString964(), rows);
+                                        task.task_start = GetColumnValue(StringTable.LoadString964(), rows);
                                         task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
                                     }
                                     if (string.IsNullOrEmpty(task.task_start))
                                     {
-                                        task.task_start = AddUniqueString(StringTable.LoadString1044(), rows);
+                                        task.task_start = GetColumnValue(StringTable.LoadString1044(), rows);
                                         task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
                                     }
                                     if (string.IsNullOrEmpty(task.task_start))
                                     {
-                                        task.task_start = AddUniqueString(StringTable.LoadString1045(), rows);
+                                        task.task_start = GetColumnValue(StringTable.LoadString1045(), rows);
                                         task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
                                     }
                                     if (string.IsNullOrEmpty(task.task_start))
                                     {
-                                        task.task_start = AddUniqueString(StringTable.LoadString1046(), rows);
+                                        task.task_start = GetColumnValue(StringTable.LoadString1046(), rows);
                                         task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
                                     }
                                     if (string.IsNullOrEmpty(task.task_start))
                                     {
-                                        task.task_start = AddUniqueString(StringTable.LoadString1047(), rows);
+                                        task.task_start = GetColumnValue(StringTable.LoadString1047(), rows);
                                         task.task_start = FormatTimestamp(task.task_start, StringTable.LoadString939());
                                     }
                                     // Due date fallbacks follow the same rule as the start date:
                                     // the test is on the formatted value, so an unformattable
                                     // column counts as missing.
-                                    task.task_due = AddUniqueString(StringTable.LoadString950(), rows);
+                                    task.task_due = GetColumnValue(StringTable.LoadString950(), rows);
                                     task.task_due = FormatTimestamp(task.task_due, StringTable.LoadString939());
                                     if (string.IsNullOrEmpty(task.task_due))
                                     {
-                                        task.task_due = AddUniqueString(StringTable.LoadString965(), rows);
+                                        task.task_due = GetColumnValue(StringTable.LoadString965(), rows);
                                         task.task_due = FormatTimestamp(task.task_due, StringTable.LoadString939());
                                     }
                                     if (string.IsNullOrEmpty(task.task_due))
                                     {
-                                        task.task_due = AddUniqueString(StringTable.LoadString1048(), rows);
+                                        task.task_due = GetColumnValue(StringTable.LoadString1048(), rows);
                                         task.task_due = FormatTimestamp(task.task_due, StringTable.LoadString939());
                                     }
                                     if (string.IsNullOrEmpty(task.task_due))
                                     {
-                                        task.task_due = AddUniqueString(StringTable.LoadString1049(), rows);
+                                        task.task_due = GetColumnValue(StringTable.LoadString1049(), rows);
                                         task.task_due = FormatTimestamp(task.task_due, StringTable.LoadString939());
                                     }
                                     if (string.IsNullOrEmpty(task.task_due))
                                     {
-                                        task.task_due = AddUniqueString(StringTable.LoadString1050(), rows);
+                                        task.task_due = GetColumnValue(StringTable.LoadString1050(), rows);
                                         task.task_due = FormatTimestamp(task.task_due, StringTable.LoadString939());
                                     }
                                     // The reminder has a single source and no fallback, so it
                                     // stays as FormatTimestamp returns it for that one column.
-                                    task.task_reminder = AddUniqueString(StringTable.LoadString945(), rows);
+                                    task.task_reminder = GetColumnValue(StringTable.LoadString945(), rows);
                                     task.task_reminder = FormatTimestamp(task.task_reminder, StringTable.LoadString939());
-                                    task.task_subject = AddUniqueString(StringTable.LoadString934(), rows);
+                                    task.task_subject = GetColumnValue(StringTable.LoadString934(), rows);
                                     // Subject order: the subject column, then the header subject,
                                     // then one more column, then the joined pair below.
                                     if (string.IsNullOrEmpty(task.task_subject))
@@ -703,7 +703,7 @@ namespace VelmeVio
                                     }
                                     if (string.IsNullOrEmpty(task.task_subject))
                                     {
-                                        task.task_subject = AddUniqueString(StringTable.LoadString1051(), rows);
+                                        task.task_subject = GetColumnValue(StringTable.LoadString1051(), rows);
                                     }
                                     if (string.IsNullOrEmpty(task.task_subject))
                                     {
@@ -711,114 +711,114 @@ namespace VelmeVio
                                         // Concatenating null strings yields "" in C#, so
                                         // task_subject is never null after this line, even if both
                                         // columns are empty.
-                                        task.task_subject = AddUniqueString(StringTable.LoadString1052(), rows) + StringTable.LoadString1053() + AddUniqueString(StringTable.LoadString1054(), rows);
+                                        task.task_subject = GetColumnValue(StringTable.LoadString1052(), rows) + StringTable.LoadString1053() + GetColumnValue(StringTable.LoadString1054(), rows);
                                     }
                                     objmessageinfo.task = task;
                                 }
                                 else if (objheader.message_type.ToLower() == StringTable.LoadString899())
                                 {
                                     // Every contact field is read independently. A field with no
-                                    // fallback chain stays as AddUniqueString returned it,
+                                    // fallback chain stays as GetColumnValue returned it,
                                     // possibly null or empty.
                                     clsContact contact = new clsContact();
-                                    contact.fullname = (fullName = AddUniqueString(StringTable.LoadString966(), rows));
+                                    contact.fullname = (fullName = GetColumnValue(StringTable.LoadString966(), rows));
                                     if (string.IsNullOrEmpty(fullName))
                                     {
-                                        contact.fullname = (fullName = AddUniqueString(StringTable.LoadString967(), rows));
+                                        contact.fullname = (fullName = GetColumnValue(StringTable.LoadString967(), rows));
                                     }
-                                    contact.subject = (contactSubject = AddUniqueString(StringTable.LoadString934(), rows));
-                                    contact.display_as = (displayAs = AddUniqueString(StringTable.LoadString968(), rows));
+                                    contact.subject = (contactSubject = GetColumnValue(StringTable.LoadString934(), rows));
+                                    contact.display_as = (displayAs = GetColumnValue(StringTable.LoadString968(), rows));
                                     if (string.IsNullOrEmpty(displayAs))
                                     {
-                                        contact.display_as = (displayAs = AddUniqueString(StringTable.LoadString969(), rows));
-                                    }
-                                    if (string.IsNullOrEmpty(displayAs))
-                                    {
-                                        contact.display_as = (displayAs = AddUniqueString(StringTable.LoadString970(), rows));
+                                        contact.display_as = (displayAs = GetColumnValue(StringTable.LoadString969(), rows));
                                     }
                                     if (string.IsNullOrEmpty(displayAs))
                                     {
-                                        contact.display_as = (displayAs = AddUniqueString(StringTable.LoadString971(), rows));
+                                        contact.display_as = (displayAs = GetColumnValue(StringTable.LoadString970(), rows));
                                     }
-                                    contact.file_as1 = (fileAs1 = AddUniqueString(StringTable.LoadString972(), rows));
+                                    if (string.IsNullOrEmpty(displayAs))
+                                    {
+                                        contact.display_as = (displayAs = GetColumnValue(StringTable.LoadString971(), rows));
+                                    }
+                                    contact.file_as1 = (fileAs1 = GetColumnValue(StringTable.LoadString972(), rows));
                                     // file_as2 is read only when file_as1 is empty. Otherwise it
                                     // keeps the default of a new clsContact.
                                     if (string.IsNullOrEmpty(fileAs1))
                                     {
-                                        contact.file_as2 = (fileAs2 = AddUniqueString(StringTable.LoadString934(), rows));
+                                        contact.file_as2 = (fileAs2 = GetColumnValue(StringTable.LoadString934(), rows));
                                     }
-                                    contact.email1 = (email1 = AddUniqueString(StringTable.LoadString973(), rows));
+                                    contact.email1 = (email1 = GetColumnValue(StringTable.LoadString973(), rows));
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString974(), rows));
-                                    }
-                                    if (string.IsNullOrEmpty(email1))
-                                    {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString975(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString974(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString976(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString975(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString977(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString976(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString978(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString977(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString979(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString978(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString974(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString979(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString976(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString974(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString980(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString976(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString1055(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString980(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email1))
                                     {
-                                        contact.email1 = (email1 = AddUniqueString(StringTable.LoadString971(), rows));
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString1055(), rows));
                                     }
-                                    contact.email2 = (email2 = AddUniqueString(StringTable.LoadString981(), rows));
+                                    if (string.IsNullOrEmpty(email1))
+                                    {
+                                        contact.email1 = (email1 = GetColumnValue(StringTable.LoadString971(), rows));
+                                    }
+                                    contact.email2 = (email2 = GetColumnValue(StringTable.LoadString981(), rows));
                                     if (string.IsNullOrEmpty(email2))
                                     {
-                                        contact.email2 = (email2 = AddUniqueString(StringTable.LoadString959(), rows));
-                                    }
-                                    if (string.IsNullOrEmpty(email2))
-                                    {
-                                        contact.email2 = (email2 = AddUniqueString(StringTable.LoadString982(), rows));
+                                        contact.email2 = (email2 = GetColumnValue(StringTable.LoadString959(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email2))
                                     {
-                                        contact.email2 = (email2 = AddUniqueString(StringTable.LoadString983(), rows));
+                                        contact.email2 = (email2 = GetColumnValue(StringTable.LoadString982(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email2))
                                     {
-                                        contact.email2 = (email2 = AddUniqueString(StringTable.LoadString979(), rows));
+                                        contact.email2 = (email2 = GetColumnValue(StringTable.LoadString983(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email2))
                                     {
-                                        contact.email2 = (email2 = AddUniqueString(StringTable.LoadString978(), rows));
+                                        contact.email2 = (email2 = GetColumnValue(StringTable.LoadString979(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email2))
                                     {
-                                        contact.email2 = (email2 = AddUniqueString(StringTable.LoadString984(), rows));
+                                        contact.email2 = (email2 = GetColumnValue(StringTable.LoadString978(), rows));
                                     }
-                                    contact.email3 = (email3 = AddUniqueString(StringTable.LoadString985(), rows));
-                                    contact.birthday = AddUniqueString(StringTable.LoadString986(), rows);
+                                    if (string.IsNullOrEmpty(email2))
+                                    {
+                                        contact.email2 = (email2 = GetColumnValue(StringTable.LoadString984(), rows));
+                                    }
+                                    contact.email3 = (email3 = GetColumnValue(StringTable.LoadString985(), rows));
+                                    contact.birthday = GetColumnValue(StringTable.LoadString986(), rows);
                                     // Date fields are formatted only when a value was read, so an
                                     // empty birthday or anniversary stays empty instead of being
                                     // passed to FormatTimestamp.
@@ -826,108 +826,108 @@ namespace VelmeVio
                                     {
                                         contact.birthday = FormatTimestamp(contact.birthday, StringTable.LoadString939());
                                     }
-                                    contact.anniversary = AddUniqueString(StringTable.LoadString987(), rows);
+                                    contact.anniversary = GetColumnValue(StringTable.LoadString987(), rows);
                                     if (!string.IsNullOrEmpty(contact.anniversary))
                                     {
                                         contact.anniversary = FormatTimestamp(contact.anniversary, StringTable.LoadString939());
                                     }
-                                    contact.display_as2 = (displayAs2 = AddUniqueString(StringTable.LoadString988(), rows));
+                                    contact.display_as2 = (displayAs2 = GetColumnValue(StringTable.LoadString988(), rows));
                                     if (string.IsNullOrEmpty(displayAs2))
                                     {
-                                        contact.display_as2 = (displayAs2 = AddUniqueString(StringTable.LoadString989(), rows));
+                                        contact.display_as2 = (displayAs2 = GetColumnValue(StringTable.LoadString989(), rows));
                                     }
                                     if (string.IsNullOrEmpty(displayAs2))
                                     {
-                                        contact.display_as2 = (displayAs2 = AddUniqueString(StringTable.LoadString990(), rows));
+                                        contact.display_as2 = (displayAs2 = GetColumnValue(StringTable.LoadString990(), rows));
                                     }
                                     if (string.IsNullOrEmpty(email3))
                                     {
-                                        contact.email3 = (email3 = AddUniqueString(StringTable.LoadString991(), rows));
+                                        contact.email3 = (email3 = GetColumnValue(StringTable.LoadString991(), rows));
                                     }
-                                    contact.displayas3 = (displayAs3 = AddUniqueString(StringTable.LoadString992(), rows));
-                                    contact.state = (state = AddUniqueString(StringTable.LoadString993(), rows));
-                                    contact.city = (city = AddUniqueString(StringTable.LoadString994(), rows));
-                                    contact.country = (country = AddUniqueString(StringTable.LoadString995(), rows));
-                                    contact.job_title = (jobTitle = AddUniqueString(StringTable.LoadString996(), rows));
-                                    contact.mobile_no = (mobileNo = AddUniqueString(StringTable.LoadString997(), rows));
+                                    contact.displayas3 = (displayAs3 = GetColumnValue(StringTable.LoadString992(), rows));
+                                    contact.state = (state = GetColumnValue(StringTable.LoadString993(), rows));
+                                    contact.city = (city = GetColumnValue(StringTable.LoadString994(), rows));
+                                    contact.country = (country = GetColumnValue(StringTable.LoadString995(), rows));
+                                    contact.job_title = (jobTitle = GetColumnValue(StringTable.LoadString996(), rows));
+                                    contact.mobile_no = (mobileNo = GetColumnValue(StringTable.LoadString997(), rows));
                                     if (string.IsNullOrEmpty(mobileNo))
                                     {
-                                        contact.mobile_no = (mobileNo = AddUniqueString(StringTable.LoadString997(), rows));
+                                        contact.mobile_no = (mobileNo = GetColumnValue(StringTable.LoadString997(), rows));
                                     }
-                                    contact.home_address = (homeAddress = AddUniqueString(StringTable.LoadString998(), rows));
+                                    contact.home_address = (homeAddress = GetColumnValue(StringTable.LoadString998(), rows));
                                     if (string.IsNullOrEmpty(homeAddress))
                                     {
-                                        contact.home_address = (homeAddress = AddUniqueString(StringTable.LoadString999(), rows));
+                                        contact.home_address = (homeAddress = GetColumnValue(StringTable.LoadString999(), rows));
                                     }
                                     if (string.IsNullOrEmpty(homeAddress))
                                     {
-                                        contact.home_address = (homeAddress = AddUniqueString(StringTable.LoadString1000(), rows));
+                                        contact.home_address = (homeAddress = GetColumnValue(StringTable.LoadString1000(), rows));
                                     }
-                                    contact.home_address_street = (homeStreet = AddUniqueString(StringTable.LoadString1001(), rows));
+                                    contact.home_address_street = (homeStreet = GetColumnValue(StringTable.LoadString1001(), rows));
                                     if (string.IsNullOrEmpty(homeStreet))
                                     {
-                                        contact.home_address_street = (homeStreet = AddUniqueString(StringTable.LoadString1002(), rows));
+                                        contact.home_address_street = (homeStreet = GetColumnValue(StringTable.LoadString1002(), rows));
                                     }
-                                    contact.home_address_state = (homeState = AddUniqueString(StringTable.LoadString1003(), rows));
-                                    contact.home_address_city = (homeCity = AddUniqueString(StringTable.LoadString1004(), rows));
-                                    contact.home_address_postal_code = (homePostalCode = AddUniqueString(StringTable.LoadString1005(), rows));
-                                    contact.home_address_country = (homeCountry = AddUniqueString(StringTable.LoadString1006(), rows));
-                                    contact.home_phone = (homePhone = AddUniqueString(StringTable.LoadString1007(), rows));
+                                    contact.home_address_state = (homeState = GetColumnValue(StringTable.LoadString1003(), rows));
+                                    contact.home_address_city = (homeCity = GetColumnValue(StringTable.LoadString1004(), rows));
+                                    contact.home_address_postal_code = (homePostalCode = GetColumnValue(StringTable.LoadString1005(), rows));
+                                    contact.home_address_country = (homeCountry = GetColumnValue(StringTable.LoadString1006(), rows));
+                                    contact.home_phone = (homePhone = GetColumnValue(StringTable.LoadString1007(), rows));
                                     if (string.IsNullOrEmpty(homePhone))
                                     {
-                                        contact.home_phone = (homePhone = AddUniqueString(StringTable.LoadString1008(), rows));
+                                        contact.home_phone = (homePhone = GetColumnValue(StringTable.LoadString1008(), rows));
                                     }
-                                    contact.business_address = (businessAddress = AddUniqueString(StringTable.LoadString1009(), rows));
-                                    contact.business_street = (businessStreet = AddUniqueString(StringTable.LoadString1010(), rows));
-                                    contact.business_city = (businessCity = AddUniqueString(StringTable.LoadString1011(), rows));
+                                    contact.business_address = (businessAddress = GetColumnValue(StringTable.LoadString1009(), rows));
+                                    contact.business_street = (businessStreet = GetColumnValue(StringTable.LoadString1010(), rows));
+                                    contact.business_city = (businessCity = GetColumnValue(StringTable.LoadString1011(), rows));
                                     if (string.IsNullOrEmpty(businessCity))
                                     {
-                                        contact.business_city = (businessCity = AddUniqueString(StringTable.LoadString1012(), rows));
+                                        contact.business_city = (businessCity = GetColumnValue(StringTable.LoadString1012(), rows));
                                     }
-                                    contact.business_state = (businessState = AddUniqueString(StringTable.LoadString1013(), rows));
+                                    contact.business_state = (businessState = GetColumnValue(StringTable.LoadString1013(), rows));
                                     if (string.IsNullOrEmpty(businessState))
                                     {
-                                        contact.business_state = (businessState = AddUniqueString(StringTable.LoadString1014(), rows));
+                                        contact.business_state = (businessState = GetColumnValue(StringTable.LoadString1014(), rows));
                                     }
-                                    contact.business_postal_code = (businessPostalCode = AddUniqueString(StringTable.LoadString1015(), rows));
+                                    contact.business_postal_code = (businessPostalCode = GetColumnValue(StringTable.LoadString1015(), rows));
                                     if (string.IsNullOrEmpty(businessPostalCode))
                                     {
-                                        contact.business_postal_code = (businessPostalCode = AddUniqueString(StringTable.LoadString1016(), rows));
+                                        contact.business_postal_code = (businessPostalCode = GetColumnValue(StringTable.LoadString1016(), rows));
                                     }
-                                    contact.business_country = (businessCountry = AddUniqueString(StringTable.LoadString1017(), rows));
+                                    contact.business_country = (businessCountry = GetColumnValue(StringTable.LoadString1017(), rows));
                                     if (string.IsNullOrEmpty(businessCountry))
                                     {
-                                        contact.business_country = (businessCountry = AddUniqueString(StringTable.LoadString1018(), rows));
+                                        contact.business_country = (businessCountry = GetColumnValue(StringTable.LoadString1018(), rows));
                                     }
                                     if (string.IsNullOrEmpty(businessPostalCode))
                                     {
-                                        contact.business_postal_code = (businessPostalCode = AddUniqueString(StringTable.LoadString1019(), rows));
+                                        contact.business_postal_code = (businessPostalCode = GetColumnValue(StringTable.LoadString1019(), rows));
                                     }
-                                    contact.business_phone = (businessPhone = AddUniqueString(StringTable.LoadString1020(), rows));
-                                    contact.business_phone2 = (businessPhone2 = AddUniqueString(StringTable.LoadString1021(), rows));
-                                    contact.business_fax_number = (businessFax = AddUniqueString(StringTable.LoadString1022(), rows));
-                                    contact.personal_homepage = (personalHomepage = AddUniqueString(StringTable.LoadString1023(), rows));
-                                    contact.business_homepage = (businessHomepage = AddUniqueString(StringTable.LoadString1024(), rows));
-                                    contact.company_name = (companyName = AddUniqueString(StringTable.LoadString1025(), rows));
-                                    contact.title_nick_name = (titleNickName = AddUniqueString(StringTable.LoadString1026(), rows));
-                                    contact.nickname = (nickname = AddUniqueString(StringTable.LoadString1027(), rows));
-                                    contact.initials = (initials = AddUniqueString(StringTable.LoadString1028(), rows));
-                                    contact.middle_name = (middleName = AddUniqueString(StringTable.LoadString1029(), rows));
-                                    contact.last_name = (lastName = AddUniqueString(StringTable.LoadString1030(), rows));
-                                    contact.first_name = (firstName = AddUniqueString(StringTable.LoadString1031(), rows));
-                                    contact.suffix = (suffix = AddUniqueString(StringTable.LoadString1032(), rows));
-                                    contact.categories = (categories = AddUniqueString(StringTable.LoadString960(), rows));
-                                    contact.office_location = (officeLocation = AddUniqueString(StringTable.LoadString1033(), rows));
-                                    contact.department = (department = AddUniqueString(StringTable.LoadString1034(), rows));
-                                    contact.profession = (profession = AddUniqueString(StringTable.LoadString1035(), rows));
-                                    contact.otherphoneno = (otherPhone = AddUniqueString(StringTable.LoadString1036(), rows));
-                                    contact.otherfaxno = (otherFax = AddUniqueString(StringTable.LoadString1037(), rows));
+                                    contact.business_phone = (businessPhone = GetColumnValue(StringTable.LoadString1020(), rows));
+                                    contact.business_phone2 = (businessPhone2 = GetColumnValue(StringTable.LoadString1021(), rows));
+                                    contact.business_fax_number = (businessFax = GetColumnValue(StringTable.LoadString1022(), rows));
+                                    contact.personal_homepage = (personalHomepage = GetColumnValue(StringTable.LoadString1023(), rows));
+                                    contact.business_homepage = (businessHomepage = GetColumnValue(StringTable.LoadString1024(), rows));
+                                    contact.company_name = (companyName = GetColumnValue(StringTable.LoadString1025(), rows));
+                                    contact.title_nick_name = (titleNickName = GetColumnValue(StringTable.LoadString1026(), rows));
+                                    contact.nickname = (nickname = GetColumnValue(StringTable.LoadString1027(), rows));
+                                    contact.initials = (initials = GetColumnValue(StringTable.LoadString1028(), rows));
+                                    contact.middle_name = (middleName = GetColumnValue(StringTable.LoadString1029(), rows));
+                                    contact.last_name = (lastName = GetColumnValue(StringTable.LoadString1030(), rows));
+                                    contact.first_name = (firstName = GetColumnValue(StringTable.LoadString1031(), rows));
+                                    contact.suffix = (suffix = GetColumnValue(StringTable.LoadString1032(), rows));
+                                    contact.categories = (categories = GetColumnValue(StringTable.LoadString960(), rows));
+                                    contact.office_location = (officeLocation = GetColumnValue(StringTable.LoadString1033(), rows));
+                                    contact.department = (department = GetColumnValue(StringTable.LoadString1034(), rows));
+                                    contact.profession = (profession = GetColumnValue(StringTable.LoadString1035(), rows));
+                                    contact.otherphoneno = (otherPhone = GetColumnValue(StringTable.LoadString1036(), rows));
+                                    contact.otherfaxno = (otherFax = GetColumnValue(StringTable.LoadString1037(), rows));
                                     if (string.IsNullOrEmpty(otherFax))
                                     {
-                                        contact.otherfaxno = (otherFax = AddUniqueString(StringTable.LoadString1056(), rows));
+                                        contact.otherfaxno = (otherFax = GetColumnValue(StringTable.LoadString1056(), rows));
                                     }
-                                    contact.homephone2 = (homePhone2 = AddUniqueString(StringTable.LoadString1038(), rows));
-                                    contact.fallowupflag = (followUpFlag = AddUniqueString(StringTable.LoadString1039(), rows));
+                                    contact.homephone2 = (homePhone2 = GetColumnValue(StringTable.LoadString1038(), rows));
+                                    contact.fallowupflag = (followUpFlag = GetColumnValue(StringTable.LoadString1039(), rows));
                                     // Blank contact e-mail fields are filled from the recipients
                                     // gathered earlier, in order. Because that list is only filled
                                     // when no MIME copy exists, this step never applies to

@@ -58,8 +58,8 @@ namespace VelmeVio
                             List<Hashtable> rows = esedb_Data_Rows.Rows;
                             if (rows != null)
                             {
-                                string text10 = this.AddUniqueString(StringTable.LoadString1059(), rows);
-                                text = this.AddUniqueString(StringTable.LoadString1060(), rows);
+                                string text10 = this.GetColumnValue(StringTable.LoadString1059(), rows);
+                                text = this.GetColumnValue(StringTable.LoadString1060(), rows);
                                 // The format column picks which body field is filled. GetString366
                                 // sends the text through HexToText into html_body. LoadString1061
                                 // passes the raw text to ReadCompressedText for rtf_body. Any
@@ -84,7 +84,7 @@ namespace VelmeVio
                                 // lower-cased, equals LoadString1062. A null flag skips parsing.
                                 if (objheader.message_hasattachment != null && objheader.message_hasattachment.ToLower() == StringTable.LoadString1062())
                                 {
-                                    text2 = this.AddUniqueString(StringTable.LoadString1063(), rows);
+                                    text2 = this.GetColumnValue(StringTable.LoadString1063(), rows);
                                     if (!string.IsNullOrEmpty(text2))
                                     {
                                         List<dramezo.clsAttachment> list2 = new List<dramezo.clsAttachment>();
@@ -155,8 +155,8 @@ namespace VelmeVio
                                 if (objheader.message_type.ToLower() == StringTable.GetText688() || objheader.message_type.ToLower() == StringTable.LoadString1064())
                                 {
                                     objheader.message_type = StringTable.GetText481();
-                                    string text15 = this.AddUniqueString(StringTable.LoadString1065(), rows);
-                                    this.AddUniqueString(StringTable.LoadString1066(), rows);
+                                    string text15 = this.GetColumnValue(StringTable.LoadString1065(), rows);
+                                    this.GetColumnValue(StringTable.LoadString1066(), rows);
                                     // The decoded column is cut into segments on three separators.
                                     // For each field, the first segment that yields a value wins;
                                     // later segments are searched only while the field is still
@@ -362,7 +362,7 @@ namespace VelmeVio
                                     dramezo.clsTask clsTask = new dramezo.clsTask();
                                     // Same column and the same three separators as the appointment
                                     // branch.
-                                    string text18 = this.AddUniqueString(StringTable.LoadString1065(), rows);
+                                    string text18 = this.GetColumnValue(StringTable.LoadString1065(), rows);
                                     string[] array3 = HexToText(text18).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
                                     {
                                         StringTable.LoadString817(),
@@ -477,7 +477,7 @@ namespace VelmeVio
                                     // These substitutions run on the raw column text before
                                     // HexToText. They act on sequences of hex digits, not on
                                     // decoded characters.
-                                    string text21 = this.AddUniqueString(StringTable.LoadString1065(), rows).Replace(StringTable.LoadString1076(), StringTable.LoadString1077()).Replace(StringTable.LoadString1078(), StringTable.LoadString1077()).Replace(StringTable.LoadString1079(), StringTable.LoadString1077());
+                                    string text21 = this.GetColumnValue(StringTable.LoadString1065(), rows).Replace(StringTable.LoadString1076(), StringTable.LoadString1077()).Replace(StringTable.LoadString1078(), StringTable.LoadString1077()).Replace(StringTable.LoadString1079(), StringTable.LoadString1077());
                                     int num13 = 0;
                                     // Contact text is cut on LoadString1080 and LoadString1067, a
                                     // different separator set from the appointment and task

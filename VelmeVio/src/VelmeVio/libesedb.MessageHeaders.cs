@@ -189,9 +189,9 @@ namespace VelmeVio
         /// <param name="regValue"></param>
         /// <param name="split_colon_value"></param>
         /// <returns></returns>
-        private string AddUniqueString(string regValue, List<MimeHeader> split_colon_value)
+        private string ExtractAddressHeaders(string regValue, List<MimeHeader> split_colon_value)
         {
-            // Despite the name, this overload pulls identifying values out of raw field text and
+            // This pulls identifying values out of raw field text and
             // appends them to the supplied header list. It returns the last value it looked for,
             // which may be empty even when entries were added.
             string messageId = StringTable.GetString1();
@@ -627,13 +627,13 @@ namespace VelmeVio
                                     if (keyValuePair != null)
                                     {
                                         //get folder id from table
-                                        string folderid = AddUniqueString(StringTable.bkb(), keyValuePair);
+                                        string folderid = GetColumnValue(StringTable.bkb(), keyValuePair);
 
                                         //folder id checking for filtering the header list
                                         if (currentSelectedFolder.folder_id == folderid)
                                         {
                                             //get value by index from hash table row
-                                            string header_type = AddUniqueString(StringTable.bmx(), keyValuePair);
+                                            string header_type = GetColumnValue(StringTable.bmx(), keyValuePair);
                                             // Rows whose header type is one of the listed values,
                                             // or contains bnd or bne, are skipped. This list is
                                             // longer than the 2010 list.
@@ -664,11 +664,11 @@ namespace VelmeVio
                                                 && !header_type.Contains(StringTable.bne()))
                                             {
                                                 //get value by index from hash table row
-                                                string id = AddUniqueString(StringTable.bnf(), keyValuePair);
-                                                string hasattachment = AddUniqueString(StringTable.bng(), keyValuePair);
-                                                string unparsed_field = AddUniqueString(StringTable.bec(), keyValuePair);
-                                                string sent_representing_name = AddUniqueString(StringTable.GetString235(), keyValuePair);
-                                                string received_field = AddUniqueString(StringTable.bnh(), keyValuePair);
+                                                string id = GetColumnValue(StringTable.bnf(), keyValuePair);
+                                                string hasattachment = GetColumnValue(StringTable.bng(), keyValuePair);
+                                                string unparsed_field = GetColumnValue(StringTable.bec(), keyValuePair);
+                                                string sent_representing_name = GetColumnValue(StringTable.GetString235(), keyValuePair);
+                                                string received_field = GetColumnValue(StringTable.bnh(), keyValuePair);
                                                 // received_field, unparsed_field and the bed field
                                                 // are hex-decoded before parsing. The mime headers
                                                 // are taken from the decoded bed field.
@@ -680,7 +680,7 @@ namespace VelmeVio
                                                 string message_cc = StringTable.GetString1();
                                                 string message_bcc = StringTable.GetString1();
 
-                                                string transportServerIp = AddUniqueString(StringTable.bed(), keyValuePair);
+                                                string transportServerIp = GetColumnValue(StringTable.bed(), keyValuePair);
                                                 transportServerIp = HexToText(transportServerIp);
 
                                                 //used to get the mimeheader value from the unparsed field.
@@ -703,7 +703,7 @@ namespace VelmeVio
                                                     // gave no GetString233 value. It appends entries
                                                     // parsed from unparsed_field to mimeheaderList,
                                                     // which is then searched again.
-                                                    AddUniqueString(unparsed_field, mimeheaderList);
+                                                    ExtractAddressHeaders(unparsed_field, mimeheaderList);
                                                     from = FilterFoldersByParent(mimeheaderList, StringTable.GetString233());
                                                 }
                                                 //Get the subject name
@@ -744,14 +744,14 @@ namespace VelmeVio
                                                 // more. The third try repeats the first lookup, so
                                                 // it can only succeed if the first failed in a way
                                                 // that depends on state.
-                                                string date = AddUniqueString(StringTable.bnm(), keyValuePair);
+                                                string date = GetColumnValue(StringTable.bnm(), keyValuePair);
                                                 if (!string.IsNullOrEmpty(date))
                                                 {
                                                     date = FormatTimestamp(date, StringTable.bnn());
                                                 }
                                                 if (string.IsNullOrEmpty(date))
                                                 {
-                                                    date = AddUniqueString(StringTable.bno(), keyValuePair);
+                                                    date = GetColumnValue(StringTable.bno(), keyValuePair);
                                                     if (!string.IsNullOrEmpty(date))
                                                     {
                                                         date = FormatTimestamp(date, StringTable.bnn());
@@ -759,13 +759,13 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(date))
                                                 {
-                                                    date = AddUniqueString(StringTable.bnm(), keyValuePair);
+                                                    date = GetColumnValue(StringTable.bnm(), keyValuePair);
                                                     if (!string.IsNullOrEmpty(date))
                                                     {
                                                         date = FormatTimestamp(date, StringTable.bnn());
                                                     }
                                                 }
-                                                string createdDate = AddUniqueString(StringTable.bnp(), keyValuePair);
+                                                string createdDate = GetColumnValue(StringTable.bnp(), keyValuePair);
                                                 if (!string.IsNullOrEmpty(createdDate))
                                                 {
                                                     createdDate = FormatTimestamp(createdDate, StringTable.bnn());
@@ -872,18 +872,18 @@ namespace VelmeVio
                                     List<System.Collections.Hashtable> keyValuePair = extractedColumnResult.Rows;
                                     if (keyValuePair != null)
                                     {
-                                        string folderid = AddUniqueString(StringTable.bkl(), keyValuePair);
-                                        string id = AddUniqueString(StringTable.bhg(), keyValuePair);
-                                        string header_type = AddUniqueString(StringTable.bhh(), keyValuePair);
-                                        string from = AddUniqueString(StringTable.bhi(), keyValuePair);
-                                        string fromAddress = AddUniqueString(StringTable.bhj(), keyValuePair);
-                                        string hasattachment = AddUniqueString(StringTable.bhk(), keyValuePair);
+                                        string folderid = GetColumnValue(StringTable.bkl(), keyValuePair);
+                                        string id = GetColumnValue(StringTable.bhg(), keyValuePair);
+                                        string header_type = GetColumnValue(StringTable.bhh(), keyValuePair);
+                                        string from = GetColumnValue(StringTable.bhi(), keyValuePair);
+                                        string fromAddress = GetColumnValue(StringTable.bhj(), keyValuePair);
+                                        string hasattachment = GetColumnValue(StringTable.bhk(), keyValuePair);
 
                                         // When the plain sender field is empty, the hex-encoded
                                         // field bhl is decoded and used instead.
                                         if (string.IsNullOrEmpty(from))
                                         {
-                                            from = AddUniqueString(StringTable.bhl(), keyValuePair);
+                                            from = GetColumnValue(StringTable.bhl(), keyValuePair);
                                             if (!string.IsNullOrEmpty(from))
                                             {
                                                 from = DecodeHexField(from);
@@ -893,7 +893,7 @@ namespace VelmeVio
                                         // then bhn are tried, each hex-decoded.
                                         if (string.IsNullOrEmpty(fromAddress) || !fromAddress.Contains(StringTable.bgk()))
                                         {
-                                            fromAddress = AddUniqueString(StringTable.bhm(), keyValuePair);
+                                            fromAddress = GetColumnValue(StringTable.bhm(), keyValuePair);
                                             if (!string.IsNullOrEmpty(fromAddress))
                                             {
                                                 fromAddress = DecodeHexField(fromAddress);
@@ -901,21 +901,21 @@ namespace VelmeVio
                                         }
                                         if (string.IsNullOrEmpty(fromAddress) || !fromAddress.Contains(StringTable.bgk()))
                                         {
-                                            fromAddress = AddUniqueString(StringTable.bhn(), keyValuePair);
+                                            fromAddress = GetColumnValue(StringTable.bhn(), keyValuePair);
                                             if (!string.IsNullOrEmpty(fromAddress))
                                             {
                                                 fromAddress = DecodeHexField(fromAddress);
                                             }
                                         }
 
-                                        string date = AddUniqueString(StringTable.bag(), keyValuePair);
+                                        string date = GetColumnValue(StringTable.bag(), keyValuePair);
                                         if (!string.IsNullOrEmpty(date))
                                         {
                                             date = FormatTimestamp(date, StringTable.azg());
                                         }
                                         if (string.IsNullOrEmpty(date))
                                         {
-                                            date = AddUniqueString(StringTable.bho(), keyValuePair);
+                                            date = GetColumnValue(StringTable.bho(), keyValuePair);
                                             if (!string.IsNullOrEmpty(date))
                                             {
                                                 date = FormatTimestamp(date, StringTable.azg());
@@ -923,26 +923,26 @@ namespace VelmeVio
                                         }
                                         if (string.IsNullOrEmpty(date))
                                         {
-                                            date = AddUniqueString(StringTable.bhp(), keyValuePair);
+                                            date = GetColumnValue(StringTable.bhp(), keyValuePair);
                                             if (!string.IsNullOrEmpty(date))
                                             {
                                                 date = FormatTimestamp(date, StringTable.azg());
                                             }
                                         }
 
-                                        string sent_representing_name = AddUniqueString(StringTable.bht(), keyValuePair);
+                                        string sent_representing_name = GetColumnValue(StringTable.bht(), keyValuePair);
                                         if (string.IsNullOrEmpty(sent_representing_name))
                                         {
-                                            sent_representing_name = AddUniqueString(StringTable.bdg(), keyValuePair);
+                                            sent_representing_name = GetColumnValue(StringTable.bdg(), keyValuePair);
                                         }
 
                                         if (string.IsNullOrEmpty(sent_representing_name))
                                         {
-                                            sent_representing_name = AddUniqueString(StringTable.bdr(), keyValuePair);
+                                            sent_representing_name = GetColumnValue(StringTable.bdr(), keyValuePair);
                                         }
-                                        string short_body = AddUniqueString(StringTable.bnr(), keyValuePair);
-                                        string fromAndress = AddUniqueString(StringTable.bhu(), keyValuePair);
-                                        string mime_content = AddUniqueString(StringTable.azb(), keyValuePair);
+                                        string short_body = GetColumnValue(StringTable.bnr(), keyValuePair);
+                                        string fromAndress = GetColumnValue(StringTable.bhu(), keyValuePair);
+                                        string mime_content = GetColumnValue(StringTable.azb(), keyValuePair);
 
                                         // Appends the address, wrapped in GetString2 and
                                         // GetString3, only when from does not already contain
@@ -1048,11 +1048,11 @@ namespace VelmeVio
                                 if (keyValuePair != null)
                                 {
                                     //get folder id from table
-                                    string folder_id = AddUniqueString(StringTable.bkl(), keyValuePair);
-                                    string parent_folder_id = AddUniqueString(StringTable.bkm(), keyValuePair);
-                                    string mailbox_id = AddUniqueString(StringTable.bkn(), keyValuePair);
-                                    string folder_name = AddUniqueString(StringTable.bai(), keyValuePair);
-                                    string folder_class = AddUniqueString(StringTable.bko(), keyValuePair);
+                                    string folder_id = GetColumnValue(StringTable.bkl(), keyValuePair);
+                                    string parent_folder_id = GetColumnValue(StringTable.bkm(), keyValuePair);
+                                    string mailbox_id = GetColumnValue(StringTable.bkn(), keyValuePair);
+                                    string folder_name = GetColumnValue(StringTable.bai(), keyValuePair);
+                                    string folder_class = GetColumnValue(StringTable.bko(), keyValuePair);
                                     string mailbox_name = Get_mailbox_name(mailbox_id);
                                     string table_name = StringTable.GetString1();
                                     if (!string.IsNullOrEmpty(mailbox_name))
