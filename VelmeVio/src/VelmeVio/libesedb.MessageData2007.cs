@@ -157,10 +157,10 @@ namespace VelmeVio
 										{
 											foreach (string rep in lstrepient)
 											{
-												// FilterFoldersByParent checks the match against the list
+												// IsInList checks the match against the list
 												// built so far, which spans every column pass. A
 												// match it already finds there is not added again.
-												if (!FilterFoldersByParent(receipentEmailAddressList, rep))
+												if (!IsInList(receipentEmailAddressList, rep))
 												{
 													if (rep.ToLower().Contains(StringTable.LoadString911()))
 													{
@@ -209,7 +209,7 @@ namespace VelmeVio
 											{
 												foreach (string rep in lstrepient)
 												{
-													if (!FilterFoldersByParent(receipentEmailAddressList, rep))
+													if (!IsInList(receipentEmailAddressList, rep))
 													{
 														if (rep.ToLower().Contains(StringTable.LoadString911()))
 														{
@@ -252,7 +252,7 @@ namespace VelmeVio
 											{
 												foreach (string rep in lstrepient)
 												{
-													if (!FilterFoldersByParent(receipentEmailAddressList, rep))
+													if (!IsInList(receipentEmailAddressList, rep))
 													{
 														if (rep.ToLower().Contains(StringTable.LoadString911()))
 														{
@@ -299,7 +299,7 @@ namespace VelmeVio
 											{
 												foreach (string rep in lstrepient)
 												{
-													if (!FilterFoldersByParent(receipentEmailAddressList, rep))
+													if (!IsInList(receipentEmailAddressList, rep))
 													{
 														if (rep.ToLower().Contains(StringTable.LoadString911()))
 														{

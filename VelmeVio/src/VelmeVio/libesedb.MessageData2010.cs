@@ -194,8 +194,8 @@ namespace VelmeVio
                                                                 // The check runs against every recipient gathered so
                                                                 // far, including those from earlier parts of this
                                                                 // field. A match is added only when
-                                                                // FilterFoldersByParent returns false.
-                                                                if (!string.IsNullOrEmpty(match) && !FilterFoldersByParent(recipients, match))
+                                                                // IsInList returns false.
+                                                                if (!string.IsNullOrEmpty(match) && !IsInList(recipients, match))
                                                                 {
                                                                     // The marker is looked for in the lower-cased match,
                                                                     // but the replacements below work on the match as
@@ -264,7 +264,7 @@ namespace VelmeVio
                                                             {
                                                                 foreach (string match in matches)
                                                                 {
-                                                                    if (!string.IsNullOrEmpty(match) && !FilterFoldersByParent(recipients, match))
+                                                                    if (!string.IsNullOrEmpty(match) && !IsInList(recipients, match))
                                                                     {
                                                                         if (match.ToLower().Contains(StringTable.LoadString911()))
                                                                         {
@@ -326,7 +326,7 @@ namespace VelmeVio
                                                             {
                                                                 foreach (string match in matches)
                                                                 {
-                                                                    if (!string.IsNullOrEmpty(match) && !FilterFoldersByParent(recipients, match))
+                                                                    if (!string.IsNullOrEmpty(match) && !IsInList(recipients, match))
                                                                     {
                                                                         if (match.ToLower().Contains(StringTable.LoadString911()))
                                                                         {

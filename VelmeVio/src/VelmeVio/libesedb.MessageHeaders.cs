@@ -315,7 +315,7 @@ namespace VelmeVio
             string mailaddressvalue = StringTable.GetString1();
             // check records whether a GetString237 entry already exists. That decides below
             // between updating the entry and appending a new one.
-            string strMailAddress = FilterFoldersByParent(split_colon_value, StringTable.GetString237());
+            string strMailAddress = GetHeaderValue(split_colon_value, StringTable.GetString237());
             bool check = false;
             if (!string.IsNullOrEmpty(strMailAddress))
             {
@@ -690,11 +690,11 @@ namespace VelmeVio
                                                 // "from" holds the GetString233 value, "fromAndress"
                                                 // holds the subject (GetString236), and "mimeList"
                                                 // holds the recipients (GetString237).
-                                                from = FilterFoldersByParent(mimeheaderList, StringTable.GetString233());
-                                                fromAndress = FilterFoldersByParent(mimeheaderList, StringTable.GetString236());
-                                                mimeList = FilterFoldersByParent(mimeheaderList, StringTable.GetString237());
-                                                message_cc = FilterFoldersByParent(mimeheaderList, StringTable.GetString238());
-                                                message_bcc = FilterFoldersByParent(mimeheaderList, StringTable.GetString239());
+                                                from = GetHeaderValue(mimeheaderList, StringTable.GetString233());
+                                                fromAndress = GetHeaderValue(mimeheaderList, StringTable.GetString236());
+                                                mimeList = GetHeaderValue(mimeheaderList, StringTable.GetString237());
+                                                message_cc = GetHeaderValue(mimeheaderList, StringTable.GetString238());
+                                                message_bcc = GetHeaderValue(mimeheaderList, StringTable.GetString239());
 
                                                 //get the from address
                                                 if (string.IsNullOrEmpty(from))
@@ -704,13 +704,13 @@ namespace VelmeVio
                                                     // parsed from unparsed_field to mimeheaderList,
                                                     // which is then searched again.
                                                     ExtractAddressHeaders(unparsed_field, mimeheaderList);
-                                                    from = FilterFoldersByParent(mimeheaderList, StringTable.GetString233());
+                                                    from = GetHeaderValue(mimeheaderList, StringTable.GetString233());
                                                 }
                                                 //Get the subject name
                                                 if (string.IsNullOrEmpty(fromAndress))
                                                 {
                                                     ExtractBodyHeader(unparsed_field, mimeheaderList);
-                                                    fromAndress = FilterFoldersByParent(mimeheaderList, StringTable.GetString236());
+                                                    fromAndress = GetHeaderValue(mimeheaderList, StringTable.GetString236());
                                                     // A subject equal to the sender value is treated as
                                                     // a false match and cleared.
                                                     if (from == fromAndress)
@@ -731,7 +731,7 @@ namespace VelmeVio
 
                                                 if (string.IsNullOrEmpty(mimeList) && !string.IsNullOrEmpty(received_field))
                                                 {
-                                                    mimeList = FilterFoldersByParent(mimeheaderList, StringTable.GetString237());
+                                                    mimeList = GetHeaderValue(mimeheaderList, StringTable.GetString237());
                                                 }
                                                 if (!string.IsNullOrEmpty(sent_representing_name))
                                                 {

@@ -757,34 +757,34 @@ namespace VelmeVio
 
         /// <summary>
         /// Returns true if the text after the last "0x0000" or "\0\0" marker exactly matches an
-        /// entry in headerColumnList. For example, "ab0x0000Inbox" is reduced to "Inbox" before the
+        /// entry in list. For example, "ab0x0000Inbox" is reduced to "Inbox" before the
         /// check.
         /// </summary>
-        private static bool FilterFoldersByParent(List<string> headerColumnList, string columnNameString)
+        private static bool IsInList(List<string> list, string text)
         {
-            bool rowstatus2 = false;
+            bool found = false;
 
             // The test ignores case but Split does not, so "0X0000" passes the test and leaves the
             // string unchanged.
-            if (columnNameString.ToLower().Contains("0x0000"))
+            if (text.ToLower().Contains("0x0000"))
             {
-                string[] columnarray = columnNameString.Split(new string[] { "0x0000", "\0\0" }, StringSplitOptions.None);
+                string[] parts = text.Split(new string[] { "0x0000", "\0\0" }, StringSplitOptions.None);
 
-                columnNameString = columnarray[columnarray.Length - 1];
+                text = parts[parts.Length - 1];
             }
 
 
-            foreach (string Value in headerColumnList)
+            foreach (string item in list)
             {
                 // The comparison is exact and case-sensitive. An empty list always gives false.
-                if (Value == columnNameString)
+                if (item == text)
                 {
-                    rowstatus2 = true;
+                    found = true;
                 }
             }
 
 
-            return rowstatus2;
+            return found;
         }
 
         /// <summary>

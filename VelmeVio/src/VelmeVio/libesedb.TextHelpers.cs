@@ -134,10 +134,10 @@ namespace VelmeVio
             return String.Empty;
         }
 
-        private static string FilterFoldersByParent(List<dramezo.MimeHeader> header, string propname)
+        private static string GetHeaderValue(List<dramezo.MimeHeader> headers, string propname)
         {
             string value = Resources.StringTable.GetString1();
-            foreach (var head in header)
+            foreach (var head in headers)
             {
                 // Both names are trimmed before comparing and the comparison is case-sensitive.
                 // When names repeat, the first match wins.
