@@ -33,7 +33,7 @@ namespace VelmeVio.Tests
             Assert.Empty((byte[])Call("HexToBytes", ""));
             Assert.Null(Call("HexToBytes", new object[] { null }));
             Assert.Equal("Hello", Call("HexToText", "48656c6c6f"));
-            Assert.Equal(new byte[] { 0x01, 0xFF }, (byte[])Call("ExtractEvenCharBytes", "01ff"));
+            Assert.Equal(new byte[] { 0x01, 0xFF }, (byte[])Call("HexToByteArray", "01ff"));
         }
 
         [Fact]

@@ -71,9 +71,9 @@ namespace VelmeVio
 										if (!string.IsNullOrEmpty(attachementdata))
 										{
 											// The stored value is a string of characters, and
-											// ExtractEvenCharBytes turns it back into bytes before
+											// HexToByteArray turns it back into bytes before
 											// writing.
-											byte[] bytes = ExtractEvenCharBytes(attachementdata);
+											byte[] bytes = HexToByteArray(attachementdata);
 
 											// GetAttachmentFilePath never returns a file that
 											// already exists, so two attachments with the same
@@ -172,7 +172,7 @@ namespace VelmeVio
 								{
 									if (!string.IsNullOrEmpty(attachementdata))
 									{
-										byte[] bytes = ExtractEvenCharBytes(attachementdata);
+										byte[] bytes = HexToByteArray(attachementdata);
 
 										File.WriteAllBytes(filepath, bytes);
 
@@ -238,7 +238,7 @@ namespace VelmeVio
 								{
 									if (!string.IsNullOrEmpty(attachementdata))
 									{
-										byte[] bytes = ExtractEvenCharBytes(attachementdata);
+										byte[] bytes = HexToByteArray(attachementdata);
 
 										File.WriteAllBytes(filepath, bytes);
 
@@ -519,12 +519,12 @@ namespace VelmeVio
 												message_from = DecodeHexField(message_from);
 											}
 										}
-										// ExtractMatchingLines runs only when the sender text
+										// ExtractEmailAddresses runs only when the sender text
 										// holds both markers. Otherwise displayname keeps the
 										// value found so far.
 										if (message_from.Contains(StringTable.GetString1127()) && message_from.Contains(StringTable.GetString1128()))
 										{
-											displayname = ExtractMatchingLines(message_from);
+											displayname = ExtractEmailAddresses(message_from);
 										}
 										if (string.IsNullOrEmpty(displayname) || !displayname.Contains(StringTable.GetString1127()))
 										{

@@ -50,7 +50,7 @@ namespace VelmeVio
                     logStreamWriter = new StreamWriter(fsm);
                     logStreamWriter.WriteLine(DateTime.Now.ToString());
                 }
-                WriteLogHeader(logMessage, logStreamWriter);
+                WriteLogEntry(logMessage, logStreamWriter);
             }
             catch (Exception) { }
             // AppendLog runs even when writing the file failed, because the catch above swallows
@@ -58,7 +58,7 @@ namespace VelmeVio
             AppendLog(logMessage);
         }
 
-        private static void WriteLogHeader(string logMessage, TextWriter txtWriter)
+        private static void WriteLogEntry(string logMessage, TextWriter txtWriter)
         {
             try
             {

@@ -152,7 +152,7 @@ namespace VelmeVio
 									}
 									if (!string.IsNullOrEmpty(receipent))
 									{
-										List<string> lstrepient = ExtractMatches(receipent);
+										List<string> lstrepient = ExtractTextBetweenTags(receipent);
 										if (lstrepient != null && lstrepient.Count > 0)
 										{
 											foreach (string rep in lstrepient)
@@ -204,7 +204,7 @@ namespace VelmeVio
 										if (!string.IsNullOrEmpty(receipent))
 
 										{
-											List<string> lstrepient = ExtractMatches(receipent);
+											List<string> lstrepient = ExtractTextBetweenTags(receipent);
 											if (lstrepient != null && lstrepient.Count > 0)
 											{
 												foreach (string rep in lstrepient)
@@ -247,7 +247,7 @@ namespace VelmeVio
 										if (!string.IsNullOrEmpty(receipent))
 
 										{
-											List<string> lstrepient = ExtractMatches(receipent);
+											List<string> lstrepient = ExtractTextBetweenTags(receipent);
 											if (lstrepient != null && lstrepient.Count > 0)
 											{
 												foreach (string rep in lstrepient)
@@ -279,7 +279,7 @@ namespace VelmeVio
 								{
 									// This last pass splits on three separators. LoadString907 is
 									// not among them, so text around it stays in one piece when
-									// ExtractMatches runs.
+									// ExtractTextBetweenTags runs.
 									foreach (string strreceipent in HexToText(GetColumnValue(StringTable.LoadString914(), columnData)).Split(new string[] { StringTable.LoadString904(), StringTable.LoadString905(), StringTable.LoadString906() }, StringSplitOptions.None))
 									{
 										string receipent = strreceipent.Replace(StringTable.LoadString908(), StringTable.LoadString909());
@@ -294,7 +294,7 @@ namespace VelmeVio
 										if (!string.IsNullOrEmpty(receipent))
 
 										{
-											List<string> lstrepient = ExtractMatches(receipent);
+											List<string> lstrepient = ExtractTextBetweenTags(receipent);
 											if (lstrepient != null && lstrepient.Count > 0)
 											{
 												foreach (string rep in lstrepient)
@@ -433,7 +433,7 @@ namespace VelmeVio
 							}
 							else if (!string.IsNullOrEmpty(message_body_rtf))
 							{
-								messageInfo.rtf_body = ReadCompressedText(message_body_rtf, false);
+								messageInfo.rtf_body = DecompressRtf(message_body_rtf, false);
 							}
 							else if (!string.IsNullOrEmpty(message_body_plain))
 							{

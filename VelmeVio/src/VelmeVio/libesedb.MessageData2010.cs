@@ -186,7 +186,7 @@ namespace VelmeVio
                                                     }
                                                     if (!string.IsNullOrEmpty(entry))
                                                     {
-                                                        List<string> matches = ExtractMatches(entry);
+                                                        List<string> matches = ExtractTextBetweenTags(entry);
                                                         if (matches != null && matches.Count != 0)
                                                         {
                                                             foreach (string match in matches)
@@ -259,7 +259,7 @@ namespace VelmeVio
                                                         }
                                                         if (!string.IsNullOrEmpty(entry))
                                                         {
-                                                            List<string> matches = ExtractMatches(entry);
+                                                            List<string> matches = ExtractTextBetweenTags(entry);
                                                             if (matches != null && matches.Count != 0)
                                                             {
                                                                 foreach (string match in matches)
@@ -321,7 +321,7 @@ namespace VelmeVio
                                                         }
                                                         if (!string.IsNullOrEmpty(entry))
                                                         {
-                                                            List<string> matches = ExtractMatches(entry);
+                                                            List<string> matches = ExtractTextBetweenTags(entry);
                                                             if (matches != null && matches.Count != 0)
                                                             {
                                                                 foreach (string match in matches)
@@ -414,7 +414,7 @@ namespace VelmeVio
                                 {
                                     // Only the RTF branch is decompressed. The raw RTF value stays
                                     // in rtf_body when an HTML body exists.
-                                    objmessageinfo.rtf_body = ReadCompressedText(rtfBody, false);
+                                    objmessageinfo.rtf_body = DecompressRtf(rtfBody, false);
                                 }
                                 else if (!string.IsNullOrEmpty(textBody))
                                 {

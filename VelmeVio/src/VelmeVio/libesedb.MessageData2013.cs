@@ -62,7 +62,7 @@ namespace VelmeVio
                                 text = this.GetColumnValue(StringTable.LoadString1060(), rows);
                                 // The format column picks which body field is filled. GetString366
                                 // sends the text through HexToText into html_body. LoadString1061
-                                // passes the raw text to ReadCompressedText for rtf_body. Any
+                                // passes the raw text to DecompressRtf for rtf_body. Any
                                 // other value goes through HexToText, minus GetText488, into
                                 // txt_body. Only one of the three fields is set.
                                 if (text10 == StringTable.GetString366())
@@ -71,9 +71,9 @@ namespace VelmeVio
                                 }
                                 else if (text10 == StringTable.LoadString1061())
                                 {
-                                    // The raw column text goes to ReadCompressedText as is,
+                                    // The raw column text goes to DecompressRtf as is,
                                     // without HexToText first.
-                                    esemessageInfo.rtf_body = ReadCompressedText(text, false);
+                                    esemessageInfo.rtf_body = DecompressRtf(text, false);
                                 }
                                 else
                                 {
@@ -604,14 +604,14 @@ namespace VelmeVio
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
                                                     // Markers are turned into bytes with
-                                                    // ExtractEvenCharBytes and decoded with
+                                                    // HexToByteArray and decoded with
                                                     // Encoding.Default, which in .NET Framework is the
                                                     // machine's ANSI code page. Only the title_nick_name
                                                     // lookup decodes with UTF-8. For bytes above 0x7F
                                                     // the two decodings, and different machines, can
                                                     // yield different marker strings.
-                                                    byte[] bytes = ExtractEvenCharBytes(StringTable.LoadString1094());
-                                                    byte[] bytes2 = ExtractEvenCharBytes(StringTable.LoadString1095());
+                                                    byte[] bytes = HexToByteArray(StringTable.LoadString1094());
+                                                    byte[] bytes2 = HexToByteArray(StringTable.LoadString1095());
                                                     clsContact.first_name = StartFindTextBetween(cn, Encoding.Default.GetString(bytes), Encoding.Default.GetString(bytes2), 0, out num14);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
@@ -619,7 +619,7 @@ namespace VelmeVio
                                                     // Second try for first_name: a start marker paired
                                                     // with GetString1(), cut down afterwards by
                                                     // ExtractLeadingToken.
-                                                    byte[] bytes3 = ExtractEvenCharBytes(StringTable.LoadString1096());
+                                                    byte[] bytes3 = HexToByteArray(StringTable.LoadString1096());
                                                     clsContact.first_name = StartFindTextBetween(cn, Encoding.Default.GetString(bytes3), StringTable.GetString1(), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.first_name))
                                                     {
@@ -628,8 +628,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_phone))
                                                 {
-                                                    byte[] bytes4 = ExtractEvenCharBytes(StringTable.LoadString1095());
-                                                    byte[] bytes5 = ExtractEvenCharBytes(StringTable.LoadString1096());
+                                                    byte[] bytes4 = HexToByteArray(StringTable.LoadString1095());
+                                                    byte[] bytes5 = HexToByteArray(StringTable.LoadString1096());
                                                     clsContact.home_phone = StartFindTextBetween(cn, Encoding.Default.GetString(bytes4), Encoding.Default.GetString(bytes5), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.home_phone))
                                                     {
@@ -640,8 +640,8 @@ namespace VelmeVio
                                                 // switches the end marker to LoadString1097.
                                                 if (string.IsNullOrEmpty(clsContact.home_phone))
                                                 {
-                                                    byte[] bytes6 = ExtractEvenCharBytes(StringTable.LoadString1095());
-                                                    byte[] bytes7 = ExtractEvenCharBytes(StringTable.LoadString1097());
+                                                    byte[] bytes6 = HexToByteArray(StringTable.LoadString1095());
+                                                    byte[] bytes7 = HexToByteArray(StringTable.LoadString1097());
                                                     clsContact.home_phone = StartFindTextBetween(cn, Encoding.Default.GetString(bytes6), Encoding.Default.GetString(bytes7), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.home_phone))
                                                     {
@@ -650,8 +650,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.initials))
                                                 {
-                                                    byte[] bytes8 = ExtractEvenCharBytes(StringTable.LoadString1097());
-                                                    byte[] bytes9 = ExtractEvenCharBytes(StringTable.LoadString1098());
+                                                    byte[] bytes8 = HexToByteArray(StringTable.LoadString1097());
+                                                    byte[] bytes9 = HexToByteArray(StringTable.LoadString1098());
                                                     clsContact.initials = StartFindTextBetween(cn, Encoding.Default.GetString(bytes8), Encoding.Default.GetString(bytes9), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.initials))
                                                     {
@@ -663,8 +663,8 @@ namespace VelmeVio
                                                     // The same marker serves as start and end, so the
                                                     // value is the text between two occurrences of
                                                     // LoadString1096.
-                                                    byte[] bytes10 = ExtractEvenCharBytes(StringTable.LoadString1096());
-                                                    byte[] bytes11 = ExtractEvenCharBytes(StringTable.LoadString1096());
+                                                    byte[] bytes10 = HexToByteArray(StringTable.LoadString1096());
+                                                    byte[] bytes11 = HexToByteArray(StringTable.LoadString1096());
                                                     clsContact.initials = StartFindTextBetween(cn, Encoding.Default.GetString(bytes10), Encoding.Default.GetString(bytes11), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.initials))
                                                     {
@@ -673,8 +673,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.last_name))
                                                 {
-                                                    byte[] bytes12 = ExtractEvenCharBytes(StringTable.LoadString1098());
-                                                    byte[] bytes13 = ExtractEvenCharBytes(StringTable.LoadString1099());
+                                                    byte[] bytes12 = HexToByteArray(StringTable.LoadString1098());
+                                                    byte[] bytes13 = HexToByteArray(StringTable.LoadString1099());
                                                     clsContact.last_name = StartFindTextBetween(cn, Encoding.Default.GetString(bytes12), Encoding.Default.GetString(bytes13), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.last_name))
                                                     {
@@ -683,8 +683,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.homephone2))
                                                 {
-                                                    byte[] bytes14 = ExtractEvenCharBytes(StringTable.LoadString1095());
-                                                    byte[] bytes15 = ExtractEvenCharBytes(StringTable.LoadString1099());
+                                                    byte[] bytes14 = HexToByteArray(StringTable.LoadString1095());
+                                                    byte[] bytes15 = HexToByteArray(StringTable.LoadString1099());
                                                     // Starts at num14 rather than 0. With the same start
                                                     // marker as home_phone, it can land on a later
                                                     // occurrence of that marker than the one
@@ -697,8 +697,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.otherfaxno))
                                                 {
-                                                    byte[] bytes16 = ExtractEvenCharBytes(StringTable.LoadString1095());
-                                                    byte[] bytes17 = ExtractEvenCharBytes(StringTable.LoadString1096());
+                                                    byte[] bytes16 = HexToByteArray(StringTable.LoadString1095());
+                                                    byte[] bytes17 = HexToByteArray(StringTable.LoadString1096());
                                                     // Same marker pair as the first home_phone try, but
                                                     // searched from num14 onward. It can therefore
                                                     // return a later match of that pair than
@@ -715,8 +715,8 @@ namespace VelmeVio
                                                 // them.
                                                 if (string.IsNullOrEmpty(clsContact.home_address_city))
                                                 {
-                                                    byte[] bytes18 = ExtractEvenCharBytes(StringTable.LoadString1098());
-                                                    byte[] bytes19 = ExtractEvenCharBytes(StringTable.LoadString1100());
+                                                    byte[] bytes18 = HexToByteArray(StringTable.LoadString1098());
+                                                    byte[] bytes19 = HexToByteArray(StringTable.LoadString1100());
                                                     clsContact.home_address_city = StartFindTextBetween(cn, Encoding.Default.GetString(bytes18), Encoding.Default.GetString(bytes19), num14, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_city))
                                                     {
@@ -725,8 +725,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_country))
                                                 {
-                                                    byte[] bytes20 = ExtractEvenCharBytes(StringTable.LoadString1100());
-                                                    byte[] bytes21 = ExtractEvenCharBytes(StringTable.LoadString1101());
+                                                    byte[] bytes20 = HexToByteArray(StringTable.LoadString1100());
+                                                    byte[] bytes21 = HexToByteArray(StringTable.LoadString1101());
                                                     clsContact.home_address_country = StartFindTextBetween(cn, Encoding.Default.GetString(bytes20), Encoding.Default.GetString(bytes21), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_country))
                                                     {
@@ -735,8 +735,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                 {
-                                                    byte[] bytes22 = ExtractEvenCharBytes(StringTable.LoadString1101());
-                                                    byte[] bytes23 = ExtractEvenCharBytes(StringTable.LoadString1102());
+                                                    byte[] bytes22 = HexToByteArray(StringTable.LoadString1101());
+                                                    byte[] bytes23 = HexToByteArray(StringTable.LoadString1102());
                                                     clsContact.home_address_postal_code = StartFindTextBetween(cn, Encoding.Default.GetString(bytes22), Encoding.Default.GetString(bytes23), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                     {
@@ -747,8 +747,8 @@ namespace VelmeVio
                                                 // start and ends at LoadString1103 instead.
                                                 if (string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                 {
-                                                    byte[] bytes24 = ExtractEvenCharBytes(StringTable.LoadString1101());
-                                                    byte[] bytes25 = ExtractEvenCharBytes(StringTable.LoadString1103());
+                                                    byte[] bytes24 = HexToByteArray(StringTable.LoadString1101());
+                                                    byte[] bytes25 = HexToByteArray(StringTable.LoadString1103());
                                                     clsContact.home_address_postal_code = StartFindTextBetween(cn, Encoding.Default.GetString(bytes24), Encoding.Default.GetString(bytes25), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                     {
@@ -757,8 +757,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_state))
                                                 {
-                                                    byte[] bytes26 = ExtractEvenCharBytes(StringTable.LoadString1102());
-                                                    byte[] bytes27 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                    byte[] bytes26 = HexToByteArray(StringTable.LoadString1102());
+                                                    byte[] bytes27 = HexToByteArray(StringTable.LoadString1104());
                                                     clsContact.home_address_state = StartFindTextBetween(cn, Encoding.Default.GetString(bytes26), Encoding.Default.GetString(bytes27), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_state))
                                                     {
@@ -767,8 +767,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_street))
                                                 {
-                                                    byte[] bytes28 = ExtractEvenCharBytes(StringTable.LoadString1096());
-                                                    byte[] bytes29 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                    byte[] bytes28 = HexToByteArray(StringTable.LoadString1096());
+                                                    byte[] bytes29 = HexToByteArray(StringTable.LoadString1104());
                                                     // Street lookups start from num14, and three marker
                                                     // pairs are tried in order. Their start markers
                                                     // LoadString1096 and LoadString1095 also bound the
@@ -792,8 +792,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_street))
                                                 {
-                                                    byte[] bytes30 = ExtractEvenCharBytes(StringTable.LoadString1095());
-                                                    byte[] bytes31 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                    byte[] bytes30 = HexToByteArray(StringTable.LoadString1095());
+                                                    byte[] bytes31 = HexToByteArray(StringTable.LoadString1104());
                                                     clsContact.home_address_street = StartFindTextBetween(cn, Encoding.Default.GetString(bytes30), Encoding.Default.GetString(bytes31), num14, out num14);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
@@ -810,8 +810,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_street))
                                                 {
-                                                    byte[] bytes32 = ExtractEvenCharBytes(StringTable.LoadString1095());
-                                                    byte[] bytes33 = ExtractEvenCharBytes(StringTable.LoadString1105());
+                                                    byte[] bytes32 = HexToByteArray(StringTable.LoadString1095());
+                                                    byte[] bytes33 = HexToByteArray(StringTable.LoadString1105());
                                                     clsContact.home_address_street = StartFindTextBetween(cn, Encoding.Default.GetString(bytes32), Encoding.Default.GetString(bytes33), num14, out num14);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
@@ -834,8 +834,8 @@ namespace VelmeVio
                                                     // only when title_nick_name was still empty on
                                                     // entry.
                                                     cn = cn.Replace(StringTable.LoadString862(), StringTable.LoadString1106());
-                                                    byte[] bytes34 = ExtractEvenCharBytes(StringTable.LoadString1096());
-                                                    byte[] bytes35 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                    byte[] bytes34 = HexToByteArray(StringTable.LoadString1096());
+                                                    byte[] bytes35 = HexToByteArray(StringTable.LoadString1104());
                                                     clsContact.title_nick_name = StartFindTextBetween(cn, Encoding.UTF8.GetString(bytes34), Encoding.UTF8.GetString(bytes35), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.title_nick_name))
                                                     {
@@ -847,8 +847,8 @@ namespace VelmeVio
                                                 // find nothing. Those tries restart at position 0.
                                                 if (string.IsNullOrEmpty(clsContact.job_title))
                                                 {
-                                                    byte[] bytes36 = ExtractEvenCharBytes(StringTable.LoadString1107());
-                                                    byte[] bytes37 = ExtractEvenCharBytes(StringTable.LoadString1108());
+                                                    byte[] bytes36 = HexToByteArray(StringTable.LoadString1107());
+                                                    byte[] bytes37 = HexToByteArray(StringTable.LoadString1108());
                                                     clsContact.job_title = StartFindTextBetween(cn, Encoding.Default.GetString(bytes36), Encoding.Default.GetString(bytes37), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.job_title))
                                                     {
@@ -857,8 +857,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.business_homepage))
                                                 {
-                                                    byte[] bytes38 = ExtractEvenCharBytes(StringTable.LoadString1109());
-                                                    byte[] bytes39 = ExtractEvenCharBytes(StringTable.LoadString1110());
+                                                    byte[] bytes38 = HexToByteArray(StringTable.LoadString1109());
+                                                    byte[] bytes39 = HexToByteArray(StringTable.LoadString1110());
                                                     clsContact.business_homepage = StartFindTextBetween(cn, Encoding.Default.GetString(bytes38), Encoding.Default.GetString(bytes39), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.business_homepage))
                                                     {
@@ -867,8 +867,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.business_homepage))
                                                 {
-                                                    byte[] bytes40 = ExtractEvenCharBytes(StringTable.LoadString1111());
-                                                    byte[] bytes41 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                    byte[] bytes40 = HexToByteArray(StringTable.LoadString1111());
+                                                    byte[] bytes41 = HexToByteArray(StringTable.LoadString1104());
                                                     clsContact.business_homepage = StartFindTextBetween(cn, Encoding.Default.GetString(bytes40), Encoding.Default.GetString(bytes41), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.business_homepage))
                                                     {
@@ -880,8 +880,8 @@ namespace VelmeVio
                                                 // shared with several other fields.
                                                 if (string.IsNullOrEmpty(clsContact.job_title))
                                                 {
-                                                    byte[] bytes42 = ExtractEvenCharBytes(StringTable.LoadString1112());
-                                                    byte[] bytes43 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                    byte[] bytes42 = HexToByteArray(StringTable.LoadString1112());
+                                                    byte[] bytes43 = HexToByteArray(StringTable.LoadString1104());
                                                     clsContact.job_title = StartFindTextBetween(cn, Encoding.Default.GetString(bytes42), Encoding.Default.GetString(bytes43), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.job_title))
                                                     {
@@ -890,8 +890,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.mobile_no))
                                                 {
-                                                    byte[] bytes44 = ExtractEvenCharBytes(StringTable.LoadString1113());
-                                                    byte[] bytes45 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                    byte[] bytes44 = HexToByteArray(StringTable.LoadString1113());
+                                                    byte[] bytes45 = HexToByteArray(StringTable.LoadString1104());
                                                     clsContact.mobile_no = StartFindTextBetween(cn, Encoding.Default.GetString(bytes44), Encoding.Default.GetString(bytes45), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.mobile_no))
                                                     {
@@ -900,8 +900,8 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.business_fax_number))
                                                 {
-                                                    byte[] bytes46 = ExtractEvenCharBytes(StringTable.LoadString1114());
-                                                    byte[] bytes47 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                    byte[] bytes46 = HexToByteArray(StringTable.LoadString1114());
+                                                    byte[] bytes47 = HexToByteArray(StringTable.LoadString1104());
                                                     clsContact.business_fax_number = StartFindTextBetween(cn, Encoding.Default.GetString(bytes46), Encoding.Default.GetString(bytes47), 0, out num14);
                                                     if (!string.IsNullOrEmpty(clsContact.business_fax_number))
                                                     {
@@ -911,22 +911,22 @@ namespace VelmeVio
                                                 // Three start/end pairs are tried in turn for
                                                 // email1. Unlike the email block after the chain,
                                                 // these results are not checked with
-                                                // IsMatchingPattern.
+                                                // ContainsTagPair.
                                                 if (string.IsNullOrEmpty(clsContact.email1))
                                                 {
-                                                    byte[] bytes48 = ExtractEvenCharBytes(StringTable.LoadString1115());
-                                                    byte[] bytes49 = ExtractEvenCharBytes(StringTable.LoadString1116());
+                                                    byte[] bytes48 = HexToByteArray(StringTable.LoadString1115());
+                                                    byte[] bytes49 = HexToByteArray(StringTable.LoadString1116());
                                                     clsContact.email1 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out num14);
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes48 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes49 = ExtractEvenCharBytes(StringTable.LoadString1117());
+                                                        bytes48 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes49 = HexToByteArray(StringTable.LoadString1117());
                                                         clsContact.email1 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out num14);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes48 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes49 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes48 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes49 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email1 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out num14);
                                                     }
                                                 }
@@ -938,7 +938,7 @@ namespace VelmeVio
                                                 // start marker, and trailing 'Q' characters are
                                                 // trimmed from it.
                                                 cn2 = cn2.Replace(StringTable.GetString1119(), StringTable.GetString1120());
-                                                byte[] bytes50 = ExtractEvenCharBytes(StringTable.GetString1121());
+                                                byte[] bytes50 = HexToByteArray(StringTable.GetString1121());
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
                                                     clsContact.first_name = StartFindTextBetween(cn2, Encoding.Default.GetString(bytes50), StringTable.GetString1(), 0, out num14);
@@ -950,7 +950,7 @@ namespace VelmeVio
                                             }
                                             else if (text23.Contains(StringTable.GetString1122()) || text23.Contains(StringTable.LoadString909()))
                                             {
-                                                byte[] bytes51 = ExtractEvenCharBytes(StringTable.GetString1123());
+                                                byte[] bytes51 = HexToByteArray(StringTable.GetString1123());
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
                                                     clsContact.first_name = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), StringTable.GetString1(), 0, out num14);
@@ -961,33 +961,33 @@ namespace VelmeVio
                                                 }
                                                 // The same first three email1 pairs as in the branch
                                                 // above, then two more starting at GetString1124.
-                                                // None is checked with IsMatchingPattern.
+                                                // None is checked with ContainsTagPair.
                                                 if (string.IsNullOrEmpty(clsContact.email1))
                                                 {
-                                                    bytes51 = ExtractEvenCharBytes(StringTable.LoadString1115());
-                                                    byte[] bytes52 = ExtractEvenCharBytes(StringTable.LoadString1116());
+                                                    bytes51 = HexToByteArray(StringTable.LoadString1115());
+                                                    byte[] bytes52 = HexToByteArray(StringTable.LoadString1116());
                                                     clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes51 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes52 = ExtractEvenCharBytes(StringTable.LoadString1117());
+                                                        bytes51 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes52 = HexToByteArray(StringTable.LoadString1117());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes51 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes52 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes51 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes52 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes51 = ExtractEvenCharBytes(StringTable.GetString1124());
-                                                        bytes52 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                        bytes51 = HexToByteArray(StringTable.GetString1124());
+                                                        bytes52 = HexToByteArray(StringTable.LoadString1104());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
                                                         if (string.IsNullOrEmpty(clsContact.email1))
                                                         {
-                                                            bytes51 = ExtractEvenCharBytes(StringTable.GetString1124());
-                                                            bytes52 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                            bytes51 = HexToByteArray(StringTable.GetString1124());
+                                                            bytes52 = HexToByteArray(StringTable.GetString1118());
                                                             clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
                                                         }
                                                     }
@@ -1017,21 +1017,21 @@ namespace VelmeVio
                                                 // text23 directly.
                                                 if (string.IsNullOrEmpty(clsContact.initials))
                                                 {
-                                                    byte[] bytes53 = ExtractEvenCharBytes(StringTable.LoadString1096());
-                                                    byte[] bytes54 = ExtractEvenCharBytes(StringTable.LoadString1112());
+                                                    byte[] bytes53 = HexToByteArray(StringTable.LoadString1096());
+                                                    byte[] bytes54 = HexToByteArray(StringTable.LoadString1112());
                                                     string cn3 = text23.Replace(StringTable.LoadString1090(), StringTable.LoadString1091());
                                                     clsContact.initials = StartFindTextBetween(cn3, Encoding.Default.GetString(bytes53), Encoding.Default.GetString(bytes54), 0, out num14);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.company_name))
                                                 {
-                                                    byte[] bytes55 = ExtractEvenCharBytes(StringTable.GetString1123());
-                                                    byte[] bytes56 = ExtractEvenCharBytes(StringTable.LoadString1097());
+                                                    byte[] bytes55 = HexToByteArray(StringTable.GetString1123());
+                                                    byte[] bytes56 = HexToByteArray(StringTable.LoadString1097());
                                                     clsContact.company_name = StartFindTextBetween(text23, Encoding.Default.GetString(bytes55), Encoding.Default.GetString(bytes56), 0, out num14);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_city))
                                                 {
-                                                    byte[] bytes57 = ExtractEvenCharBytes(StringTable.LoadString1097());
-                                                    byte[] bytes58 = ExtractEvenCharBytes(StringTable.LoadString1100());
+                                                    byte[] bytes57 = HexToByteArray(StringTable.LoadString1097());
+                                                    byte[] bytes58 = HexToByteArray(StringTable.LoadString1100());
                                                     // City, state and street continue from num14, while
                                                     // company, country and postal code restart from 0.
                                                     // The street therefore continues from where the
@@ -1040,26 +1040,26 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_country))
                                                 {
-                                                    byte[] bytes59 = ExtractEvenCharBytes(StringTable.LoadString1100());
-                                                    byte[] bytes60 = ExtractEvenCharBytes(StringTable.LoadString1101());
+                                                    byte[] bytes59 = HexToByteArray(StringTable.LoadString1100());
+                                                    byte[] bytes60 = HexToByteArray(StringTable.LoadString1101());
                                                     clsContact.home_address_country = StartFindTextBetween(text23, Encoding.Default.GetString(bytes59), Encoding.Default.GetString(bytes60), 0, out num14);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                 {
-                                                    byte[] bytes61 = ExtractEvenCharBytes(StringTable.LoadString1101());
-                                                    byte[] bytes62 = ExtractEvenCharBytes(StringTable.LoadString1102());
+                                                    byte[] bytes61 = HexToByteArray(StringTable.LoadString1101());
+                                                    byte[] bytes62 = HexToByteArray(StringTable.LoadString1102());
                                                     clsContact.home_address_postal_code = StartFindTextBetween(text23, Encoding.Default.GetString(bytes61), Encoding.Default.GetString(bytes62), 0, out num14);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_state))
                                                 {
-                                                    byte[] bytes63 = ExtractEvenCharBytes(StringTable.LoadString1102());
-                                                    byte[] bytes64 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                    byte[] bytes63 = HexToByteArray(StringTable.LoadString1102());
+                                                    byte[] bytes64 = HexToByteArray(StringTable.LoadString1104());
                                                     clsContact.home_address_state = StartFindTextBetween(text23, Encoding.Default.GetString(bytes63), Encoding.Default.GetString(bytes64), num14, out num14);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_street))
                                                 {
-                                                    byte[] bytes65 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    byte[] bytes66 = ExtractEvenCharBytes(StringTable.LoadString1109());
+                                                    byte[] bytes65 = HexToByteArray(StringTable.LoadString1104());
+                                                    byte[] bytes66 = HexToByteArray(StringTable.LoadString1109());
                                                     // The street runs from LoadString1104 to
                                                     // LoadString1109 and is reset when it equals a
                                                     // phone, but it is not passed through
@@ -1086,55 +1086,55 @@ namespace VelmeVio
                                             {
                                                 if (string.IsNullOrEmpty(clsContact.email1))
                                                 {
-                                                    byte[] bytes67 = ExtractEvenCharBytes(StringTable.LoadString1115());
-                                                    byte[] bytes68 = ExtractEvenCharBytes(StringTable.LoadString1116());
+                                                    byte[] bytes67 = HexToByteArray(StringTable.LoadString1115());
+                                                    byte[] bytes68 = HexToByteArray(StringTable.LoadString1116());
                                                     clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
-                                                    // Every candidate is checked with IsMatchingPattern
+                                                    // Every candidate is checked with ContainsTagPair
                                                     // and reset to GetString1() if it fails. The next
                                                     // marker pair is tried only while the field tests
                                                     // null or empty. The pairs run in a fixed order, so
                                                     // the first pair yielding a matching value wins.
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes67 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes68 = ExtractEvenCharBytes(StringTable.LoadString1117());
+                                                        bytes67 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes68 = HexToByteArray(StringTable.LoadString1117());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes67 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes68 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes67 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes68 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes67 = ExtractEvenCharBytes(StringTable.GetString1124());
-                                                        bytes68 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                        bytes67 = HexToByteArray(StringTable.GetString1124());
+                                                        bytes68 = HexToByteArray(StringTable.LoadString1104());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes67 = ExtractEvenCharBytes(StringTable.GetString1124());
-                                                        bytes68 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes67 = HexToByteArray(StringTable.GetString1124());
+                                                        bytes68 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
@@ -1143,42 +1143,42 @@ namespace VelmeVio
                                                         // The GetString1127 pairs, then the LoadString1108
                                                         // pairs, come after the GetString1124 ones. This
                                                         // order decides which candidate is kept when several
-                                                        // would pass IsMatchingPattern.
-                                                        bytes67 = ExtractEvenCharBytes(StringTable.GetString1127());
-                                                        bytes68 = ExtractEvenCharBytes(StringTable.GetString1128());
+                                                        // would pass ContainsTagPair.
+                                                        bytes67 = HexToByteArray(StringTable.GetString1127());
+                                                        bytes68 = HexToByteArray(StringTable.GetString1128());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes67 = ExtractEvenCharBytes(StringTable.GetString1127());
-                                                        bytes68 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes67 = HexToByteArray(StringTable.GetString1127());
+                                                        bytes68 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes67 = ExtractEvenCharBytes(StringTable.LoadString1108());
-                                                        bytes68 = ExtractEvenCharBytes(StringTable.GetString1129());
+                                                        bytes67 = HexToByteArray(StringTable.LoadString1108());
+                                                        bytes68 = HexToByteArray(StringTable.GetString1129());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        bytes67 = ExtractEvenCharBytes(StringTable.LoadString1108());
-                                                        bytes68 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes67 = HexToByteArray(StringTable.LoadString1108());
+                                                        bytes68 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
@@ -1191,24 +1191,24 @@ namespace VelmeVio
                                                         string cn4 = text23;
                                                         cn4 = cn4.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
                                                         cn4 = cn4.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
-                                                        bytes67 = ExtractEvenCharBytes(StringTable.LoadString1115());
-                                                        bytes68 = ExtractEvenCharBytes(StringTable.GetString1130());
+                                                        bytes67 = HexToByteArray(StringTable.LoadString1115());
+                                                        bytes68 = HexToByteArray(StringTable.GetString1130());
                                                         clsContact.email1 = StartFindTextBetween(cn4, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email1))
+                                                    if (!ContainsTagPair(clsContact.email1))
                                                     {
                                                         clsContact.email1 = StringTable.GetString1();
                                                     }
-                                                    // ExtractMatchingLines post-processes a found
+                                                    // ExtractEmailAddresses post-processes a found
                                                     // address. When nothing was found, the whole segment
                                                     // is handed to it as a last resort.
                                                     if (!string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        clsContact.email1 = ExtractMatchingLines(clsContact.email1);
+                                                        clsContact.email1 = ExtractEmailAddresses(clsContact.email1);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        clsContact.email1 = ExtractMatchingLines(text23);
+                                                        clsContact.email1 = ExtractEmailAddresses(text23);
                                                     }
                                                 }
                                                 else if (string.IsNullOrEmpty(clsContact.email2))
@@ -1216,69 +1216,69 @@ namespace VelmeVio
                                                     // Same pair sequence as email1, except that the
                                                     // copy-with-replacements try comes before the
                                                     // LoadString1108 pairs instead of after them. The
-                                                    // first two pairs share one IsMatchingPattern check,
+                                                    // first two pairs share one ContainsTagPair check,
                                                     // so a non-matching result from the first pair also
                                                     // skips the second.
-                                                    byte[] bytes69 = ExtractEvenCharBytes(StringTable.LoadString1115());
-                                                    byte[] bytes70 = ExtractEvenCharBytes(StringTable.LoadString1116());
+                                                    byte[] bytes69 = HexToByteArray(StringTable.LoadString1115());
+                                                    byte[] bytes70 = HexToByteArray(StringTable.LoadString1116());
                                                     clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        bytes69 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes70 = ExtractEvenCharBytes(StringTable.LoadString1117());
+                                                        bytes69 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes70 = HexToByteArray(StringTable.LoadString1117());
                                                         clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email2))
+                                                    if (!ContainsTagPair(clsContact.email2))
                                                     {
                                                         clsContact.email2 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        bytes69 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes70 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes69 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes70 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email2))
+                                                    if (!ContainsTagPair(clsContact.email2))
                                                     {
                                                         clsContact.email2 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        bytes69 = ExtractEvenCharBytes(StringTable.GetString1124());
-                                                        bytes70 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                        bytes69 = HexToByteArray(StringTable.GetString1124());
+                                                        bytes70 = HexToByteArray(StringTable.LoadString1104());
                                                         clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email2))
+                                                    if (!ContainsTagPair(clsContact.email2))
                                                     {
                                                         clsContact.email2 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        bytes69 = ExtractEvenCharBytes(StringTable.GetString1124());
-                                                        bytes70 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes69 = HexToByteArray(StringTable.GetString1124());
+                                                        bytes70 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email2))
+                                                    if (!ContainsTagPair(clsContact.email2))
                                                     {
                                                         clsContact.email2 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        bytes69 = ExtractEvenCharBytes(StringTable.GetString1127());
-                                                        bytes70 = ExtractEvenCharBytes(StringTable.GetString1128());
+                                                        bytes69 = HexToByteArray(StringTable.GetString1127());
+                                                        bytes70 = HexToByteArray(StringTable.GetString1128());
                                                         clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email2))
+                                                    if (!ContainsTagPair(clsContact.email2))
                                                     {
                                                         clsContact.email2 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        bytes69 = ExtractEvenCharBytes(StringTable.GetString1127());
-                                                        bytes70 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes69 = HexToByteArray(StringTable.GetString1127());
+                                                        bytes70 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email2))
+                                                    if (!ContainsTagPair(clsContact.email2))
                                                     {
                                                         clsContact.email2 = StringTable.GetString1();
                                                     }
@@ -1287,41 +1287,41 @@ namespace VelmeVio
                                                         string cn5 = text23;
                                                         cn5 = cn5.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
                                                         cn5 = cn5.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
-                                                        bytes69 = ExtractEvenCharBytes(StringTable.LoadString1115());
-                                                        bytes70 = ExtractEvenCharBytes(StringTable.GetString1130());
+                                                        bytes69 = HexToByteArray(StringTable.LoadString1115());
+                                                        bytes70 = HexToByteArray(StringTable.GetString1130());
                                                         clsContact.email2 = StartFindTextBetween(cn5, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email2))
+                                                    if (!ContainsTagPair(clsContact.email2))
                                                     {
                                                         clsContact.email2 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        bytes69 = ExtractEvenCharBytes(StringTable.LoadString1108());
-                                                        bytes70 = ExtractEvenCharBytes(StringTable.GetString1129());
+                                                        bytes69 = HexToByteArray(StringTable.LoadString1108());
+                                                        bytes70 = HexToByteArray(StringTable.GetString1129());
                                                         clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email2))
+                                                    if (!ContainsTagPair(clsContact.email2))
                                                     {
                                                         clsContact.email2 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        bytes69 = ExtractEvenCharBytes(StringTable.LoadString1108());
-                                                        bytes70 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes69 = HexToByteArray(StringTable.LoadString1108());
+                                                        bytes70 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email2))
+                                                    if (!ContainsTagPair(clsContact.email2))
                                                     {
                                                         clsContact.email2 = StringTable.GetString1();
                                                     }
                                                     if (!string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        clsContact.email2 = ExtractMatchingLines(clsContact.email2);
+                                                        clsContact.email2 = ExtractEmailAddresses(clsContact.email2);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        clsContact.email2 = ExtractMatchingLines(text23);
+                                                        clsContact.email2 = ExtractEmailAddresses(text23);
                                                     }
                                                 }
                                                 else if (string.IsNullOrEmpty(clsContact.email3))
@@ -1329,78 +1329,78 @@ namespace VelmeVio
                                                     // email3's second try runs from GetString1131 to
                                                     // LoadString1097, ahead of the LoadString1077 pairs
                                                     // used by the other two addresses. As with email2,
-                                                    // the first two pairs share one IsMatchingPattern
+                                                    // the first two pairs share one ContainsTagPair
                                                     // check.
-                                                    byte[] bytes71 = ExtractEvenCharBytes(StringTable.LoadString1115());
-                                                    byte[] bytes72 = ExtractEvenCharBytes(StringTable.LoadString1116());
+                                                    byte[] bytes71 = HexToByteArray(StringTable.LoadString1115());
+                                                    byte[] bytes72 = HexToByteArray(StringTable.LoadString1116());
                                                     clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.GetString1131());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.LoadString1097());
+                                                        bytes71 = HexToByteArray(StringTable.GetString1131());
+                                                        bytes72 = HexToByteArray(StringTable.LoadString1097());
                                                         clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.LoadString1117());
+                                                        bytes71 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes72 = HexToByteArray(StringTable.LoadString1117());
                                                         clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.LoadString1077());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes71 = HexToByteArray(StringTable.LoadString1077());
+                                                        bytes72 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.GetString1124());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.LoadString1104());
+                                                        bytes71 = HexToByteArray(StringTable.GetString1124());
+                                                        bytes72 = HexToByteArray(StringTable.LoadString1104());
                                                         clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.GetString1124());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes71 = HexToByteArray(StringTable.GetString1124());
+                                                        bytes72 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.GetString1127());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.GetString1128());
+                                                        bytes71 = HexToByteArray(StringTable.GetString1127());
+                                                        bytes72 = HexToByteArray(StringTable.GetString1128());
                                                         clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.GetString1127());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes71 = HexToByteArray(StringTable.GetString1127());
+                                                        bytes72 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
@@ -1409,44 +1409,44 @@ namespace VelmeVio
                                                         string cn6 = text23;
                                                         cn6 = cn6.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
                                                         cn6 = cn6.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.LoadString1115());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.GetString1130());
+                                                        bytes71 = HexToByteArray(StringTable.LoadString1115());
+                                                        bytes72 = HexToByteArray(StringTable.GetString1130());
                                                         clsContact.email3 = StartFindTextBetween(cn6, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.LoadString1108());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.GetString1129());
+                                                        bytes71 = HexToByteArray(StringTable.LoadString1108());
+                                                        bytes72 = HexToByteArray(StringTable.GetString1129());
                                                         clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        bytes71 = ExtractEvenCharBytes(StringTable.LoadString1108());
-                                                        bytes72 = ExtractEvenCharBytes(StringTable.GetString1118());
+                                                        bytes71 = HexToByteArray(StringTable.LoadString1108());
+                                                        bytes72 = HexToByteArray(StringTable.GetString1118());
                                                         clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
                                                     }
-                                                    if (!IsMatchingPattern(clsContact.email3))
+                                                    if (!ContainsTagPair(clsContact.email3))
                                                     {
                                                         clsContact.email3 = StringTable.GetString1();
                                                     }
                                                     if (!string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        clsContact.email3 = ExtractMatchingLines(clsContact.email3);
+                                                        clsContact.email3 = ExtractEmailAddresses(clsContact.email3);
                                                     }
                                                     // For email3, the whole-segment fallback is skipped
                                                     // when the segment contains GetString225 or
                                                     // GetText380.
                                                     if (string.IsNullOrEmpty(clsContact.email3) && !text23.Contains(StringTable.GetString225()) && !text23.Contains(StringTable.GetText380()))
                                                     {
-                                                        clsContact.email3 = ExtractMatchingLines(text23);
+                                                        clsContact.email3 = ExtractEmailAddresses(text23);
                                                     }
                                                 }
                                                 // Runs for all three addresses every time a segment

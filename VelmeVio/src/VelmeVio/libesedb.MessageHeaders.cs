@@ -360,7 +360,7 @@ namespace VelmeVio
                                                 if (strSplitReplaceValue.Contains(StringTable.bgk()) && strSplitReplaceValue.Contains(StringTable.bgl()))
                                                 {
 
-                                                    string send_replace_str = ExtractMatchingLines(strSplitReplaceValue);
+                                                    string send_replace_str = ExtractEmailAddresses(strSplitReplaceValue);
                                                     send_replace_str = send_replace_str.Replace(StringTable.bmq(), StringTable.GetString1());
                                                     contentList = AddUniqueString(send_replace_str, contentList);
 
@@ -486,7 +486,7 @@ namespace VelmeVio
         /// <param name="regValue"></param>
         /// <param name="split_colon_value"></param>
         /// <returns></returns>
-        private string ExtractBodyHeader(string regValue, List<MimeHeader> split_colon_value)
+        private string ExtractSubjectHeader(string regValue, List<MimeHeader> split_colon_value)
         {
             // Finds the first usable subject-like value, adds it as a GetString236 header and
             // returns it. Returns empty when nothing is found or parsing throws.
@@ -495,9 +495,9 @@ namespace VelmeVio
             {
                 if (!string.IsNullOrEmpty(regValue))
                 {
-                    // CheckEntryValue runs before ahw is removed and before the split, so it sees
+                    // TrimEntryValue runs before ahw is removed and before the split, so it sees
                     // the text with ahw still in place.
-                    regValue = CheckEntryValue(regValue);
+                    regValue = TrimEntryValue(regValue);
                     regValue = regValue.Replace(StringTable.ahw(), StringTable.GetString1());
                     // RemoveEmptyEntries is used here, unlike the other splits in this file, so
                     // empty segments never reach the loop.
@@ -709,7 +709,7 @@ namespace VelmeVio
                                                 //Get the subject name
                                                 if (string.IsNullOrEmpty(fromAndress))
                                                 {
-                                                    ExtractBodyHeader(unparsed_field, mimeheaderList);
+                                                    ExtractSubjectHeader(unparsed_field, mimeheaderList);
                                                     fromAndress = GetHeaderValue(mimeheaderList, StringTable.GetString236());
                                                     // A subject equal to the sender value is treated as
                                                     // a false match and cleared.

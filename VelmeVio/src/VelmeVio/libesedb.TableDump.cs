@@ -792,7 +792,7 @@ namespace VelmeVio
         /// order in which they first appear. The stored value includes both delimiters, so
         /// "&lt;b&gt;Hi&lt;/b&gt;" yields "&gt;Hi&lt;".
         /// </summary>
-        private static List<string> ExtractMatches(string Dataframe)
+        private static List<string> ExtractTextBetweenTags(string text)
         {
             // '.' does not match a line break, so text that spans lines between tags is not
             // captured. Adjacent tags such as "</a><b>" yield "><".
@@ -802,7 +802,7 @@ namespace VelmeVio
 
             List<string> OutPutValue = new List<string>();
 
-            for (matchResult = MyRegex.Match(Dataframe); matchResult.Success; matchResult = matchResult.NextMatch())
+            for (matchResult = MyRegex.Match(text); matchResult.Success; matchResult = matchResult.NextMatch())
             {
                 if (!OutPutValue.Contains(matchResult.Value))
                 {
@@ -817,7 +817,7 @@ namespace VelmeVio
         /// the same line, such as "&lt;b&gt;x&lt;/b&gt;", and does not end with "&lt;/0&gt;". Null
         /// or empty input gives false.
         /// </summary>
-        private static bool IsMatchingPattern(string xmlContent)
+        private static bool ContainsTagPair(string xmlContent)
         {
             if (string.IsNullOrEmpty(xmlContent))
             {
@@ -828,14 +828,14 @@ namespace VelmeVio
         }
 
         /// <summary>
-        /// Decompresses a body stored as text in a cell. If HTML is true, the result is also
+        /// Decompresses a body stored as text in a cell. If toPlainText is true, the result is also
         /// converted to plain text. A decompression failure returns an empty string.
         /// </summary>
-        private static string ReadCompressedText(string cellValue, bool HTML)
+        private static string DecompressRtf(string cellValue, bool toPlainText)
         {
-            byte[] compressedByteValue = ExtractEvenCharBytes(cellValue);
+            byte[] compressedByteValue = HexToByteArray(cellValue);
 
-            string HTMLValue = "";
+            string body = "";
             string Messageid = System.Guid.NewGuid().ToString();
 
             try
@@ -844,7 +844,7 @@ namespace VelmeVio
                 {
                     Lzfu lzf = new Lzfu();
                   
-                    HTMLValue = lzf.Lzfu_decomress(compressedByteValue);
+                    body = lzf.Lzfu_decomress(compressedByteValue);
                 }
                 catch
                 {
@@ -855,9 +855,9 @@ namespace VelmeVio
                     // The conversion result replaces the decompressed text. ConvertDocumentToText
                     // returns an empty string on failure, so a failed conversion also yields an
                     // empty string, not the decompressed body.
-                    if (HTML && !string.IsNullOrEmpty(HTMLValue))
+                    if (toPlainText && !string.IsNullOrEmpty(body))
                     {
-                        HTMLValue = ConvertDocumentToText(HTMLValue);
+                        body = ConvertDocumentToText(body);
                     }
                 }
                 catch
@@ -867,7 +867,7 @@ namespace VelmeVio
 
             catch { }
 
-            return HTMLValue;
+            return body;
         }
 
         /// <summary>

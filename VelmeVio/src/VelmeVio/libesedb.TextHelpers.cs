@@ -71,7 +71,7 @@ namespace VelmeVio
             }
         }
 
-        private static string ExtractMatchingLines(string _To)
+        private static string ExtractEmailAddresses(string _To)
         {
             string emails = Resources.StringTable.GetString1();
             if (!string.IsNullOrEmpty(_To))
@@ -325,7 +325,7 @@ namespace VelmeVio
             return Encoding.UTF8.GetString(bytes);
         }
 
-        private static byte[] ExtractEvenCharBytes(string hex)
+        private static byte[] HexToByteArray(string hex)
         {
             // Takes a pair at every even offset. With an odd-length string, the last Substring
             // runs past the end and throws.
@@ -372,7 +372,7 @@ namespace VelmeVio
         /// Trims the ExchangeSpecialChar set from both ends of a raw entry, as ExtractFieldValue
         /// does for property text. Null gives the empty string.
         /// </summary>
-        private static string CheckEntryValue(string entryValue)
+        private static string TrimEntryValue(string entryValue)
         {
             return string.IsNullOrEmpty(entryValue) ? Resources.StringTable.GetString1() : entryValue.Trim(ExchangeSpecialChar);
         }
