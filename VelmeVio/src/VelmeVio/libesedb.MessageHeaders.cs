@@ -675,8 +675,8 @@ namespace VelmeVio
                                                 received_field = HexToText(received_field);
                                                 unparsed_field = HexToText(unparsed_field);
                                                 string from = StringTable.GetString1();
-                                                string fromAndress = StringTable.GetString1();
-                                                string mimeList = StringTable.GetString1();
+                                                string subject = StringTable.GetString1();
+                                                string message_to = StringTable.GetString1();
                                                 string message_cc = StringTable.GetString1();
                                                 string message_bcc = StringTable.GetString1();
 
@@ -686,13 +686,12 @@ namespace VelmeVio
                                                 //used to get the mimeheader value from the unparsed field.
                                                 List<MimeHeader> mimeheaderList = ExtractMimeHeaders(transportServerIp, header_type);
 
-                                                // The variable names do not match the header keys.
-                                                // "from" holds the GetString233 value, "fromAndress"
-                                                // holds the subject (GetString236), and "mimeList"
+                                                // "from" holds the GetString233 value, "subject"
+                                                // holds the subject (GetString236), and "message_to"
                                                 // holds the recipients (GetString237).
                                                 from = GetHeaderValue(mimeheaderList, StringTable.GetString233());
-                                                fromAndress = GetHeaderValue(mimeheaderList, StringTable.GetString236());
-                                                mimeList = GetHeaderValue(mimeheaderList, StringTable.GetString237());
+                                                subject = GetHeaderValue(mimeheaderList, StringTable.GetString236());
+                                                message_to = GetHeaderValue(mimeheaderList, StringTable.GetString237());
                                                 message_cc = GetHeaderValue(mimeheaderList, StringTable.GetString238());
                                                 message_bcc = GetHeaderValue(mimeheaderList, StringTable.GetString239());
 
@@ -707,38 +706,38 @@ namespace VelmeVio
                                                     from = GetHeaderValue(mimeheaderList, StringTable.GetString233());
                                                 }
                                                 //Get the subject name
-                                                if (string.IsNullOrEmpty(fromAndress))
+                                                if (string.IsNullOrEmpty(subject))
                                                 {
                                                     ExtractSubjectHeader(unparsed_field, mimeheaderList);
-                                                    fromAndress = GetHeaderValue(mimeheaderList, StringTable.GetString236());
+                                                    subject = GetHeaderValue(mimeheaderList, StringTable.GetString236());
                                                     // A subject equal to the sender value is treated as
                                                     // a false match and cleared.
-                                                    if (from == fromAndress)
+                                                    if (from == subject)
                                                     {
-                                                        fromAndress = StringTable.GetString1();
+                                                        subject = StringTable.GetString1();
                                                     }
                                                 }
                                                 // Remove extra text from subject.
-                                                if (fromAndress.ToLower().Contains(StringTable.bni()))
+                                                if (subject.ToLower().Contains(StringTable.bni()))
                                                 {
-                                                    fromAndress = fromAndress.Replace(StringTable.bnj(), StringTable.GetString65());
-                                                    fromAndress = fromAndress.Replace(StringTable.bnk(), StringTable.GetString1());
-                                                    fromAndress = fromAndress.Replace(StringTable.bnl(), StringTable.GetString1());
+                                                    subject = subject.Replace(StringTable.bnj(), StringTable.GetString65());
+                                                    subject = subject.Replace(StringTable.bnk(), StringTable.GetString1());
+                                                    subject = subject.Replace(StringTable.bnl(), StringTable.GetString1());
                                                 }
 
                                                 //used to fetch the receiver addresses and store them into mimeheader value
-                                                mimeList = ExtractRecipients(received_field, mimeheaderList);
+                                                message_to = ExtractRecipients(received_field, mimeheaderList);
 
-                                                if (string.IsNullOrEmpty(mimeList) && !string.IsNullOrEmpty(received_field))
+                                                if (string.IsNullOrEmpty(message_to) && !string.IsNullOrEmpty(received_field))
                                                 {
-                                                    mimeList = GetHeaderValue(mimeheaderList, StringTable.GetString237());
+                                                    message_to = GetHeaderValue(mimeheaderList, StringTable.GetString237());
                                                 }
                                                 if (!string.IsNullOrEmpty(sent_representing_name))
                                                 {
                                                     // The representing name is put in front of the
                                                     // subject with GetString65 between, as in the 2010
                                                     // path.
-                                                    fromAndress = sent_representing_name + StringTable.GetString65() + fromAndress;
+                                                    subject = sent_representing_name + StringTable.GetString65() + subject;
                                                 }
                                                 // Date fallback order: bnm, then bno, then bnm once
                                                 // more. The third try repeats the first lookup, so
@@ -778,16 +777,16 @@ namespace VelmeVio
                                                 messageData.message_type = header_type;
                                                 messageData.message_from = from;
                                                 messageData.message_hasattachment = hasattachment;
-                                                messageData.message_subject = fromAndress;
+                                                messageData.message_subject = subject;
                                                 messageData.message_date = date;
                                                 messageData.Header2013Info = mimeheaderList;
                                                 messageData.message_cc = message_cc;
                                                 messageData.message_bcc = message_bcc;
-                                                messageData.message_to = mimeList;
+                                                messageData.message_to = message_to;
                                                 messageData.message_createddate = createdDate;
 
                                                 messageDataList.Add(messageData);
-                                                LogStatus(StringTable.bja() + fromAndress, count++);
+                                                LogStatus(StringTable.bja() + subject, count++);
                                             }
                                         }
                                     }
@@ -941,7 +940,7 @@ namespace VelmeVio
                                             sent_representing_name = GetColumnValue(StringTable.bdr(), keyValuePair);
                                         }
                                         string short_body = GetColumnValue(StringTable.bnr(), keyValuePair);
-                                        string fromAndress = GetColumnValue(StringTable.bhu(), keyValuePair);
+                                        string subject = GetColumnValue(StringTable.bhu(), keyValuePair);
                                         string mime_content = GetColumnValue(StringTable.azb(), keyValuePair);
 
                                         // Appends the address, wrapped in GetString2 and
@@ -956,12 +955,12 @@ namespace VelmeVio
                                         {
                                             sent_representing_name = sent_representing_name + StringTable.GetString65();
                                         }
-                                        fromAndress = sent_representing_name + fromAndress;
+                                        subject = sent_representing_name + subject;
                                         // When both the representing name and the subject are
                                         // empty, the subject falls back to the mime content field.
-                                        if (string.IsNullOrEmpty(fromAndress))
+                                        if (string.IsNullOrEmpty(subject))
                                         {
-                                            fromAndress = mime_content;
+                                            subject = mime_content;
                                         }
                                         // Unlike the 2013 path, rows are filtered by folder only
                                         // after all the fields are read, so every row in the
@@ -987,13 +986,13 @@ namespace VelmeVio
                                             messageData.message_type = header_type;
                                             messageData.message_from = from;
                                             messageData.message_hasattachment = hasattachment;
-                                            messageData.message_subject = fromAndress;
+                                            messageData.message_subject = subject;
                                             messageData.message_date = date;
                                             messageData.short_body = short_body;
 
 
                                             messageDataList.Add(messageData);
-                                            LogStatus(StringTable.bja() + fromAndress, count++);
+                                            LogStatus(StringTable.bja() + subject, count++);
                                         }
                                     }
                                     try
@@ -1179,10 +1178,10 @@ namespace VelmeVio
         /// <summary>
         /// add all folder into list
         /// </summary>
-        /// <param name="folderid"></param>
+        /// <param name="mailboxid"></param>
         /// <param name="parentfolderid"></param>
         /// <param name="foldername"></param>
-        private void AddMailbox(string folderid, string parentfolderid, string foldername)
+        private void AddMailbox(string mailboxid, string parentfolderid, string foldername)
         {
             if (MailBoxList == null)
             {
@@ -1206,7 +1205,7 @@ namespace VelmeVio
                         foldername = foldername.Replace(StringTable.ahw(), StringTable.GetString1());
 
                         Mailbox boxinfo = new Mailbox();
-                        boxinfo.mailbox_id = folderid;
+                        boxinfo.mailbox_id = mailboxid;
                         foldername = ReplaceInvalidChars(foldername);
                         boxinfo.mailbox_name = foldername;
                         MailBoxList.Add(boxinfo);
