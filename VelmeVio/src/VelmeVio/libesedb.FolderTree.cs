@@ -1146,34 +1146,34 @@ namespace VelmeVio
             {
                 try
                 {
-                    int length = (0);
+                    int start = (0);
                     if (!string.IsNullOrEmpty(left))
                     {
-                        length = (text.IndexOf(left));
-                        if ((length == -1))
+                        start = (text.IndexOf(left));
+                        if ((start == -1))
                         {
                             return string.Empty;
                         }
                     }
                     // Same rule as in StartFindTextBetween: a null left reaches left.Length, the
                     // exception is swallowed and the result is an empty string.
-                    length = (length + left.Length);
-                    int num = (0);
+                    start = (start + left.Length);
+                    int end = (0);
                     if (string.IsNullOrEmpty(right))
                     {
-                        num = (text.Length);
+                        end = (text.Length);
                     }
                     else
                     {
-                        num = (text.IndexOf(right, length));
+                        end = (text.IndexOf(right, start));
                     }
-                    if (num == -1)
+                    if (end == -1)
                     {
                         return string.Empty;
                     }
                     // Example: text "a[ x ]b", left "[", right "]" gives start 2, end 5 and the
                     // result "x" after trimming.
-                    RetVal = text.Substring(length, num - length).Trim();
+                    RetVal = text.Substring(start, end - start).Trim();
                 }
                 catch
                 {

@@ -680,11 +680,11 @@ namespace VelmeVio
                                                 string message_cc = StringTable.GetString1();
                                                 string message_bcc = StringTable.GetString1();
 
-                                                string transportServerIp = GetColumnValue(StringTable.bed(), keyValuePair);
-                                                transportServerIp = HexToText(transportServerIp);
+                                                string mimeheaderValue = GetColumnValue(StringTable.bed(), keyValuePair);
+                                                mimeheaderValue = HexToText(mimeheaderValue);
 
                                                 //used to get the mimeheader value from the unparsed field.
-                                                List<MimeHeader> mimeheaderList = ExtractMimeHeaders(transportServerIp, header_type);
+                                                List<MimeHeader> mimeheaderList = ExtractMimeHeaders(mimeheaderValue, header_type);
 
                                                 // "from" holds the GetString233 value, "subject"
                                                 // holds the subject (GetString236), and "message_to"
