@@ -836,7 +836,6 @@ namespace VelmeVio
             byte[] compressedByteValue = HexToByteArray(cellValue);
 
             string body = "";
-            string Messageid = System.Guid.NewGuid().ToString();
 
             try
             {

@@ -594,7 +594,7 @@ namespace VelmeVio
                             // entity's default date. DateTime.Parse uses the current culture, so
                             // the same text can be read differently on machines with different
                             // regional settings.
-                            mainEntity.Date = (DateTime)DateTime.Parse(MsgHeader.message_date);
+                            mainEntity.Date = DateTime.Parse(MsgHeader.message_date);
                         }
                         catch { }
                     }
