@@ -194,7 +194,7 @@ namespace VelmeVio
             // This pulls identifying values out of raw field text and
             // appends them to the supplied header list. It returns the last value it looked for,
             // which may be empty even when entries were added.
-            string messageId = StringTable.GetString1();
+            string address = StringTable.GetString1();
             try
             {
                 if (!string.IsNullOrEmpty(regValue))
@@ -204,10 +204,10 @@ namespace VelmeVio
                     {
                         if (!string.IsNullOrEmpty(str_value))
                         {
-                            // Further split segments are examined only while messageId is still
+                            // Further split segments are examined only while address is still
                             // empty. The last of the three lookups on a matching entry decides
                             // whether scanning of later segments continues.
-                            if (string.IsNullOrEmpty(messageId))
+                            if (string.IsNullOrEmpty(address))
                             {
                                 if (str_value.Contains(StringTable.GetString225()) && str_value.Contains(StringTable.ads()))
                                 {
@@ -227,35 +227,35 @@ namespace VelmeVio
                                                     // Three lookups run on the same entry with different
                                                     // start markers. Each non-empty result is appended:
                                                     // the first two under GetString233 and the third
-                                                    // under GetString237. messageId is overwritten each
+                                                    // under GetString237. address is overwritten each
                                                     // time, so only the awj result is returned.
-                                                    messageId = FindTextBetween(entryValue, StringTable.auo(), StringTable.bet());
-                                                    if (!string.IsNullOrEmpty(messageId))
+                                                    address = FindTextBetween(entryValue, StringTable.auo(), StringTable.bet());
+                                                    if (!string.IsNullOrEmpty(address))
                                                     {
                                                         MimeHeader tempMime = new MimeHeader();
 
                                                         tempMime.propertyName = StringTable.GetString233();
-                                                        tempMime.propertyValue = messageId;
+                                                        tempMime.propertyValue = address;
                                                         split_colon_value.Add(tempMime);
                                                     }
 
-                                                    messageId = FindTextBetween(entryValue, StringTable.awi(), StringTable.bet());
-                                                    if (!string.IsNullOrEmpty(messageId))
+                                                    address = FindTextBetween(entryValue, StringTable.awi(), StringTable.bet());
+                                                    if (!string.IsNullOrEmpty(address))
                                                     {
                                                         MimeHeader tempMime = new MimeHeader();
 
                                                         tempMime.propertyName = StringTable.GetString233();
-                                                        tempMime.propertyValue = messageId;
+                                                        tempMime.propertyValue = address;
                                                         split_colon_value.Add(tempMime);
                                                     }
 
-                                                    messageId = FindTextBetween(entryValue, StringTable.awj(), StringTable.bet());
-                                                    if (!string.IsNullOrEmpty(messageId))
+                                                    address = FindTextBetween(entryValue, StringTable.awj(), StringTable.bet());
+                                                    if (!string.IsNullOrEmpty(address))
                                                     {
                                                         MimeHeader tempMime = new MimeHeader();
 
                                                         tempMime.propertyName = StringTable.GetString237();
-                                                        tempMime.propertyValue = messageId;
+                                                        tempMime.propertyValue = address;
                                                         split_colon_value.Add(tempMime);
                                                     }
                                                 }
@@ -271,7 +271,7 @@ namespace VelmeVio
             catch
             {
             }
-            return messageId;   
+            return address;   
         }
 
         /// <summary>
