@@ -189,12 +189,12 @@ namespace VelmeVio
         /// <param name="regValue"></param>
         /// <param name="split_colon_value"></param>
         /// <returns></returns>
-        private string AddUniqueString(string regValue, List<MimeHeader> split_colon_value)
+        private string ExtractAddressHeaders(string regValue, List<MimeHeader> split_colon_value)
         {
-            // Despite the name, this overload pulls identifying values out of raw field text and
+            // This pulls identifying values out of raw field text and
             // appends them to the supplied header list. It returns the last value it looked for,
             // which may be empty even when entries were added.
-            string messageId = StringTable.GetString1();
+            string address = StringTable.GetString1();
             try
             {
                 if (!string.IsNullOrEmpty(regValue))
@@ -204,10 +204,10 @@ namespace VelmeVio
                     {
                         if (!string.IsNullOrEmpty(str_value))
                         {
-                            // Further split segments are examined only while messageId is still
+                            // Further split segments are examined only while address is still
                             // empty. The last of the three lookups on a matching entry decides
                             // whether scanning of later segments continues.
-                            if (string.IsNullOrEmpty(messageId))
+                            if (string.IsNullOrEmpty(address))
                             {
                                 if (str_value.Contains(StringTable.GetString225()) && str_value.Contains(StringTable.ads()))
                                 {
@@ -227,35 +227,35 @@ namespace VelmeVio
                                                     // Three lookups run on the same entry with different
                                                     // start markers. Each non-empty result is appended:
                                                     // the first two under GetString233 and the third
-                                                    // under GetString237. messageId is overwritten each
+                                                    // under GetString237. address is overwritten each
                                                     // time, so only the awj result is returned.
-                                                    messageId = FindTextBetween(entryValue, StringTable.auo(), StringTable.bet());
-                                                    if (!string.IsNullOrEmpty(messageId))
+                                                    address = FindTextBetween(entryValue, StringTable.auo(), StringTable.bet());
+                                                    if (!string.IsNullOrEmpty(address))
                                                     {
                                                         MimeHeader tempMime = new MimeHeader();
 
                                                         tempMime.propertyName = StringTable.GetString233();
-                                                        tempMime.propertyValue = messageId;
+                                                        tempMime.propertyValue = address;
                                                         split_colon_value.Add(tempMime);
                                                     }
 
-                                                    messageId = FindTextBetween(entryValue, StringTable.awi(), StringTable.bet());
-                                                    if (!string.IsNullOrEmpty(messageId))
+                                                    address = FindTextBetween(entryValue, StringTable.awi(), StringTable.bet());
+                                                    if (!string.IsNullOrEmpty(address))
                                                     {
                                                         MimeHeader tempMime = new MimeHeader();
 
                                                         tempMime.propertyName = StringTable.GetString233();
-                                                        tempMime.propertyValue = messageId;
+                                                        tempMime.propertyValue = address;
                                                         split_colon_value.Add(tempMime);
                                                     }
 
-                                                    messageId = FindTextBetween(entryValue, StringTable.awj(), StringTable.bet());
-                                                    if (!string.IsNullOrEmpty(messageId))
+                                                    address = FindTextBetween(entryValue, StringTable.awj(), StringTable.bet());
+                                                    if (!string.IsNullOrEmpty(address))
                                                     {
                                                         MimeHeader tempMime = new MimeHeader();
 
                                                         tempMime.propertyName = StringTable.GetString237();
-                                                        tempMime.propertyValue = messageId;
+                                                        tempMime.propertyValue = address;
                                                         split_colon_value.Add(tempMime);
                                                     }
                                                 }
@@ -271,7 +271,7 @@ namespace VelmeVio
             catch
             {
             }
-            return messageId;   
+            return address;   
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace VelmeVio
             string mailaddressvalue = StringTable.GetString1();
             // check records whether a GetString237 entry already exists. That decides below
             // between updating the entry and appending a new one.
-            string strMailAddress = FilterFoldersByParent(split_colon_value, StringTable.GetString237());
+            string strMailAddress = GetHeaderValue(split_colon_value, StringTable.GetString237());
             bool check = false;
             if (!string.IsNullOrEmpty(strMailAddress))
             {
@@ -360,7 +360,7 @@ namespace VelmeVio
                                                 if (strSplitReplaceValue.Contains(StringTable.bgk()) && strSplitReplaceValue.Contains(StringTable.bgl()))
                                                 {
 
-                                                    string send_replace_str = ExtractMatchingLines(strSplitReplaceValue);
+                                                    string send_replace_str = ExtractEmailAddresses(strSplitReplaceValue);
                                                     send_replace_str = send_replace_str.Replace(StringTable.bmq(), StringTable.GetString1());
                                                     contentList = AddUniqueString(send_replace_str, contentList);
 
@@ -486,7 +486,7 @@ namespace VelmeVio
         /// <param name="regValue"></param>
         /// <param name="split_colon_value"></param>
         /// <returns></returns>
-        private string ExtractBodyHeader(string regValue, List<MimeHeader> split_colon_value)
+        private string ExtractSubjectHeader(string regValue, List<MimeHeader> split_colon_value)
         {
             // Finds the first usable subject-like value, adds it as a GetString236 header and
             // returns it. Returns empty when nothing is found or parsing throws.
@@ -495,9 +495,9 @@ namespace VelmeVio
             {
                 if (!string.IsNullOrEmpty(regValue))
                 {
-                    // CheckEntryValue runs before ahw is removed and before the split, so it sees
+                    // TrimEntryValue runs before ahw is removed and before the split, so it sees
                     // the text with ahw still in place.
-                    regValue = CheckEntryValue(regValue);
+                    regValue = TrimEntryValue(regValue);
                     regValue = regValue.Replace(StringTable.ahw(), StringTable.GetString1());
                     // RemoveEmptyEntries is used here, unlike the other splits in this file, so
                     // empty segments never reach the loop.
@@ -627,13 +627,13 @@ namespace VelmeVio
                                     if (keyValuePair != null)
                                     {
                                         //get folder id from table
-                                        string folderid = AddUniqueString(StringTable.bkb(), keyValuePair);
+                                        string folderid = GetColumnValue(StringTable.bkb(), keyValuePair);
 
                                         //folder id checking for filtering the header list
                                         if (currentSelectedFolder.folder_id == folderid)
                                         {
                                             //get value by index from hash table row
-                                            string header_type = AddUniqueString(StringTable.bmx(), keyValuePair);
+                                            string header_type = GetColumnValue(StringTable.bmx(), keyValuePair);
                                             // Rows whose header type is one of the listed values,
                                             // or contains bnd or bne, are skipped. This list is
                                             // longer than the 2010 list.
@@ -664,37 +664,36 @@ namespace VelmeVio
                                                 && !header_type.Contains(StringTable.bne()))
                                             {
                                                 //get value by index from hash table row
-                                                string id = AddUniqueString(StringTable.bnf(), keyValuePair);
-                                                string hasattachment = AddUniqueString(StringTable.bng(), keyValuePair);
-                                                string unparsed_field = AddUniqueString(StringTable.bec(), keyValuePair);
-                                                string sent_representing_name = AddUniqueString(StringTable.GetString235(), keyValuePair);
-                                                string received_field = AddUniqueString(StringTable.bnh(), keyValuePair);
+                                                string id = GetColumnValue(StringTable.bnf(), keyValuePair);
+                                                string hasattachment = GetColumnValue(StringTable.bng(), keyValuePair);
+                                                string unparsed_field = GetColumnValue(StringTable.bec(), keyValuePair);
+                                                string sent_representing_name = GetColumnValue(StringTable.GetString235(), keyValuePair);
+                                                string received_field = GetColumnValue(StringTable.bnh(), keyValuePair);
                                                 // received_field, unparsed_field and the bed field
                                                 // are hex-decoded before parsing. The mime headers
                                                 // are taken from the decoded bed field.
                                                 received_field = HexToText(received_field);
                                                 unparsed_field = HexToText(unparsed_field);
                                                 string from = StringTable.GetString1();
-                                                string fromAndress = StringTable.GetString1();
-                                                string mimeList = StringTable.GetString1();
+                                                string subject = StringTable.GetString1();
+                                                string message_to = StringTable.GetString1();
                                                 string message_cc = StringTable.GetString1();
                                                 string message_bcc = StringTable.GetString1();
 
-                                                string transportServerIp = AddUniqueString(StringTable.bed(), keyValuePair);
-                                                transportServerIp = HexToText(transportServerIp);
+                                                string mimeheaderValue = GetColumnValue(StringTable.bed(), keyValuePair);
+                                                mimeheaderValue = HexToText(mimeheaderValue);
 
                                                 //used to get the mimeheader value from the unparsed field.
-                                                List<MimeHeader> mimeheaderList = ExtractMimeHeaders(transportServerIp, header_type);
+                                                List<MimeHeader> mimeheaderList = ExtractMimeHeaders(mimeheaderValue, header_type);
 
-                                                // The variable names do not match the header keys.
-                                                // "from" holds the GetString233 value, "fromAndress"
-                                                // holds the subject (GetString236), and "mimeList"
+                                                // "from" holds the GetString233 value, "subject"
+                                                // holds the subject (GetString236), and "message_to"
                                                 // holds the recipients (GetString237).
-                                                from = FilterFoldersByParent(mimeheaderList, StringTable.GetString233());
-                                                fromAndress = FilterFoldersByParent(mimeheaderList, StringTable.GetString236());
-                                                mimeList = FilterFoldersByParent(mimeheaderList, StringTable.GetString237());
-                                                message_cc = FilterFoldersByParent(mimeheaderList, StringTable.GetString238());
-                                                message_bcc = FilterFoldersByParent(mimeheaderList, StringTable.GetString239());
+                                                from = GetHeaderValue(mimeheaderList, StringTable.GetString233());
+                                                subject = GetHeaderValue(mimeheaderList, StringTable.GetString236());
+                                                message_to = GetHeaderValue(mimeheaderList, StringTable.GetString237());
+                                                message_cc = GetHeaderValue(mimeheaderList, StringTable.GetString238());
+                                                message_bcc = GetHeaderValue(mimeheaderList, StringTable.GetString239());
 
                                                 //get the from address
                                                 if (string.IsNullOrEmpty(from))
@@ -703,55 +702,55 @@ namespace VelmeVio
                                                     // gave no GetString233 value. It appends entries
                                                     // parsed from unparsed_field to mimeheaderList,
                                                     // which is then searched again.
-                                                    AddUniqueString(unparsed_field, mimeheaderList);
-                                                    from = FilterFoldersByParent(mimeheaderList, StringTable.GetString233());
+                                                    ExtractAddressHeaders(unparsed_field, mimeheaderList);
+                                                    from = GetHeaderValue(mimeheaderList, StringTable.GetString233());
                                                 }
                                                 //Get the subject name
-                                                if (string.IsNullOrEmpty(fromAndress))
+                                                if (string.IsNullOrEmpty(subject))
                                                 {
-                                                    ExtractBodyHeader(unparsed_field, mimeheaderList);
-                                                    fromAndress = FilterFoldersByParent(mimeheaderList, StringTable.GetString236());
+                                                    ExtractSubjectHeader(unparsed_field, mimeheaderList);
+                                                    subject = GetHeaderValue(mimeheaderList, StringTable.GetString236());
                                                     // A subject equal to the sender value is treated as
                                                     // a false match and cleared.
-                                                    if (from == fromAndress)
+                                                    if (from == subject)
                                                     {
-                                                        fromAndress = StringTable.GetString1();
+                                                        subject = StringTable.GetString1();
                                                     }
                                                 }
                                                 // Remove extra text from subject.
-                                                if (fromAndress.ToLower().Contains(StringTable.bni()))
+                                                if (subject.ToLower().Contains(StringTable.bni()))
                                                 {
-                                                    fromAndress = fromAndress.Replace(StringTable.bnj(), StringTable.GetString65());
-                                                    fromAndress = fromAndress.Replace(StringTable.bnk(), StringTable.GetString1());
-                                                    fromAndress = fromAndress.Replace(StringTable.bnl(), StringTable.GetString1());
+                                                    subject = subject.Replace(StringTable.bnj(), StringTable.GetString65());
+                                                    subject = subject.Replace(StringTable.bnk(), StringTable.GetString1());
+                                                    subject = subject.Replace(StringTable.bnl(), StringTable.GetString1());
                                                 }
 
                                                 //used to fetch the receiver addresses and store them into mimeheader value
-                                                mimeList = ExtractRecipients(received_field, mimeheaderList);
+                                                message_to = ExtractRecipients(received_field, mimeheaderList);
 
-                                                if (string.IsNullOrEmpty(mimeList) && !string.IsNullOrEmpty(received_field))
+                                                if (string.IsNullOrEmpty(message_to) && !string.IsNullOrEmpty(received_field))
                                                 {
-                                                    mimeList = FilterFoldersByParent(mimeheaderList, StringTable.GetString237());
+                                                    message_to = GetHeaderValue(mimeheaderList, StringTable.GetString237());
                                                 }
                                                 if (!string.IsNullOrEmpty(sent_representing_name))
                                                 {
                                                     // The representing name is put in front of the
                                                     // subject with GetString65 between, as in the 2010
                                                     // path.
-                                                    fromAndress = sent_representing_name + StringTable.GetString65() + fromAndress;
+                                                    subject = sent_representing_name + StringTable.GetString65() + subject;
                                                 }
                                                 // Date fallback order: bnm, then bno, then bnm once
                                                 // more. The third try repeats the first lookup, so
                                                 // it can only succeed if the first failed in a way
                                                 // that depends on state.
-                                                string date = AddUniqueString(StringTable.bnm(), keyValuePair);
+                                                string date = GetColumnValue(StringTable.bnm(), keyValuePair);
                                                 if (!string.IsNullOrEmpty(date))
                                                 {
                                                     date = FormatTimestamp(date, StringTable.bnn());
                                                 }
                                                 if (string.IsNullOrEmpty(date))
                                                 {
-                                                    date = AddUniqueString(StringTable.bno(), keyValuePair);
+                                                    date = GetColumnValue(StringTable.bno(), keyValuePair);
                                                     if (!string.IsNullOrEmpty(date))
                                                     {
                                                         date = FormatTimestamp(date, StringTable.bnn());
@@ -759,13 +758,13 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(date))
                                                 {
-                                                    date = AddUniqueString(StringTable.bnm(), keyValuePair);
+                                                    date = GetColumnValue(StringTable.bnm(), keyValuePair);
                                                     if (!string.IsNullOrEmpty(date))
                                                     {
                                                         date = FormatTimestamp(date, StringTable.bnn());
                                                     }
                                                 }
-                                                string createdDate = AddUniqueString(StringTable.bnp(), keyValuePair);
+                                                string createdDate = GetColumnValue(StringTable.bnp(), keyValuePair);
                                                 if (!string.IsNullOrEmpty(createdDate))
                                                 {
                                                     createdDate = FormatTimestamp(createdDate, StringTable.bnn());
@@ -778,16 +777,16 @@ namespace VelmeVio
                                                 messageData.message_type = header_type;
                                                 messageData.message_from = from;
                                                 messageData.message_hasattachment = hasattachment;
-                                                messageData.message_subject = fromAndress;
+                                                messageData.message_subject = subject;
                                                 messageData.message_date = date;
                                                 messageData.Header2013Info = mimeheaderList;
                                                 messageData.message_cc = message_cc;
                                                 messageData.message_bcc = message_bcc;
-                                                messageData.message_to = mimeList;
+                                                messageData.message_to = message_to;
                                                 messageData.message_createddate = createdDate;
 
                                                 messageDataList.Add(messageData);
-                                                LogStatus(StringTable.bja() + fromAndress, count++);
+                                                LogStatus(StringTable.bja() + subject, count++);
                                             }
                                         }
                                     }
@@ -872,18 +871,18 @@ namespace VelmeVio
                                     List<System.Collections.Hashtable> keyValuePair = extractedColumnResult.Rows;
                                     if (keyValuePair != null)
                                     {
-                                        string folderid = AddUniqueString(StringTable.bkl(), keyValuePair);
-                                        string id = AddUniqueString(StringTable.bhg(), keyValuePair);
-                                        string header_type = AddUniqueString(StringTable.bhh(), keyValuePair);
-                                        string from = AddUniqueString(StringTable.bhi(), keyValuePair);
-                                        string fromAddress = AddUniqueString(StringTable.bhj(), keyValuePair);
-                                        string hasattachment = AddUniqueString(StringTable.bhk(), keyValuePair);
+                                        string folderid = GetColumnValue(StringTable.bkl(), keyValuePair);
+                                        string id = GetColumnValue(StringTable.bhg(), keyValuePair);
+                                        string header_type = GetColumnValue(StringTable.bhh(), keyValuePair);
+                                        string from = GetColumnValue(StringTable.bhi(), keyValuePair);
+                                        string fromAddress = GetColumnValue(StringTable.bhj(), keyValuePair);
+                                        string hasattachment = GetColumnValue(StringTable.bhk(), keyValuePair);
 
                                         // When the plain sender field is empty, the hex-encoded
                                         // field bhl is decoded and used instead.
                                         if (string.IsNullOrEmpty(from))
                                         {
-                                            from = AddUniqueString(StringTable.bhl(), keyValuePair);
+                                            from = GetColumnValue(StringTable.bhl(), keyValuePair);
                                             if (!string.IsNullOrEmpty(from))
                                             {
                                                 from = DecodeHexField(from);
@@ -893,7 +892,7 @@ namespace VelmeVio
                                         // then bhn are tried, each hex-decoded.
                                         if (string.IsNullOrEmpty(fromAddress) || !fromAddress.Contains(StringTable.bgk()))
                                         {
-                                            fromAddress = AddUniqueString(StringTable.bhm(), keyValuePair);
+                                            fromAddress = GetColumnValue(StringTable.bhm(), keyValuePair);
                                             if (!string.IsNullOrEmpty(fromAddress))
                                             {
                                                 fromAddress = DecodeHexField(fromAddress);
@@ -901,21 +900,21 @@ namespace VelmeVio
                                         }
                                         if (string.IsNullOrEmpty(fromAddress) || !fromAddress.Contains(StringTable.bgk()))
                                         {
-                                            fromAddress = AddUniqueString(StringTable.bhn(), keyValuePair);
+                                            fromAddress = GetColumnValue(StringTable.bhn(), keyValuePair);
                                             if (!string.IsNullOrEmpty(fromAddress))
                                             {
                                                 fromAddress = DecodeHexField(fromAddress);
                                             }
                                         }
 
-                                        string date = AddUniqueString(StringTable.bag(), keyValuePair);
+                                        string date = GetColumnValue(StringTable.bag(), keyValuePair);
                                         if (!string.IsNullOrEmpty(date))
                                         {
                                             date = FormatTimestamp(date, StringTable.azg());
                                         }
                                         if (string.IsNullOrEmpty(date))
                                         {
-                                            date = AddUniqueString(StringTable.bho(), keyValuePair);
+                                            date = GetColumnValue(StringTable.bho(), keyValuePair);
                                             if (!string.IsNullOrEmpty(date))
                                             {
                                                 date = FormatTimestamp(date, StringTable.azg());
@@ -923,26 +922,26 @@ namespace VelmeVio
                                         }
                                         if (string.IsNullOrEmpty(date))
                                         {
-                                            date = AddUniqueString(StringTable.bhp(), keyValuePair);
+                                            date = GetColumnValue(StringTable.bhp(), keyValuePair);
                                             if (!string.IsNullOrEmpty(date))
                                             {
                                                 date = FormatTimestamp(date, StringTable.azg());
                                             }
                                         }
 
-                                        string sent_representing_name = AddUniqueString(StringTable.bht(), keyValuePair);
+                                        string sent_representing_name = GetColumnValue(StringTable.bht(), keyValuePair);
                                         if (string.IsNullOrEmpty(sent_representing_name))
                                         {
-                                            sent_representing_name = AddUniqueString(StringTable.bdg(), keyValuePair);
+                                            sent_representing_name = GetColumnValue(StringTable.bdg(), keyValuePair);
                                         }
 
                                         if (string.IsNullOrEmpty(sent_representing_name))
                                         {
-                                            sent_representing_name = AddUniqueString(StringTable.bdr(), keyValuePair);
+                                            sent_representing_name = GetColumnValue(StringTable.bdr(), keyValuePair);
                                         }
-                                        string short_body = AddUniqueString(StringTable.bnr(), keyValuePair);
-                                        string fromAndress = AddUniqueString(StringTable.bhu(), keyValuePair);
-                                        string mime_content = AddUniqueString(StringTable.azb(), keyValuePair);
+                                        string short_body = GetColumnValue(StringTable.bnr(), keyValuePair);
+                                        string subject = GetColumnValue(StringTable.bhu(), keyValuePair);
+                                        string mime_content = GetColumnValue(StringTable.azb(), keyValuePair);
 
                                         // Appends the address, wrapped in GetString2 and
                                         // GetString3, only when from does not already contain
@@ -956,12 +955,12 @@ namespace VelmeVio
                                         {
                                             sent_representing_name = sent_representing_name + StringTable.GetString65();
                                         }
-                                        fromAndress = sent_representing_name + fromAndress;
+                                        subject = sent_representing_name + subject;
                                         // When both the representing name and the subject are
                                         // empty, the subject falls back to the mime content field.
-                                        if (string.IsNullOrEmpty(fromAndress))
+                                        if (string.IsNullOrEmpty(subject))
                                         {
-                                            fromAndress = mime_content;
+                                            subject = mime_content;
                                         }
                                         // Unlike the 2013 path, rows are filtered by folder only
                                         // after all the fields are read, so every row in the
@@ -987,13 +986,13 @@ namespace VelmeVio
                                             messageData.message_type = header_type;
                                             messageData.message_from = from;
                                             messageData.message_hasattachment = hasattachment;
-                                            messageData.message_subject = fromAndress;
+                                            messageData.message_subject = subject;
                                             messageData.message_date = date;
                                             messageData.short_body = short_body;
 
 
                                             messageDataList.Add(messageData);
-                                            LogStatus(StringTable.bja() + fromAndress, count++);
+                                            LogStatus(StringTable.bja() + subject, count++);
                                         }
                                     }
                                     try
@@ -1048,11 +1047,11 @@ namespace VelmeVio
                                 if (keyValuePair != null)
                                 {
                                     //get folder id from table
-                                    string folder_id = AddUniqueString(StringTable.bkl(), keyValuePair);
-                                    string parent_folder_id = AddUniqueString(StringTable.bkm(), keyValuePair);
-                                    string mailbox_id = AddUniqueString(StringTable.bkn(), keyValuePair);
-                                    string folder_name = AddUniqueString(StringTable.bai(), keyValuePair);
-                                    string folder_class = AddUniqueString(StringTable.bko(), keyValuePair);
+                                    string folder_id = GetColumnValue(StringTable.bkl(), keyValuePair);
+                                    string parent_folder_id = GetColumnValue(StringTable.bkm(), keyValuePair);
+                                    string mailbox_id = GetColumnValue(StringTable.bkn(), keyValuePair);
+                                    string folder_name = GetColumnValue(StringTable.bai(), keyValuePair);
+                                    string folder_class = GetColumnValue(StringTable.bko(), keyValuePair);
                                     string mailbox_name = Get_mailbox_name(mailbox_id);
                                     string table_name = StringTable.GetString1();
                                     if (!string.IsNullOrEmpty(mailbox_name))
@@ -1179,10 +1178,10 @@ namespace VelmeVio
         /// <summary>
         /// add all folder into list
         /// </summary>
-        /// <param name="folderid"></param>
+        /// <param name="mailboxid"></param>
         /// <param name="parentfolderid"></param>
         /// <param name="foldername"></param>
-        private void AddMailbox(string folderid, string parentfolderid, string foldername)
+        private void AddMailbox(string mailboxid, string parentfolderid, string foldername)
         {
             if (MailBoxList == null)
             {
@@ -1206,7 +1205,7 @@ namespace VelmeVio
                         foldername = foldername.Replace(StringTable.ahw(), StringTable.GetString1());
 
                         Mailbox boxinfo = new Mailbox();
-                        boxinfo.mailbox_id = folderid;
+                        boxinfo.mailbox_id = mailboxid;
                         foldername = ReplaceInvalidChars(foldername);
                         boxinfo.mailbox_name = foldername;
                         MailBoxList.Add(boxinfo);

@@ -757,34 +757,34 @@ namespace VelmeVio
 
         /// <summary>
         /// Returns true if the text after the last "0x0000" or "\0\0" marker exactly matches an
-        /// entry in headerColumnList. For example, "ab0x0000Inbox" is reduced to "Inbox" before the
+        /// entry in list. For example, "ab0x0000Inbox" is reduced to "Inbox" before the
         /// check.
         /// </summary>
-        private static bool FilterFoldersByParent(List<string> headerColumnList, string columnNameString)
+        private static bool IsInList(List<string> list, string text)
         {
-            bool rowstatus2 = false;
+            bool found = false;
 
             // The test ignores case but Split does not, so "0X0000" passes the test and leaves the
             // string unchanged.
-            if (columnNameString.ToLower().Contains("0x0000"))
+            if (text.ToLower().Contains("0x0000"))
             {
-                string[] columnarray = columnNameString.Split(new string[] { "0x0000", "\0\0" }, StringSplitOptions.None);
+                string[] parts = text.Split(new string[] { "0x0000", "\0\0" }, StringSplitOptions.None);
 
-                columnNameString = columnarray[columnarray.Length - 1];
+                text = parts[parts.Length - 1];
             }
 
 
-            foreach (string Value in headerColumnList)
+            foreach (string item in list)
             {
                 // The comparison is exact and case-sensitive. An empty list always gives false.
-                if (Value == columnNameString)
+                if (item == text)
                 {
-                    rowstatus2 = true;
+                    found = true;
                 }
             }
 
 
-            return rowstatus2;
+            return found;
         }
 
         /// <summary>
@@ -792,7 +792,7 @@ namespace VelmeVio
         /// order in which they first appear. The stored value includes both delimiters, so
         /// "&lt;b&gt;Hi&lt;/b&gt;" yields "&gt;Hi&lt;".
         /// </summary>
-        private static List<string> ExtractMatches(string Dataframe)
+        private static List<string> ExtractTextBetweenTags(string text)
         {
             // '.' does not match a line break, so text that spans lines between tags is not
             // captured. Adjacent tags such as "</a><b>" yield "><".
@@ -802,7 +802,7 @@ namespace VelmeVio
 
             List<string> OutPutValue = new List<string>();
 
-            for (matchResult = MyRegex.Match(Dataframe); matchResult.Success; matchResult = matchResult.NextMatch())
+            for (matchResult = MyRegex.Match(text); matchResult.Success; matchResult = matchResult.NextMatch())
             {
                 if (!OutPutValue.Contains(matchResult.Value))
                 {
@@ -817,7 +817,7 @@ namespace VelmeVio
         /// the same line, such as "&lt;b&gt;x&lt;/b&gt;", and does not end with "&lt;/0&gt;". Null
         /// or empty input gives false.
         /// </summary>
-        private static bool IsMatchingPattern(string xmlContent)
+        private static bool ContainsTagPair(string xmlContent)
         {
             if (string.IsNullOrEmpty(xmlContent))
             {
@@ -828,15 +828,14 @@ namespace VelmeVio
         }
 
         /// <summary>
-        /// Decompresses a body stored as text in a cell. If HTML is true, the result is also
+        /// Decompresses a body stored as text in a cell. If toPlainText is true, the result is also
         /// converted to plain text. A decompression failure returns an empty string.
         /// </summary>
-        private static string ReadCompressedText(string cellValue, bool HTML)
+        private static string DecompressRtf(string cellValue, bool toPlainText)
         {
-            byte[] compressedByteValue = ExtractEvenCharBytes(cellValue);
+            byte[] compressedByteValue = HexToByteArray(cellValue);
 
-            string HTMLValue = "";
-            string Messageid = System.Guid.NewGuid().ToString();
+            string body = "";
 
             try
             {
@@ -844,7 +843,7 @@ namespace VelmeVio
                 {
                     Lzfu lzf = new Lzfu();
                   
-                    HTMLValue = lzf.Lzfu_decomress(compressedByteValue);
+                    body = lzf.Lzfu_decomress(compressedByteValue);
                 }
                 catch
                 {
@@ -855,9 +854,9 @@ namespace VelmeVio
                     // The conversion result replaces the decompressed text. ConvertDocumentToText
                     // returns an empty string on failure, so a failed conversion also yields an
                     // empty string, not the decompressed body.
-                    if (HTML && !string.IsNullOrEmpty(HTMLValue))
+                    if (toPlainText && !string.IsNullOrEmpty(body))
                     {
-                        HTMLValue = ConvertDocumentToText(HTMLValue);
+                        body = ConvertDocumentToText(body);
                     }
                 }
                 catch
@@ -867,7 +866,7 @@ namespace VelmeVio
 
             catch { }
 
-            return HTMLValue;
+            return body;
         }
 
         /// <summary>
