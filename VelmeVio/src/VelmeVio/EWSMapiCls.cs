@@ -700,29 +700,27 @@ namespace VelmeVio
         /// Copies the fields of a MAPI contact onto a new EWS contact. Each group sits in its own
         /// try, so a failing group drops only its own fields and the contact is still saved.
         /// </summary>
-        public void ImportContactItems(FolderId folder, MapiContact message)
+        public void ImportContactItems(FolderId folder, MapiContact mapiContact)
         {
             try
             {
                 if (connecting_thread && exservices != null)
                 {
-                    var x = new Contact(exservices);
-                    var mfsi = new MapiContact();
-                    var mpae = new PhysicalAddressEntry();
-                    var mpae2 = new PhysicalAddressEntry();
-                    var mpae3 = new PhysicalAddressEntry();
-                    var mer = new EmailAddress();
-                    var mer2 = new EmailAddress();
-                    var mer3 = new EmailAddress();
-                    mfsi = message;
+                    var contact = new Contact(exservices);
+                    var businessAddress = new PhysicalAddressEntry();
+                    var homeAddress = new PhysicalAddressEntry();
+                    var otherAddress = new PhysicalAddressEntry();
+                    var email1 = new EmailAddress();
+                    var email2 = new EmailAddress();
+                    var email3 = new EmailAddress();
 
                     // The display name is copied only when it is not empty, leaving the server
                     // default otherwise.
-                    var Homepage = mfsi.NameInfo.DisplayName;
-                    if (!string.IsNullOrEmpty(Homepage))
+                    var displayName = mapiContact.NameInfo.DisplayName;
+                    if (!string.IsNullOrEmpty(displayName))
                         try
                         {
-                            x.DisplayName = Homepage;
+                            contact.DisplayName = displayName;
                         }
                         catch
                         {
@@ -730,9 +728,9 @@ namespace VelmeVio
 
                     try
                     {
-                        x.GivenName = mfsi.NameInfo.GivenName;
-                        x.MiddleName = mfsi.NameInfo.MiddleName;
-                        x.Surname = mfsi.NameInfo.Surname;
+                        contact.GivenName = mapiContact.NameInfo.GivenName;
+                        contact.MiddleName = mapiContact.NameInfo.MiddleName;
+                        contact.Surname = mapiContact.NameInfo.Surname;
                     }
                     catch
                     {
@@ -741,109 +739,97 @@ namespace VelmeVio
 
                     try
                     {
-                        var a1 = mfsi.ProfessionalInfo.CompanyName;
-                        if (!string.IsNullOrEmpty(a1)) x.CompanyName = a1;
+                        var companyName = mapiContact.ProfessionalInfo.CompanyName;
+                        if (!string.IsNullOrEmpty(companyName)) contact.CompanyName = companyName;
 
-                        var g = mfsi.ProfessionalInfo.DepartmentName;
-                        if (!string.IsNullOrEmpty(g)) x.Department = g;
+                        var department = mapiContact.ProfessionalInfo.DepartmentName;
+                        if (!string.IsNullOrEmpty(department)) contact.Department = department;
 
-                        var a3 = mfsi.ProfessionalInfo.ManagerName;
-                        if (!string.IsNullOrEmpty(a3)) x.Manager = a3;
+                        var manager = mapiContact.ProfessionalInfo.ManagerName;
+                        if (!string.IsNullOrEmpty(manager)) contact.Manager = manager;
 
-                        var al = mfsi.ProfessionalInfo.OfficeLocation;
-                        if (!string.IsNullOrEmpty(al)) x.OfficeLocation = al;
+                        var officeLocation = mapiContact.ProfessionalInfo.OfficeLocation;
+                        if (!string.IsNullOrEmpty(officeLocation)) contact.OfficeLocation = officeLocation;
 
-                        var a4 = mfsi.ProfessionalInfo.Profession;
-                        if (!string.IsNullOrEmpty(a4)) x.Profession = a4;
+                        var profession = mapiContact.ProfessionalInfo.Profession;
+                        if (!string.IsNullOrEmpty(profession)) contact.Profession = profession;
 
-                        var a5 = mfsi.ProfessionalInfo.Title;
-                        if (!string.IsNullOrEmpty(a5)) x.JobTitle = a5;
+                        var jobTitle = mapiContact.ProfessionalInfo.Title;
+                        if (!string.IsNullOrEmpty(jobTitle)) contact.JobTitle = jobTitle;
 
-                        var asns = mfsi.ProfessionalInfo.Assistant;
-                        if (!string.IsNullOrEmpty(asns)) x.AssistantName = asns;
+                        var assistantName = mapiContact.ProfessionalInfo.Assistant;
+                        if (!string.IsNullOrEmpty(assistantName)) contact.AssistantName = assistantName;
 
-                        var p1 = mfsi.PersonalInfo.PersonalHomePage;
+                        var businessHomePage = mapiContact.PersonalInfo.BusinessHomePage;
+                        if (!string.IsNullOrEmpty(businessHomePage)) contact.BusinessHomePage = businessHomePage;
 
-                        var p2 = mfsi.PersonalInfo.BusinessHomePage;
-                        if (!string.IsNullOrEmpty(p2)) x.BusinessHomePage = p2;
+                        var spouseName = mapiContact.PersonalInfo.SpouseName;
+                        if (!string.IsNullOrEmpty(spouseName)) contact.SpouseName = spouseName;
 
-                        var p3 = mfsi.PersonalInfo.SpouseName;
-                        if (!string.IsNullOrEmpty(p3)) x.SpouseName = p3;
+                        var homeAddressText = mapiContact.PhysicalAddresses.HomeAddress.Address;
+                        if (!string.IsNullOrEmpty(homeAddressText)) homeAddress.Street = homeAddressText;
 
-                        var h1 = mfsi.PhysicalAddresses.HomeAddress.Address;
-                        if (!string.IsNullOrEmpty(h1)) mpae2.Street = h1;
+                        var homeCity = mapiContact.PhysicalAddresses.HomeAddress.City;
+                        if (!string.IsNullOrEmpty(homeCity)) homeAddress.City = homeCity;
 
-                        var h2 = mfsi.PhysicalAddresses.HomeAddress.City;
-                        if (!string.IsNullOrEmpty(h2)) mpae2.City = h2;
+                        var homeCountry = mapiContact.PhysicalAddresses.HomeAddress.Country;
+                        if (!string.IsNullOrEmpty(homeCountry)) homeAddress.CountryOrRegion = homeCountry;
 
-                        var h3 = mfsi.PhysicalAddresses.HomeAddress.Country;
-                        if (!string.IsNullOrEmpty(h3)) mpae2.CountryOrRegion = h3;
-
-                        var h4 = mfsi.PhysicalAddresses.HomeAddress.CountryCode;
+                        var homeCountryCode = mapiContact.PhysicalAddresses.HomeAddress.CountryCode;
                         // The country code stands in only when there is no country text.
-                        if (!string.IsNullOrEmpty(h4) && string.IsNullOrEmpty(h3)) mpae2.CountryOrRegion = h4;
+                        if (!string.IsNullOrEmpty(homeCountryCode) && string.IsNullOrEmpty(homeCountry)) homeAddress.CountryOrRegion = homeCountryCode;
 
-                        var h5 = mfsi.PhysicalAddresses.HomeAddress.PostalCode;
-                        if (!string.IsNullOrEmpty(h5)) mpae2.PostalCode = h5;
+                        var homePostalCode = mapiContact.PhysicalAddresses.HomeAddress.PostalCode;
+                        if (!string.IsNullOrEmpty(homePostalCode)) homeAddress.PostalCode = homePostalCode;
 
-                        var h6 = mfsi.PhysicalAddresses.HomeAddress.PostOfficeBox;
-
-                        var h7 = mfsi.PhysicalAddresses.HomeAddress.StateOrProvince;
-                        if (!string.IsNullOrEmpty(h7)) mpae2.State = h7;
+                        var homeState = mapiContact.PhysicalAddresses.HomeAddress.StateOrProvince;
+                        if (!string.IsNullOrEmpty(homeState)) homeAddress.State = homeState;
 
                         // Street is assigned after Address, so a non-empty Street overwrites the
                         // Address value.
-                        var h8 = mfsi.PhysicalAddresses.HomeAddress.Street;
-                        if (!string.IsNullOrEmpty(h8)) mpae2.Street = h8;
+                        var homeStreet = mapiContact.PhysicalAddresses.HomeAddress.Street;
+                        if (!string.IsNullOrEmpty(homeStreet)) homeAddress.Street = homeStreet;
 
-                        var w1 = mfsi.PhysicalAddresses.WorkAddress.Address;
-                        if (!string.IsNullOrEmpty(w1)) mpae.Street = w1;
+                        var workAddressText = mapiContact.PhysicalAddresses.WorkAddress.Address;
+                        if (!string.IsNullOrEmpty(workAddressText)) businessAddress.Street = workAddressText;
 
-                        var w2 = mfsi.PhysicalAddresses.WorkAddress.City;
-                        if (!string.IsNullOrEmpty(w2)) mpae.City = w2;
+                        var workCity = mapiContact.PhysicalAddresses.WorkAddress.City;
+                        if (!string.IsNullOrEmpty(workCity)) businessAddress.City = workCity;
 
-                        var w3 = mfsi.PhysicalAddresses.WorkAddress.Country;
-                        if (!string.IsNullOrEmpty(w3)) mpae.CountryOrRegion = w3;
+                        var workCountry = mapiContact.PhysicalAddresses.WorkAddress.Country;
+                        if (!string.IsNullOrEmpty(workCountry)) businessAddress.CountryOrRegion = workCountry;
 
-                        var w4 = mfsi.PhysicalAddresses.WorkAddress.CountryCode;
+                        var workPostalCode = mapiContact.PhysicalAddresses.WorkAddress.PostalCode;
+                        if (!string.IsNullOrEmpty(workPostalCode)) businessAddress.PostalCode = workPostalCode;
 
-                        var w5 = mfsi.PhysicalAddresses.WorkAddress.PostalCode;
-                        if (!string.IsNullOrEmpty(w5)) mpae.PostalCode = w5;
+                        var workState = mapiContact.PhysicalAddresses.WorkAddress.StateOrProvince;
+                        if (!string.IsNullOrEmpty(workState)) businessAddress.State = workState;
 
-                        var w6 = mfsi.PhysicalAddresses.WorkAddress.PostOfficeBox;
+                        var workStreet = mapiContact.PhysicalAddresses.WorkAddress.Street;
+                        if (!string.IsNullOrEmpty(workStreet)) businessAddress.Street = workStreet;
 
-                        var w7 = mfsi.PhysicalAddresses.WorkAddress.StateOrProvince;
-                        if (!string.IsNullOrEmpty(w7)) mpae.State = w7;
+                        var otherAddressText = mapiContact.PhysicalAddresses.OtherAddress.Address;
+                        if (!string.IsNullOrEmpty(otherAddressText)) otherAddress.Street = otherAddressText;
 
-                        var w8 = mfsi.PhysicalAddresses.WorkAddress.Street;
-                        if (!string.IsNullOrEmpty(w8)) mpae.Street = w8;
+                        var otherCity = mapiContact.PhysicalAddresses.OtherAddress.City;
+                        if (!string.IsNullOrEmpty(otherCity)) otherAddress.City = otherCity;
 
-                        var o1 = mfsi.PhysicalAddresses.OtherAddress.Address;
-                        if (!string.IsNullOrEmpty(o1)) mpae3.Street = o1;
+                        var otherCountry = mapiContact.PhysicalAddresses.OtherAddress.Country;
+                        if (!string.IsNullOrEmpty(otherCountry)) otherAddress.CountryOrRegion = otherCountry;
 
-                        var o2 = mfsi.PhysicalAddresses.OtherAddress.City;
-                        if (!string.IsNullOrEmpty(o2)) mpae3.City = o2;
+                        var otherPostalCode = mapiContact.PhysicalAddresses.OtherAddress.PostalCode;
+                        if (!string.IsNullOrEmpty(otherPostalCode)) otherAddress.PostalCode = otherPostalCode;
 
-                        var o3 = mfsi.PhysicalAddresses.OtherAddress.Country;
-                        if (!string.IsNullOrEmpty(o3)) mpae3.CountryOrRegion = o3;
+                        var otherState = mapiContact.PhysicalAddresses.OtherAddress.StateOrProvince;
+                        if (!string.IsNullOrEmpty(otherState)) otherAddress.State = otherState;
 
-                        var o4 = mfsi.PhysicalAddresses.OtherAddress.CountryCode;
-
-                        var o5 = mfsi.PhysicalAddresses.OtherAddress.PostalCode;
-                        if (!string.IsNullOrEmpty(o5)) mpae3.PostalCode = o5;
-
-                        var o6 = mfsi.PhysicalAddresses.OtherAddress.PostOfficeBox;
-
-                        var o7 = mfsi.PhysicalAddresses.OtherAddress.StateOrProvince;
-                        if (!string.IsNullOrEmpty(o7)) mpae3.State = o7;
-
-                        var o8 = mfsi.PhysicalAddresses.OtherAddress.Street;
-                        if (!string.IsNullOrEmpty(o8)) mpae3.Street = o8;
+                        var otherStreet = mapiContact.PhysicalAddresses.OtherAddress.Street;
+                        if (!string.IsNullOrEmpty(otherStreet)) otherAddress.Street = otherStreet;
 
                         // All three address entries are always assigned, even when they are empty.
-                        x.PhysicalAddresses[PhysicalAddressKey.Home] = mpae2;
-                        x.PhysicalAddresses[PhysicalAddressKey.Business] = mpae;
-                        x.PhysicalAddresses[PhysicalAddressKey.Other] = mpae3;
+                        contact.PhysicalAddresses[PhysicalAddressKey.Home] = homeAddress;
+                        contact.PhysicalAddresses[PhysicalAddressKey.Business] = businessAddress;
+                        contact.PhysicalAddresses[PhysicalAddressKey.Other] = otherAddress;
                     }
                     catch
                     {
@@ -851,48 +837,48 @@ namespace VelmeVio
 
                     try
                     {
-                        var a = false;
-                        var b = false;
-                        var c = false;
-                        var aName = mfsi.ElectronicAddresses.Email1.DisplayName;
-                        var aAdd = mfsi.ElectronicAddresses.Email1.EmailAddress;
-                        var bName = mfsi.ElectronicAddresses.Email2.DisplayName;
-                        var bAdd = mfsi.ElectronicAddresses.Email2.EmailAddress;
-                        var cName = mfsi.ElectronicAddresses.Email3.DisplayName;
-                        var cAdd = mfsi.ElectronicAddresses.Email3.EmailAddress;
+                        var hasEmail1 = false;
+                        var hasEmail2 = false;
+                        var hasEmail3 = false;
+                        var email1Name = mapiContact.ElectronicAddresses.Email1.DisplayName;
+                        var email1Address = mapiContact.ElectronicAddresses.Email1.EmailAddress;
+                        var email2Name = mapiContact.ElectronicAddresses.Email2.DisplayName;
+                        var email2Address = mapiContact.ElectronicAddresses.Email2.EmailAddress;
+                        var email3Name = mapiContact.ElectronicAddresses.Email3.DisplayName;
+                        var email3Address = mapiContact.ElectronicAddresses.Email3.EmailAddress;
                         // A missing name falls back to the address and a missing address falls
                         // back to the name. An entry is written only when at least one of the two
                         // is present.
-                        if (string.IsNullOrEmpty(aName)) aName = aAdd;
-                        if (string.IsNullOrEmpty(aAdd)) aAdd = aName;
-                        if (string.IsNullOrEmpty(bName)) bName = bAdd;
-                        if (string.IsNullOrEmpty(bAdd)) bAdd = bName;
-                        if (string.IsNullOrEmpty(cName)) cName = cAdd;
-                        if (string.IsNullOrEmpty(cAdd)) cAdd = cName;
-                        if (!string.IsNullOrEmpty(aName) && !string.IsNullOrEmpty(aAdd))
+                        if (string.IsNullOrEmpty(email1Name)) email1Name = email1Address;
+                        if (string.IsNullOrEmpty(email1Address)) email1Address = email1Name;
+                        if (string.IsNullOrEmpty(email2Name)) email2Name = email2Address;
+                        if (string.IsNullOrEmpty(email2Address)) email2Address = email2Name;
+                        if (string.IsNullOrEmpty(email3Name)) email3Name = email3Address;
+                        if (string.IsNullOrEmpty(email3Address)) email3Address = email3Name;
+                        if (!string.IsNullOrEmpty(email1Name) && !string.IsNullOrEmpty(email1Address))
                         {
-                            mer.Name = aName;
-                            mer.Address = aAdd;
-                            a = true;
+                            email1.Name = email1Name;
+                            email1.Address = email1Address;
+                            hasEmail1 = true;
                         }
 
-                        if (!string.IsNullOrEmpty(bName) && !string.IsNullOrEmpty(bAdd))
+                        if (!string.IsNullOrEmpty(email2Name) && !string.IsNullOrEmpty(email2Address))
                         {
-                            mer2.Name = bName;
-                            mer2.Address = bAdd;
-                            b = true;
+                            email2.Name = email2Name;
+                            email2.Address = email2Address;
+                            hasEmail2 = true;
                         }
 
-                        if (!string.IsNullOrEmpty(cName) && !string.IsNullOrEmpty(cAdd))
+                        if (!string.IsNullOrEmpty(email3Name) && !string.IsNullOrEmpty(email3Address))
                         {
-                            mer3.Name = cName;
-                            mer3.Address = cAdd;
-                            c = true;
+                            email3.Name = email3Name;
+                            email3.Address = email3Address;
+                            hasEmail3 = true;
                         }
 
-                        if (a) x.EmailAddresses[EmailAddressKey.EmailAddress1] = mer;
-                        if (b) x.EmailAddresses[EmailAddressKey.EmailAddress2] = mer2;
-                        if (c) x.EmailAddresses[EmailAddressKey.EmailAddress3] = mer3;
+                        if (hasEmail1) contact.EmailAddresses[EmailAddressKey.EmailAddress1] = email1;
+                        if (hasEmail2) contact.EmailAddresses[EmailAddressKey.EmailAddress2] = email2;
+                        if (hasEmail3) contact.EmailAddresses[EmailAddressKey.EmailAddress3] = email3;
                     }
                     catch
                     {
@@ -902,68 +888,68 @@ namespace VelmeVio
                     {
                         // Only non-empty numbers are written, because assigning a key creates that
                         // entry on the contact.
-                        var tel2 = mfsi.Telephones.AssistantTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel2)) x.PhoneNumbers[PhoneNumberKey.AssistantPhone] = tel2;
+                        var assistantPhone = mapiContact.Telephones.AssistantTelephoneNumber;
+                        if (!string.IsNullOrEmpty(assistantPhone)) contact.PhoneNumbers[PhoneNumberKey.AssistantPhone] = assistantPhone;
 
-                        var tel3 = mfsi.Telephones.Business2TelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel3)) x.PhoneNumbers[PhoneNumberKey.BusinessPhone2] = tel3;
+                        var business2Phone = mapiContact.Telephones.Business2TelephoneNumber;
+                        if (!string.IsNullOrEmpty(business2Phone)) contact.PhoneNumbers[PhoneNumberKey.BusinessPhone2] = business2Phone;
 
-                        var tel4 = mfsi.Telephones.BusinessTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel4)) x.PhoneNumbers[PhoneNumberKey.BusinessPhone] = tel4;
+                        var businessPhone = mapiContact.Telephones.BusinessTelephoneNumber;
+                        if (!string.IsNullOrEmpty(businessPhone)) contact.PhoneNumbers[PhoneNumberKey.BusinessPhone] = businessPhone;
 
-                        var tel5 = mfsi.Telephones.CallbackTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel5)) x.PhoneNumbers[PhoneNumberKey.Callback] = tel5;
+                        var callbackPhone = mapiContact.Telephones.CallbackTelephoneNumber;
+                        if (!string.IsNullOrEmpty(callbackPhone)) contact.PhoneNumbers[PhoneNumberKey.Callback] = callbackPhone;
 
-                        var tel6 = mfsi.ElectronicAddresses.HomeFax.FaxNumber;
-                        if (!string.IsNullOrEmpty(tel6)) x.PhoneNumbers[PhoneNumberKey.HomeFax] = tel6;
+                        var homeFax = mapiContact.ElectronicAddresses.HomeFax.FaxNumber;
+                        if (!string.IsNullOrEmpty(homeFax)) contact.PhoneNumbers[PhoneNumberKey.HomeFax] = homeFax;
 
-                        var tel7 = mfsi.ElectronicAddresses.BusinessFax.FaxNumber;
-                        if (!string.IsNullOrEmpty(tel7)) x.PhoneNumbers[PhoneNumberKey.BusinessFax] = tel7;
+                        var businessFax = mapiContact.ElectronicAddresses.BusinessFax.FaxNumber;
+                        if (!string.IsNullOrEmpty(businessFax)) contact.PhoneNumbers[PhoneNumberKey.BusinessFax] = businessFax;
 
-                        var tel8 = mfsi.Telephones.CarTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel8)) x.PhoneNumbers[PhoneNumberKey.CarPhone] = tel8;
+                        var carPhone = mapiContact.Telephones.CarTelephoneNumber;
+                        if (!string.IsNullOrEmpty(carPhone)) contact.PhoneNumbers[PhoneNumberKey.CarPhone] = carPhone;
 
-                        var tel9 = mfsi.Telephones.CompanyMainTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel9)) x.PhoneNumbers[PhoneNumberKey.CompanyMainPhone] = tel9;
+                        var companyMainPhone = mapiContact.Telephones.CompanyMainTelephoneNumber;
+                        if (!string.IsNullOrEmpty(companyMainPhone)) contact.PhoneNumbers[PhoneNumberKey.CompanyMainPhone] = companyMainPhone;
 
-                        var tel10 = mfsi.Telephones.Home2TelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel10)) x.PhoneNumbers[PhoneNumberKey.HomePhone2] = tel10;
+                        var home2Phone = mapiContact.Telephones.Home2TelephoneNumber;
+                        if (!string.IsNullOrEmpty(home2Phone)) contact.PhoneNumbers[PhoneNumberKey.HomePhone2] = home2Phone;
 
-                        var tel11 = mfsi.Telephones.HomeTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel11)) x.PhoneNumbers[PhoneNumberKey.HomePhone] = tel11;
+                        var homePhone = mapiContact.Telephones.HomeTelephoneNumber;
+                        if (!string.IsNullOrEmpty(homePhone)) contact.PhoneNumbers[PhoneNumberKey.HomePhone] = homePhone;
 
-                        var tel12 = mfsi.Telephones.IsdnNumber;
-                        if (!string.IsNullOrEmpty(tel12)) x.PhoneNumbers[PhoneNumberKey.Isdn] = tel12;
+                        var isdnNumber = mapiContact.Telephones.IsdnNumber;
+                        if (!string.IsNullOrEmpty(isdnNumber)) contact.PhoneNumbers[PhoneNumberKey.Isdn] = isdnNumber;
 
-                        var tel13 = mfsi.Telephones.MobileTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel13)) x.PhoneNumbers[PhoneNumberKey.MobilePhone] = tel13;
+                        var mobilePhone = mapiContact.Telephones.MobileTelephoneNumber;
+                        if (!string.IsNullOrEmpty(mobilePhone)) contact.PhoneNumbers[PhoneNumberKey.MobilePhone] = mobilePhone;
 
-                        var tel14 = mfsi.Telephones.OtherTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel14)) x.PhoneNumbers[PhoneNumberKey.OtherTelephone] = tel14;
+                        var otherPhone = mapiContact.Telephones.OtherTelephoneNumber;
+                        if (!string.IsNullOrEmpty(otherPhone)) contact.PhoneNumbers[PhoneNumberKey.OtherTelephone] = otherPhone;
 
-                        var tel15 = mfsi.Telephones.PagerTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel15)) x.PhoneNumbers[PhoneNumberKey.Pager] = tel15;
+                        var pagerNumber = mapiContact.Telephones.PagerTelephoneNumber;
+                        if (!string.IsNullOrEmpty(pagerNumber)) contact.PhoneNumbers[PhoneNumberKey.Pager] = pagerNumber;
 
-                        var tel16 = mfsi.Telephones.PrimaryTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel16)) x.PhoneNumbers[PhoneNumberKey.PrimaryPhone] = tel16;
+                        var primaryPhone = mapiContact.Telephones.PrimaryTelephoneNumber;
+                        if (!string.IsNullOrEmpty(primaryPhone)) contact.PhoneNumbers[PhoneNumberKey.PrimaryPhone] = primaryPhone;
 
-                        var tel17 = mfsi.Telephones.RadioTelephoneNumber;
-                        if (!string.IsNullOrEmpty(tel17)) x.PhoneNumbers[PhoneNumberKey.RadioPhone] = tel17;
+                        var radioPhone = mapiContact.Telephones.RadioTelephoneNumber;
+                        if (!string.IsNullOrEmpty(radioPhone)) contact.PhoneNumbers[PhoneNumberKey.RadioPhone] = radioPhone;
 
-                        var tel18 = mfsi.Telephones.TelexNumber;
-                        if (!string.IsNullOrEmpty(tel18)) x.PhoneNumbers[PhoneNumberKey.Telex] = tel18;
+                        var telexNumber = mapiContact.Telephones.TelexNumber;
+                        if (!string.IsNullOrEmpty(telexNumber)) contact.PhoneNumbers[PhoneNumberKey.Telex] = telexNumber;
 
-                        var tel19 = mfsi.Telephones.TtyTddPhoneNumber;
-                        if (!string.IsNullOrEmpty(tel19)) x.PhoneNumbers[PhoneNumberKey.TtyTddPhone] = tel19;
+                        var ttyTddPhone = mapiContact.Telephones.TtyTddPhoneNumber;
+                        if (!string.IsNullOrEmpty(ttyTddPhone)) contact.PhoneNumbers[PhoneNumberKey.TtyTddPhone] = ttyTddPhone;
 
-                        var name1 = mfsi.NameInfo.Initials;
-                        if (!string.IsNullOrEmpty(name1)) x.Initials = name1;
+                        var initials = mapiContact.NameInfo.Initials;
+                        if (!string.IsNullOrEmpty(initials)) contact.Initials = initials;
 
-                        var name2 = mfsi.NameInfo.Nickname;
-                        if (!string.IsNullOrEmpty(name2)) x.NickName = name2;
+                        var nickname = mapiContact.NameInfo.Nickname;
+                        if (!string.IsNullOrEmpty(nickname)) contact.NickName = nickname;
 
-                        var m_body = message.Body;
-                        if (!string.IsNullOrEmpty(m_body)) x.Body = m_body;
+                        var body = mapiContact.Body;
+                        if (!string.IsNullOrEmpty(body)) contact.Body = body;
                     }
                     catch
                     {
@@ -971,7 +957,7 @@ namespace VelmeVio
 
                     try
                     {
-                        x.Save(folder);
+                        contact.Save(folder);
                     }
                     catch (Exception E)
                     {
