@@ -640,7 +640,7 @@ namespace VelmeVio
                     // temp folder, so parallel imports do not share a file name.
                     var fileName = mailbox_add_name_to_path(tempPath, GetFormNumber() + StringTable.GetString221());
                     message.Save(fileName, SaveOptions.DefaultEml);
-                    var offit = new EmailMessage(exservices);
+                    var emailMessage = new EmailMessage(exservices);
                     using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                     {
                         // The cast to int limits this to files under 2 GB. Larger lengths overflow
@@ -660,7 +660,7 @@ namespace VelmeVio
                             len -= read;
                         }
 
-                        offit.MimeContent = new MimeContent(StringTable.GetString222(), fileData);
+                        emailMessage.MimeContent = new MimeContent(StringTable.GetString222(), fileData);
                         fileStream.Close();
                     }
 
@@ -670,15 +670,15 @@ namespace VelmeVio
                     // date rather than the upload time.
                     var Definition =
                         new ExtendedPropertyDefinition(0x0E07, MapiPropertyType.Integer);
-                    offit.SetExtendedProperty(Definition, 1);
-                    offit.SetExtendedProperty(
+                    emailMessage.SetExtendedProperty(Definition, 1);
+                    emailMessage.SetExtendedProperty(
                         new ExtendedPropertyDefinition(0x0E06, MapiPropertyType.SystemTime),
                         message.DeliveryTime);
                     try
                     {
                         // The temp file is deleted after the save, or before a failed save is
                         // passed on.
-                        offit.Save(folder);
+                        emailMessage.Save(folder);
                         File.Delete(fileName);
                     }
                     catch (Exception E)
@@ -687,7 +687,7 @@ namespace VelmeVio
                         throw;
                     }
 
-                    offit = null;
+                    emailMessage = null;
                 }
             }
             catch (Exception ex)
@@ -982,16 +982,16 @@ namespace VelmeVio
             {
                 if (connecting_thread && exservices != null)
                 {
-                    var a = new Appointment(exservices);
+                    var appointment = new Appointment(exservices);
 
                     try
                     {
-                        a.Body = mAppointment.Body;
+                        appointment.Body = mAppointment.Body;
                         if (mAppointment.Attachments.Count > 0)
                             foreach (var att in mAppointment.Attachments)
                                 try
                                 {
-                                    a.Attachments.AddFileAttachment(att.FileName, att.BinaryData);
+                                    appointment.Attachments.AddFileAttachment(att.FileName, att.BinaryData);
                                 }
                                 catch
                                 {
@@ -999,10 +999,10 @@ namespace VelmeVio
 
                         // Start is set before End. Because all four assignments share one try, an
                         // exception in any of them leaves the later fields unset.
-                        a.Start = mAppointment.StartDate;
-                        a.Subject = mAppointment.Subject;
-                        a.Location = mAppointment.Location;
-                        a.End = mAppointment.EndDate;
+                        appointment.Start = mAppointment.StartDate;
+                        appointment.Subject = mAppointment.Subject;
+                        appointment.Location = mAppointment.Location;
+                        appointment.End = mAppointment.EndDate;
                     }
                     catch
                     {
@@ -1010,7 +1010,7 @@ namespace VelmeVio
 
                     try
                     {
-                        a.Save(folder);
+                        appointment.Save(folder);
                     }
                     catch (Exception E)
                     {
@@ -1071,25 +1071,24 @@ namespace VelmeVio
             {
                 if (connecting_thread && exservices != null)
                 {
-                    var t = new Task(exservices);
-                    var mfsi = new MapiTask();
-                    mfsi = (MapiTask)message.ToMapiMessageItem();
+                    var task = new Task(exservices);
+                    var mapiTask = (MapiTask)message.ToMapiMessageItem();
                     try
                     {
-                        t.Body = mfsi.Body;
-                        if (mfsi.Attachments.Count > 0)
-                            foreach (var att in mfsi.Attachments)
+                        task.Body = mapiTask.Body;
+                        if (mapiTask.Attachments.Count > 0)
+                            foreach (var att in mapiTask.Attachments)
                                 try
                                 {
-                                    t.Attachments.AddFileAttachment(att.FileName, att.BinaryData);
+                                    task.Attachments.AddFileAttachment(att.FileName, att.BinaryData);
                                 }
                                 catch
                                 {
                                 }
 
-                        t.StartDate = mfsi.StartDate;
-                        t.Subject = mfsi.Subject;
-                        t.DueDate = mfsi.DueDate;
+                        task.StartDate = mapiTask.StartDate;
+                        task.Subject = mapiTask.Subject;
+                        task.DueDate = mapiTask.DueDate;
                     }
                     catch
                     {
@@ -1097,7 +1096,7 @@ namespace VelmeVio
 
                     try
                     {
-                        t.Save(folder);
+                        task.Save(folder);
                     }
                     catch (Exception ex)
                     {
