@@ -430,7 +430,6 @@ namespace VelmeVio
                     exservices.UseDefaultCredentials = false;
                     exservices.Credentials = new WebCredentials(_username, _password);
                     exservices.Url = new Uri(StringTable.GetString213());
-                    var mb = new Mailbox(_username);
                     var view = new FolderView(int.MaxValue);
                     exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
                     default_user_name = _username;
@@ -468,7 +467,6 @@ namespace VelmeVio
                     // and a fixed suffix, so domain_name must be a bare host name without a scheme
                     // or path.
                     exservices.Url = new Uri(StringTable.GetString214() + domain_name + StringTable.GetString215());
-                    var mb = new Mailbox(_username);
                     var view = new FolderView(int.MaxValue);
                     exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
                     default_user_name = _username;
@@ -504,7 +502,6 @@ namespace VelmeVio
                     exservices.Credentials = new OAuthCredentials(authResult.AccessToken);
 // Make an EWS call as the impersonated user.
                     exservices.HttpHeaders.Add(StringTable.GetString217(), authResult.Account.Username);
-                    var mb = new Mailbox(authResult.Account.Username);
                     default_user_name = authResult.Account.Username;
                     var view = new FolderView(int.MaxValue);
                     exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
@@ -543,8 +540,7 @@ namespace VelmeVio
                     foreach (var nameResolution in nameResolutionCollection)
                         if (nameResolution.Contact.Alias != null)
                         {
-                            var add = nameResolution.Mailbox.Address;
-                            populate_mailbox(add);
+                            populate_mailbox(nameResolution.Mailbox.Address);
                         }
 
                     // More than one resolved mailbox marks an admin-style user type. Otherwise the
