@@ -284,7 +284,7 @@ namespace VelmeVio
                 // The path is split on two separator strings with StringSplitOptions.None.
                 // Leading, trailing or doubled separators therefore produce empty segments, which
                 // the loop below skips.
-                var splits1 = folderpath.Split(new[] { StringTable.GetString59(), StringTable.GetString60() },
+                var pathSegments = folderpath.Split(new[] { StringTable.GetString59(), StringTable.GetString60() },
                     StringSplitOptions.None);
                 // Each pair of accepted type names collapses to one folder class value, so the
                 // later comparisons only need the normalized form.
@@ -307,16 +307,16 @@ namespace VelmeVio
                     // Paths naming these special folders go straight to the folders bound in
                     // _set_root_folder instead of being created under the root. A segment must be
                     // the name, ignoring case; one that only contains it is an ordinary folder.
-                    if (splits1.Any(split => split.ToLower() == StringTable.GetString205()))
+                    if (pathSegments.Any(split => split.ToLower() == StringTable.GetString205()))
                         return ContactCurrentFolder;
-                    if (splits1.Any(split => split.ToLower() == StringTable.GetString193()))
+                    if (pathSegments.Any(split => split.ToLower() == StringTable.GetString193()))
                         return CalendarCurrentFolder;
-                    if (splits1.Any(split => split.ToLower() == StringTable.GetString199()))
+                    if (pathSegments.Any(split => split.ToLower() == StringTable.GetString199()))
                         return TaskCurrentFolder;
                     // Walks the path one segment at a time. Each segment is looked up among the
                     // children of the folder reached so far and is created when it is missing, so
                     // repeated imports reuse folders that already exist.
-                    foreach (var split in splits1)
+                    foreach (var split in pathSegments)
                         if (!string.IsNullOrEmpty(split) && exservices != null)
                             try
                             {
@@ -568,8 +568,8 @@ namespace VelmeVio
         private void populate_mailbox(string mailboxaddress)
         {
             var exist = false;
-            foreach (var list in MailBoxList)
-                if (list == mailboxaddress)
+            foreach (var listed in MailBoxList)
+                if (listed == mailboxaddress)
                 {
                     exist = true;
                     break;
@@ -1030,12 +1030,12 @@ namespace VelmeVio
             {
                 if (connecting_thread && exservices != null)
                 {
-                    var e = new EmailMessage(exservices);
+                    var stickyNote = new EmailMessage(exservices);
                     try
                     {
-                        e.Body = new MessageBody(BodyType.Text, message.Body);
-                        e.ItemClass = StringTable.GetString223();
-                        e.Subject = message.Subject;
+                        stickyNote.Body = new MessageBody(BodyType.Text, message.Body);
+                        stickyNote.ItemClass = StringTable.GetString223();
+                        stickyNote.Subject = message.Subject;
                     }
                     catch
                     {
@@ -1043,7 +1043,7 @@ namespace VelmeVio
 
                     try
                     {
-                        e.Save(folder);
+                        stickyNote.Save(folder);
                     }
                     catch (Exception ex)
                     {
