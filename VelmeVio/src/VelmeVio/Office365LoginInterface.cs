@@ -47,7 +47,7 @@ namespace VelmeVio
 
                     // The cache hook must be attached before any acquire call so the tokens from
                     // this sign-in are stored with it.
-                    _tokenCacheHelper.op(_application.UserTokenCache);
+                    _tokenCacheHelper.EnableSerialization(_application.UserTokenCache);
                     authResult = await _application.AcquireTokenInteractive(accessParameters.Scopes)
                                                .ExecuteAsync();
 
@@ -65,7 +65,7 @@ namespace VelmeVio
                         .WithRedirectUri(accessParameters.RedirectUri)
                         .Build();
 
-                    _tokenCacheHelper.op(application.UserTokenCache);
+                    _tokenCacheHelper.EnableSerialization(application.UserTokenCache);
 
                     authResult = await application.AcquireTokenInteractive(accessParameters.Scopes).ExecuteAsync();
 
@@ -104,7 +104,7 @@ namespace VelmeVio
                         .WithRedirectUri(accessParameters.RedirectUri)
                         .Build();
 
-                    _tokenCacheHelper.op(application.UserTokenCache);
+                    _tokenCacheHelper.EnableSerialization(application.UserTokenCache);
 
                     var accounts = await application.GetAccountsAsync();
                     // A result held by the caller is preferred; cached accounts are the fallback,
@@ -146,7 +146,7 @@ namespace VelmeVio
                         .WithRedirectUri(accessParameters.RedirectUri)
                         .Build();
 
-                    _tokenCacheHelper.op(application.UserTokenCache);
+                    _tokenCacheHelper.EnableSerialization(application.UserTokenCache);
 
                     // This branch has no cached-account fallback, so a null authenticationResult
                     // throws before any MSAL call.

@@ -25,7 +25,7 @@ namespace VelmeVio
         /// Attaches the file to the cache: it is read before each access and written after an
         /// access that changed it.
         /// </summary>
-        public void op(ITokenCache tokenCache)
+        public void EnableSerialization(ITokenCache tokenCache)
         {
             tokenCache.SetBeforeAccess(BeforeAccessNotification);
             tokenCache.SetAfterAccess(AfterAccessNotification);
