@@ -68,7 +68,7 @@ namespace VelmeVio.Tests
         {
             EWSMapiCls ews = Connect();
             Assert.True(ews._set_root_folder());
-            // Segments joined as the upload dialog joins them (Office365ExportOption.getInitializeFolder).
+            // Segments joined as the upload dialog joins them (Office365ExportOption.GetCheckedFolders).
             string path = "Projects" + StringTable.GetString59() + "2024";
             Microsoft.Exchange.WebServices.Data.Folder folder = ews.InitFolderPathID(path, "IPF.Note");
 

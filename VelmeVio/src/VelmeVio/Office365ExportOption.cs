@@ -159,7 +159,7 @@ namespace VelmeVio
         /// Two types go through sticky-note import and every other type through mail import. Import
         /// errors are swallowed, so the caller sees no failure.
         /// </summary>
-        private void CreateMapiMessage(string folderType, MapiMessage mapiMsg)
+        private void ImportMapiMessage(string folderType, MapiMessage mapiMsg)
         {
             try
             {
@@ -219,7 +219,7 @@ namespace VelmeVio
         /// The guard tests this form's ContactCurrentFolder, while the import goes to the folder
         /// held by _ewsmapicls. Only the two contact folder types are imported.
         /// </summary>
-        private void CreateMapiContactMessage(string folderType, MapiContact mapiGontactMsg)
+        private void ImportMapiContact(string folderType, MapiContact mapiGontactMsg)
         {
             try
             {
@@ -422,7 +422,7 @@ namespace VelmeVio
         /// previously stored list is reused; the mailbox_id filter still keeps only this mailbox's
         /// folders.
         /// </summary>
-        private List<MailboxFolder> getInitializeFolder(Mailbox mailbox)
+        private List<MailboxFolder> GetCheckedFolders(Mailbox mailbox)
         {
             List<MailboxFolder> folderList = new List<MailboxFolder>();
             if (mailbox.FolderList != null)
@@ -436,21 +436,21 @@ namespace VelmeVio
 
                     if (MailBoxFolderList != null)
                     {
-                        foreach (MailboxFolder ssele in MailBoxFolderList)
+                        foreach (MailboxFolder mailboxFolder in MailBoxFolderList)
                         {
-                            if (ssele.mailbox_id == mailbox.mailbox_id && ssele.folder_node != null && ssele.folder_node.Checked)
+                            if (mailboxFolder.mailbox_id == mailbox.mailbox_id && mailboxFolder.folder_node != null && mailboxFolder.folder_node.Checked)
                             {
-                                if (string.IsNullOrEmpty(ssele.folderPath))
+                                if (string.IsNullOrEmpty(mailboxFolder.folderPath))
                                 {
-                                    string fpath = ssele.folder_node.FullPath;
+                                    string fpath = mailboxFolder.folder_node.FullPath;
                                     // The database file path is stripped first and the separator
                                     // is replaced second, so the replacement never touches text
                                     // inside the removed path.
                                     fpath = fpath.Replace(this.EDBFilePath, StringTable.GetString1());
                                     fpath = fpath.Replace(StringTable.GetText696(), StringTable.GetString59());
-                                    ssele.folderPath = fpath;
+                                    mailboxFolder.folderPath = fpath;
                                 }
-                                folderList.Add(ssele);
+                                folderList.Add(mailboxFolder);
                             }
                         }
                     }
@@ -460,19 +460,19 @@ namespace VelmeVio
             {
                 if (MailBoxFolderList != null)
                 {
-                    foreach (MailboxFolder ssele in MailBoxFolderList)
+                    foreach (MailboxFolder mailboxFolder in MailBoxFolderList)
                     {
-                        if (ssele.mailbox_id == mailbox.mailbox_id && ssele.folder_node != null && ssele.folder_node.Checked)
+                        if (mailboxFolder.mailbox_id == mailbox.mailbox_id && mailboxFolder.folder_node != null && mailboxFolder.folder_node.Checked)
                         {
 
-                            if (string.IsNullOrEmpty(ssele.folderPath))
+                            if (string.IsNullOrEmpty(mailboxFolder.folderPath))
                             {
-                                string fpath = ssele.folder_node.FullPath;
+                                string fpath = mailboxFolder.folder_node.FullPath;
                                 fpath = fpath.Replace(this.EDBFilePath, StringTable.GetString1());
                                 fpath = fpath.Replace(StringTable.GetText696(), StringTable.GetString59());
-                                ssele.folderPath = fpath;
+                                mailboxFolder.folderPath = fpath;
                             }
-                            folderList.Add(ssele);
+                            folderList.Add(mailboxFolder);
                         }
                     }
                 }
@@ -554,9 +554,9 @@ namespace VelmeVio
                             if (_ewsmapicls._set_root_folder())
                             {
 
-                                // getInitializeFolder reads TreeNode state, so it marshals to the
+                                // GetCheckedFolders reads TreeNode state, so it marshals to the
                                 // UI thread itself when called from this worker.
-                                this.tempMailBoxFolderList = getInitializeFolder(mailbox);
+                                this.tempMailBoxFolderList = GetCheckedFolders(mailbox);
                                 if (tempMailBoxFolderList.Count > 0)
                                 {
                                     bool folderFailed = false;
