@@ -70,12 +70,12 @@ namespace VelmeVio.Tests
             Assert.True(ews._set_root_folder());
             // Segments joined as the upload dialog joins them (Office365ExportOption.GetCheckedFolders).
             string path = "Projects" + StringTable.GetString59() + "2024";
-            Microsoft.Exchange.WebServices.Data.Folder folder = ews.InitFolderPathID(path, "IPF.Note");
+            Microsoft.Exchange.WebServices.Data.Folder folder = ews.GetOrCreateFolder(path, "IPF.Note");
 
             Microsoft.Exchange.WebServices.Data.Folder projects = ews.exservices.FindFolders(ews.RootFolderId, new FolderView(100)).Single(f => f.DisplayName == "Projects");
             Assert.Equal(folder.Id, ews.exservices.FindFolders(projects.Id, new FolderView(100)).Single().Id);
             Assert.Equal(("2024", "IPF.Note"), (folder.DisplayName, folder.FolderClass));
-            Assert.Same(folder, ews.InitFolderPathID(path, "IPF.Note"));
+            Assert.Same(folder, ews.GetOrCreateFolder(path, "IPF.Note"));
         }
 
         [Fact]
@@ -85,7 +85,7 @@ namespace VelmeVio.Tests
             Assert.True(ews._set_root_folder());
             foreach (string type in new[] { StringTable.GetString205(), StringTable.GetString193(), StringTable.GetString199() })
             {
-                Microsoft.Exchange.WebServices.Data.Folder folder = ews.InitFolderPathID("Archived " + type, "IPF.Note");
+                Microsoft.Exchange.WebServices.Data.Folder folder = ews.GetOrCreateFolder("Archived " + type, "IPF.Note");
                 Assert.StartsWith("Archived ", folder.DisplayName);
                 Assert.Equal("IPF.Note", folder.FolderClass);
             }

@@ -396,7 +396,7 @@ namespace VelmeVio
         /// mailbox_create_folder itself throws, and it never does because it catches everything and
         /// returns null instead.
         /// </summary>
-        public Folder InitFolderPathID(string folderpath, string folderType)
+        public Folder GetOrCreateFolder(string folderpath, string folderType)
         {
             try
             {

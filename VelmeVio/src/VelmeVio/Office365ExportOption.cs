@@ -578,7 +578,7 @@ namespace VelmeVio
                                                     // and folder class. When it is null, the folder is
                                                     // skipped with no log row and the mailbox is marked
                                                     // as failed.
-                                                    CurrentExchangeFolder = _ewsmapicls.InitFolderPathID(folderPath, szfolder.folder_class);
+                                                    CurrentExchangeFolder = _ewsmapicls.GetOrCreateFolder(folderPath, szfolder.folder_class);
                                                     if (CurrentExchangeFolder != null)
                                                     {
                                                         #region Message Log
