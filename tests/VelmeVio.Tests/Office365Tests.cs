@@ -95,7 +95,7 @@ namespace VelmeVio.Tests
         public void TheMappingDialogTakesATypedMailboxThatTheServerKnows()
         {
             EWSMapiCls ews = Connect();
-            using (EWS_Mapping dialog = new EWS_Mapping { exservices = ews.exservices, MailBoxList = new List<string> { ews.default_user_name }, CurrentPSTFile = "Ann" })
+            using (EWS_Mapping dialog = new EWS_Mapping { exservices = ews.exservices, MailBoxList = new List<string> { ews.default_user_name }, SourceMailbox = "Ann" })
             {
                 dialog.Show();
                 ComboBox mailbox = dialog.Controls.OfType<ComboBox>().Single();
@@ -103,7 +103,7 @@ namespace VelmeVio.Tests
                 mailbox.Text = "ann@example.com";
                 ((Button)dialog.AcceptButton).PerformClick();
                 Assert.True(dialog.changeAction);
-                Assert.Equal("ann@example.com", dialog.OutlookMappingText);
+                Assert.Equal("ann@example.com", dialog.TargetMailbox);
             }
         }
 

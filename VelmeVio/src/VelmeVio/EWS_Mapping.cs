@@ -13,8 +13,8 @@ namespace VelmeVio
     {
         public ExchangeService exservices { get; set; }
         public List<string> MailBoxList { get; set; }
-        public string CurrentPSTFile { get; set; }
-        public string OutlookMappingText { get; set; }
+        public string SourceMailbox { get; set; }
+        public string TargetMailbox { get; set; }
         /// <summary>
         /// True only when OK closed the dialog with a mailbox that was listed or passed the check.
         /// </summary>
@@ -27,7 +27,7 @@ namespace VelmeVio
 
         private void EWS_Mapping_Load(object sender, EventArgs e)
         {
-            lblSource.Text = CurrentPSTFile;
+            lblSource.Text = SourceMailbox;
             if (MailBoxList != null)
             {
                 cmbMailbox.Items.AddRange(MailBoxList.ToArray());
@@ -52,7 +52,7 @@ namespace VelmeVio
                     return;
                 }
             }
-            OutlookMappingText = mailbox;
+            TargetMailbox = mailbox;
             changeAction = true;
             Close();
         }

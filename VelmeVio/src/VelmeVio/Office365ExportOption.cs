@@ -338,14 +338,14 @@ namespace VelmeVio
                 }
                 if (objectListView1.SelectedItem != null)
                 {
-                    var pst = objectListView1.SelectedItem.Text.ToString();
+                    var sourceMailbox = objectListView1.SelectedItem.Text.ToString();
                     var exchange = objectListView1.SelectedItem.SubItems[1].Text.ToString();
-                    if (pst != StringTable.GetString1() && MailBoxList.Count > 0 && szFrmMapping == null)
+                    if (sourceMailbox != StringTable.GetString1() && MailBoxList.Count > 0 && szFrmMapping == null)
                     {
                         szFrmMapping = new EWS_Mapping();
                         szFrmMapping.exservices = this._ewsmapicls.exservices;
                         szFrmMapping.MailBoxList = EWS_MailBoxList;
-                        szFrmMapping.CurrentPSTFile = pst;
+                        szFrmMapping.SourceMailbox = sourceMailbox;
                         szFrmMapping.StartPosition = FormStartPosition.CenterParent;
                         szFrmMapping.FormClosed += new FormClosedEventHandler(szFrmMapping_FormClosed);
                         szFrmMapping.ShowDialog();
@@ -361,8 +361,8 @@ namespace VelmeVio
         {
             if (szFrmMapping != null && szFrmMapping.changeAction)
             {
-                string source = szFrmMapping.CurrentPSTFile;
-                string destination = szFrmMapping.OutlookMappingText;
+                string source = szFrmMapping.SourceMailbox;
+                string destination = szFrmMapping.TargetMailbox;
                 ChangeMappingField(source, destination);
             }
             szFrmMapping = null;
