@@ -68,14 +68,14 @@ namespace VelmeVio.Tests
         {
             EWSMapiCls ews = Connect();
             Assert.True(ews._set_root_folder());
-            // Segments joined as the upload dialog joins them (Office365ExportOption.getInitializeFolder).
+            // Segments joined as the upload dialog joins them (Office365ExportOption.GetCheckedFolders).
             string path = "Projects" + StringTable.GetString59() + "2024";
-            Microsoft.Exchange.WebServices.Data.Folder folder = ews.InitFolderPathID(path, "IPF.Note");
+            Microsoft.Exchange.WebServices.Data.Folder folder = ews.GetOrCreateFolder(path, "IPF.Note");
 
             Microsoft.Exchange.WebServices.Data.Folder projects = ews.exservices.FindFolders(ews.RootFolderId, new FolderView(100)).Single(f => f.DisplayName == "Projects");
             Assert.Equal(folder.Id, ews.exservices.FindFolders(projects.Id, new FolderView(100)).Single().Id);
             Assert.Equal(("2024", "IPF.Note"), (folder.DisplayName, folder.FolderClass));
-            Assert.Same(folder, ews.InitFolderPathID(path, "IPF.Note"));
+            Assert.Same(folder, ews.GetOrCreateFolder(path, "IPF.Note"));
         }
 
         [Fact]
@@ -85,7 +85,7 @@ namespace VelmeVio.Tests
             Assert.True(ews._set_root_folder());
             foreach (string type in new[] { StringTable.GetString205(), StringTable.GetString193(), StringTable.GetString199() })
             {
-                Microsoft.Exchange.WebServices.Data.Folder folder = ews.InitFolderPathID("Archived " + type, "IPF.Note");
+                Microsoft.Exchange.WebServices.Data.Folder folder = ews.GetOrCreateFolder("Archived " + type, "IPF.Note");
                 Assert.StartsWith("Archived ", folder.DisplayName);
                 Assert.Equal("IPF.Note", folder.FolderClass);
             }
@@ -95,7 +95,7 @@ namespace VelmeVio.Tests
         public void TheMappingDialogTakesATypedMailboxThatTheServerKnows()
         {
             EWSMapiCls ews = Connect();
-            using (EWS_Mapping dialog = new EWS_Mapping { exservices = ews.exservices, MailBoxList = new List<string> { ews.default_user_name }, CurrentPSTFile = "Ann" })
+            using (EWS_Mapping dialog = new EWS_Mapping { exservices = ews.exservices, MailBoxList = new List<string> { ews.default_user_name }, SourceMailbox = "Ann" })
             {
                 dialog.Show();
                 ComboBox mailbox = dialog.Controls.OfType<ComboBox>().Single();
@@ -103,7 +103,7 @@ namespace VelmeVio.Tests
                 mailbox.Text = "ann@example.com";
                 ((Button)dialog.AcceptButton).PerformClick();
                 Assert.True(dialog.changeAction);
-                Assert.Equal("ann@example.com", dialog.OutlookMappingText);
+                Assert.Equal("ann@example.com", dialog.TargetMailbox);
             }
         }
 
