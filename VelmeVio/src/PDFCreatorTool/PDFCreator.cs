@@ -22,7 +22,7 @@ namespace PDFCreatorTool
         const int LinesPerPage = 60;
         const int CharsPerLine = 95;
 
-        public void CreatePDFFromHTMLFile(MapiMessage message, string path)
+        public void CreatePDFFromMessage(MapiMessage message, string path)
         {
             var lines = new List<string>();
             string from = (message.SenderName + " " + message.SenderSmtpAddress).Trim();
@@ -41,7 +41,7 @@ namespace PDFCreatorTool
             {
                 Wrap(lines, line);
             }
-            File.WriteAllBytes(path, Write(lines));
+            File.WriteAllBytes(path, BuildPdf(lines));
         }
 
         static void AddField(List<string> lines, string label, string value)
@@ -66,7 +66,7 @@ namespace PDFCreatorTool
         /// Builds the file: catalog, page tree, font, then a page and its content stream for each
         /// block of LinesPerPage lines, and the cross-reference table.
         /// </summary>
-        static byte[] Write(List<string> lines)
+        static byte[] BuildPdf(List<string> lines)
         {
             var pages = new List<List<string>>();
             for (int i = 0; i < Math.Max(lines.Count, 1); i += LinesPerPage)

@@ -992,8 +992,8 @@ namespace VelmeVio
                             // destinationPath, and each item becomes a file named by its index
                             // within that folder. The PDF creator is given the same scratch path
                             // that is cleared per folder.
-                            PDFCreatorTool.PDFCreator pdfCrt = new PDFCreatorTool.PDFCreator();
-                            pdfCrt.tempPath = tempPath;
+                            PDFCreatorTool.PDFCreator pdfCreator = new PDFCreatorTool.PDFCreator();
+                            pdfCreator.tempPath = tempPath;
                             if (tempMailBoxFolderList.Count > 0)
                             {
                                 foreach (MailboxFolder folderItem in tempMailBoxFolderList)
@@ -1170,7 +1170,7 @@ namespace VelmeVio
                                                                             string file_path = Path.Combine(finalPath, i.ToString() + StringTable.GetString1426());
                                                                             // PDF output goes through the PDF creator rather
                                                                             // than a direct Save.
-                                                                            pdfCrt.CreatePDFFromHTMLFile(mapiMessage, file_path);
+                                                                            pdfCreator.CreatePDFFromMessage(mapiMessage, file_path);
                                                                         }
                                                                         // Save emlx email format
                                                                         else if (export_mode == StringTable.GetString1406())
