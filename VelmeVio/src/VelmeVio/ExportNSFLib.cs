@@ -36,7 +36,7 @@ namespace VelmeVio
         /// <summary>
         /// Opens, or creates, the database named after the store in destonationPath.
         /// </summary>
-        public bool BasicFirstTimeInit(string storeName)
+        public bool OpenDatabase(string storeName)
         {
             try
             {
@@ -63,7 +63,7 @@ namespace VelmeVio
             return true;
         }
 
-        public void _set_mail(MapiMessage message)
+        public void AddMail(MapiMessage message)
         {
             NotesDocument document = NewDocument(StringTable.GetNotesMemoForm());
             document.ReplaceItemValue(StringTable.GetString233(), (message.SenderName + " " + message.SenderSmtpAddress).Trim());
@@ -75,7 +75,7 @@ namespace VelmeVio
             Save(document);
         }
 
-        public void _set_contact(MapiContact contact)
+        public void AddContact(MapiContact contact)
         {
             NotesDocument document = NewDocument(StringTable.GetNotesPersonForm());
             document.ReplaceItemValue(StringTable.GetNotesFullNameItem(), contact.NameInfo.DisplayName);
@@ -85,7 +85,7 @@ namespace VelmeVio
             Save(document);
         }
 
-        public void _set_calendar(MapiCalendar appointment, string chair)
+        public void AddAppointment(MapiCalendar appointment, string chair)
         {
             NotesDocument document = NewDocument(StringTable.GetNotesAppointmentForm());
             document.ReplaceItemValue(StringTable.GetString236(), appointment.Subject);

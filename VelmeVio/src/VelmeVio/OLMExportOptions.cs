@@ -1263,14 +1263,14 @@ namespace VelmeVio
                                 {
                                     ExportNSFLib exportNSF = new ExportNSFLib();
                                     // disconnect is reached whenever initSession succeeded, even
-                                    // if BasicFirstTimeInit then failed.
+                                    // if OpenDatabase then failed.
                                     if (exportNSF.initSession(StringTable.GetString1()))
                                     {
                                         exportNSF.destonationPath = destinationPath;
                                         // The Notes output is set up once per mailbox, named after
                                         // DestinationStoreName. Each folder is then selected
                                         // through set_notes_folder.
-                                        if (exportNSF.BasicFirstTimeInit(DestinationStoreName))
+                                        if (exportNSF.OpenDatabase(DestinationStoreName))
                                         {
                                             if (tempMailBoxFolderList.Count > 0)
                                             {
@@ -1356,7 +1356,7 @@ namespace VelmeVio
                                                                                     MapiContact contact = _libesedb.CreateMapiContact(messageHeader);
                                                                                     if (contact != null)
                                                                                     {
-                                                                                        exportNSF._set_contact(contact);
+                                                                                        exportNSF.AddContact(contact);
                                                                                     }
                                                                                 }
                                                                                 else if (messageHeader.message_type.ToLower().Contains(StringTable.GetText688()))
@@ -1364,7 +1364,7 @@ namespace VelmeVio
                                                                                     MapiCalendar appointment = _libesedb.CreateMapiAppointment(messageHeader);
                                                                                     if (appointment != null)
                                                                                     {
-                                                                                        exportNSF._set_calendar(appointment, messageHeader.message_from);
+                                                                                        exportNSF.AddAppointment(appointment, messageHeader.message_from);
                                                                                     }
                                                                                 }
                                                                                 else if (messageHeader.message_type.ToLower().Contains(StringTable.GetText689()))
@@ -1376,7 +1376,7 @@ namespace VelmeVio
                                                                                     mapiMessage = _libesedb.CreateMapiMessage(messageHeader);
                                                                                     if (mapiMessage != null)
                                                                                     {
-                                                                                        exportNSF._set_mail(mapiMessage);
+                                                                                        exportNSF.AddMail(mapiMessage);
                                                                                     }
                                                                                 }
                                                                             }
