@@ -102,21 +102,21 @@ namespace VelmeVio
         /// time. Empty segments are skipped, so doubled, leading or trailing backslashes add no
         /// extra levels. For example, root "C:\out" with "a\\b.csv" gives "C:\out\a\b.csv". If a
         /// segment is itself a rooted path, Path.Combine discards everything built before it. On an
-        /// exception, such as a null sZipFileFullPath, the path built so far is returned, which may
+        /// exception, such as a null relativePath, the path built so far is returned, which may
         /// be root alone.
         /// </summary>
-        private string CombineStringOnCurrentEnv(string root, string sZipFileFullPath)
+        private string CombinePath(string root, string relativePath)
         {
-            string sZipFileToCreate = root;
+            string combinedPath = root;
             try
             {
 
-                string[] tmpPathList = sZipFileFullPath.Split('\\');
-                foreach (string tmpPath in tmpPathList)
+                string[] segments = relativePath.Split('\\');
+                foreach (string segment in segments)
                 {
-                    if (!string.IsNullOrEmpty(tmpPath))
+                    if (!string.IsNullOrEmpty(segment))
                     {
-                        sZipFileToCreate = System.IO.Path.Combine(sZipFileToCreate, tmpPath);
+                        combinedPath = System.IO.Path.Combine(combinedPath, segment);
                     }
 
                 }
@@ -127,7 +127,7 @@ namespace VelmeVio
 
 
             }
-            return sZipFileToCreate;
+            return combinedPath;
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace VelmeVio
             {
 
 
-                string tempFilePath = CombineStringOnCurrentEnv(System.IO.Path.GetTempPath(), Resources.StringTable.GetString224());
+                string tempFilePath = CombinePath(System.IO.Path.GetTempPath(), Resources.StringTable.GetString224());
 
                 try
                 {
@@ -1006,10 +1006,10 @@ namespace VelmeVio
                 {
                     System.IO.Directory.CreateDirectory(folderPath);
                 }
-                CsvMailFile = CombineStringOnCurrentEnv(folderPath, foldername + Resources.StringTable.GetString358());
-                CsvContactFile = CombineStringOnCurrentEnv(folderPath, foldername + Resources.StringTable.GetString359());
-                CsvCalendarFile = CombineStringOnCurrentEnv(folderPath, foldername + Resources.StringTable.GetString360());
-                CsvTaskFile = CombineStringOnCurrentEnv(folderPath, foldername + Resources.StringTable.GetString361());
+                CsvMailFile = CombinePath(folderPath, foldername + Resources.StringTable.GetString358());
+                CsvContactFile = CombinePath(folderPath, foldername + Resources.StringTable.GetString359());
+                CsvCalendarFile = CombinePath(folderPath, foldername + Resources.StringTable.GetString360());
+                CsvTaskFile = CombinePath(folderPath, foldername + Resources.StringTable.GetString361());
                 // The flags are cleared here so that a second export with the same instance does
                 // not keep a file alive because of rows written in the previous run.
                 mail_item = false;
