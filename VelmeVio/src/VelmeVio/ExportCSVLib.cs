@@ -928,54 +928,54 @@ namespace VelmeVio
                 // Some calendar and task columns, such as From, FromAddres, SubjectPrefix and
                 // Date, are labelled here even though the matching record method leaves them unset
                 // or fills them from other sources.
-                _mapiCalendarItems _MapiCalendar = new _mapiCalendarItems();
-                _MapiCalendar.SrNo = Resources.StringTable.GetString232();
-                _MapiCalendar.From = Resources.StringTable.GetString233();
-                _MapiCalendar.FromAddres = Resources.StringTable.GetString234();
-                _MapiCalendar.SubjectPrefix = Resources.StringTable.GetString235();
-                _MapiCalendar.Subject = Resources.StringTable.GetString236();
-                _MapiCalendar.StartDate = Resources.StringTable.GetString345();
-                _MapiCalendar.EndDate = Resources.StringTable.GetString346();
-                _MapiCalendar.Attendees = Resources.StringTable.GetString347();
-                _MapiCalendar.Billing = Resources.StringTable.GetString348();
-                _MapiCalendar.Categories = Resources.StringTable.GetString349();
-                _MapiCalendar.Recurrence_ClipStart = Resources.StringTable.GetString350();
-                _MapiCalendar.Recurrence_ClipEnd = Resources.StringTable.GetString351();
-                _MapiCalendar.Mileage = Resources.StringTable.GetString352();
-                _MapiCalendar.Location = Resources.StringTable.GetString320();
-                _MapiCalendar.KeyWords = Resources.StringTable.GetString353();
-                _MapiCalendar.Companies = Resources.StringTable.GetString354();
-                _MapiCalendar.StartDateTimeZone = Resources.StringTable.GetString355();
-                _MapiCalendar.EndDateTimeZone = Resources.StringTable.GetString356();
-                _MapiCalendar.To = Resources.StringTable.GetString237();
-                _MapiCalendar.Cc = Resources.StringTable.GetString238();
-                _MapiCalendar.Bcc = Resources.StringTable.GetString239();
-                _MapiCalendar.Date = Resources.StringTable.GetString240();
-                _MapiCalendar.TXTBody = Resources.StringTable.GetString241();
-                _MapiCalendar.HTMLBody = Resources.StringTable.GetString242();
+                _mapiCalendarItems calendarRecord = new _mapiCalendarItems();
+                calendarRecord.SrNo = Resources.StringTable.GetString232();
+                calendarRecord.From = Resources.StringTable.GetString233();
+                calendarRecord.FromAddres = Resources.StringTable.GetString234();
+                calendarRecord.SubjectPrefix = Resources.StringTable.GetString235();
+                calendarRecord.Subject = Resources.StringTable.GetString236();
+                calendarRecord.StartDate = Resources.StringTable.GetString345();
+                calendarRecord.EndDate = Resources.StringTable.GetString346();
+                calendarRecord.Attendees = Resources.StringTable.GetString347();
+                calendarRecord.Billing = Resources.StringTable.GetString348();
+                calendarRecord.Categories = Resources.StringTable.GetString349();
+                calendarRecord.Recurrence_ClipStart = Resources.StringTable.GetString350();
+                calendarRecord.Recurrence_ClipEnd = Resources.StringTable.GetString351();
+                calendarRecord.Mileage = Resources.StringTable.GetString352();
+                calendarRecord.Location = Resources.StringTable.GetString320();
+                calendarRecord.KeyWords = Resources.StringTable.GetString353();
+                calendarRecord.Companies = Resources.StringTable.GetString354();
+                calendarRecord.StartDateTimeZone = Resources.StringTable.GetString355();
+                calendarRecord.EndDateTimeZone = Resources.StringTable.GetString356();
+                calendarRecord.To = Resources.StringTable.GetString237();
+                calendarRecord.Cc = Resources.StringTable.GetString238();
+                calendarRecord.Bcc = Resources.StringTable.GetString239();
+                calendarRecord.Date = Resources.StringTable.GetString240();
+                calendarRecord.TXTBody = Resources.StringTable.GetString241();
+                calendarRecord.HTMLBody = Resources.StringTable.GetString242();
 
-                _csv_CalendarWriter.WriteRecord(_MapiCalendar);
+                _csv_CalendarWriter.WriteRecord(calendarRecord);
                 _csv_CalendarWriter.NextRecord();
                 _csv_CalendarWriter.Flush();
 
-                _mapiTaskItems _mapiTask = new _mapiTaskItems();
-                _mapiTask.SrNo = Resources.StringTable.GetString232();
-                _mapiTask.From = Resources.StringTable.GetString233();
-                _mapiTask.FromAddres = Resources.StringTable.GetString234();
-                _mapiTask.SubjectPrefix = Resources.StringTable.GetString235();
-                _mapiTask.Subject = Resources.StringTable.GetString236();
-                _mapiTask.StartDate = Resources.StringTable.GetString345();
-                _mapiTask.DueDate = Resources.StringTable.GetString357();
-                _mapiTask.Billing = Resources.StringTable.GetString348();
-                _mapiTask.Mileage = Resources.StringTable.GetString352();
-                _mapiTask.To = Resources.StringTable.GetString237();
-                _mapiTask.Cc = Resources.StringTable.GetString238();
-                _mapiTask.Bcc = Resources.StringTable.GetString239();
-                _mapiTask.Date = Resources.StringTable.GetString240();
-                _mapiTask.TXTBody = Resources.StringTable.GetString241();
-                _mapiTask.HTMLBody = Resources.StringTable.GetString242();
+                _mapiTaskItems taskRecord = new _mapiTaskItems();
+                taskRecord.SrNo = Resources.StringTable.GetString232();
+                taskRecord.From = Resources.StringTable.GetString233();
+                taskRecord.FromAddres = Resources.StringTable.GetString234();
+                taskRecord.SubjectPrefix = Resources.StringTable.GetString235();
+                taskRecord.Subject = Resources.StringTable.GetString236();
+                taskRecord.StartDate = Resources.StringTable.GetString345();
+                taskRecord.DueDate = Resources.StringTable.GetString357();
+                taskRecord.Billing = Resources.StringTable.GetString348();
+                taskRecord.Mileage = Resources.StringTable.GetString352();
+                taskRecord.To = Resources.StringTable.GetString237();
+                taskRecord.Cc = Resources.StringTable.GetString238();
+                taskRecord.Bcc = Resources.StringTable.GetString239();
+                taskRecord.Date = Resources.StringTable.GetString240();
+                taskRecord.TXTBody = Resources.StringTable.GetString241();
+                taskRecord.HTMLBody = Resources.StringTable.GetString242();
 
-                _csv_TaskWriter.WriteRecord(_mapiTask);
+                _csv_TaskWriter.WriteRecord(taskRecord);
                 _csv_TaskWriter.NextRecord();
                 _csv_TaskWriter.Flush();
                 return true;
@@ -1021,7 +1021,7 @@ namespace VelmeVio
                 // files at once. The invariant culture affects only values that CsvHelper formats
                 // itself. The dates are turned into strings before they reach the writer, so they
                 // still follow the current culture.
-                CsvConfiguration CsvmailConfig = new CsvConfiguration(CultureInfo.InvariantCulture)
+                CsvConfiguration csvConfig = new CsvConfiguration(CultureInfo.InvariantCulture)
                 {
                     Delimiter = Resources.StringTable.GetString230(),
                     ShouldQuote = (arg) => true
@@ -1041,10 +1041,10 @@ namespace VelmeVio
 
                 // The four writers share one configuration object, so a change made to it applies
                 // to every file.
-                _csvMailWriter = new CsvWriter(writerMailStream, CsvmailConfig);
-                _csvContactWriter = new CsvWriter(writerContactStream, CsvmailConfig);
-                _csv_CalendarWriter = new CsvWriter(writerCalendarStream, CsvmailConfig);
-                _csv_TaskWriter = new CsvWriter(writerTaskStream, CsvmailConfig);
+                _csvMailWriter = new CsvWriter(writerMailStream, csvConfig);
+                _csvContactWriter = new CsvWriter(writerContactStream, csvConfig);
+                _csv_CalendarWriter = new CsvWriter(writerCalendarStream, csvConfig);
+                _csv_TaskWriter = new CsvWriter(writerTaskStream, csvConfig);
                 return true;
 
             }
