@@ -33,10 +33,10 @@ namespace VelmeVio
         public CsvWriter _csv_TaskWriter { get; set; }
 
 
-        private bool mail_item = false;
-        private bool cantact_item = false;
-        private bool calendar_item = false;
-        private bool task_item = false;
+        private bool mailRowWritten = false;
+        private bool contactRowWritten = false;
+        private bool calendarRowWritten = false;
+        private bool taskRowWritten = false;
 
         string[] MailItemsColumn = new string[]
                    {
@@ -194,7 +194,7 @@ namespace VelmeVio
                 {
                     // The flag is set before the row is built. If the write below throws, the file
                     // is still kept at close even though it may hold no data row.
-                    mail_item = true;
+                    mailRowWritten = true;
                     var To = Resources.StringTable.GetString1();
                     var CC = Resources.StringTable.GetString1();
                     var BCC = Resources.StringTable.GetString1();
@@ -288,7 +288,7 @@ namespace VelmeVio
             {
                 if (mapiTask != null)
                 {
-                    task_item = true;
+                    taskRowWritten = true;
                     var To = Resources.StringTable.GetString1();
                     var CC = Resources.StringTable.GetString1();
                     var BCC = Resources.StringTable.GetString1();
@@ -389,7 +389,7 @@ namespace VelmeVio
                 if (mapiCalendar != null)
                 {
 
-                    calendar_item = true;
+                    calendarRowWritten = true;
                     var To = Resources.StringTable.GetString1();
                     var CC = Resources.StringTable.GetString1();
                     var BCC = Resources.StringTable.GetString1();
@@ -578,7 +578,7 @@ namespace VelmeVio
             {
                 if (mapiContact != null)
                 {
-                    cantact_item = true;
+                    contactRowWritten = true;
                     var To = Resources.StringTable.GetString1();
                     var CC = Resources.StringTable.GetString1();
                     var BCC = Resources.StringTable.GetString1();
@@ -1012,10 +1012,10 @@ namespace VelmeVio
                 CsvTaskFile = CombinePath(folderPath, foldername + Resources.StringTable.GetString361());
                 // The flags are cleared here so that a second export with the same instance does
                 // not keep a file alive because of rows written in the previous run.
-                mail_item = false;
-                cantact_item = false;
-                calendar_item = false;
-                task_item = false;
+                mailRowWritten = false;
+                contactRowWritten = false;
+                calendarRowWritten = false;
+                taskRowWritten = false;
                 // Every field is quoted, and the header row is quoted too. The delimiter comes
                 // from the string table, so changing that entry changes the separator in all four
                 // files at once. The invariant culture affects only values that CsvHelper formats
@@ -1098,14 +1098,14 @@ namespace VelmeVio
                 // The deletes run only after every handle is closed. On Windows, a file that is
                 // still open would make File.Delete throw, and the catch would then return false
                 // without deleting the remaining files.
-                if (!mail_item)
+                if (!mailRowWritten)
                 {
                     if (System.IO.File.Exists(CsvMailFile))
                     {
                         System.IO.File.Delete(CsvMailFile);
                     }
                 }
-                if (!cantact_item)
+                if (!contactRowWritten)
                 {
                     if (System.IO.File.Exists(CsvContactFile))
                     {
@@ -1114,7 +1114,7 @@ namespace VelmeVio
                 }
 
 
-                if (!calendar_item)
+                if (!calendarRowWritten)
                 {
                     if (System.IO.File.Exists(CsvCalendarFile))
                     {
@@ -1122,7 +1122,7 @@ namespace VelmeVio
                     }
                 }
 
-                if (!task_item)
+                if (!taskRowWritten)
                 {
                     if (System.IO.File.Exists(CsvTaskFile))
                     {
