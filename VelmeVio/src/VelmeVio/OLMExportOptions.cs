@@ -711,7 +711,7 @@ namespace VelmeVio
             {
                 // Mailboxes are processed one at a time. A failure in one is swallowed and the
                 // next still runs.
-                foreach (Mailbox item in MailBoxList)
+                foreach (Mailbox mailbox in MailBoxList)
                 {
                     try
                     {
@@ -726,10 +726,10 @@ namespace VelmeVio
                         // DestinationStoreName must be set before getPSTPath and the archive, NSF
                         // and mbox branches run, because they all build their output names from
                         // it. Invalid file-name characters are replaced first.
-                        DestinationStoreName = ReplaceInvalidChars(item.mailbox_name);
+                        DestinationStoreName = ReplaceInvalidChars(mailbox.mailbox_name);
                         // Only folders of this mailbox whose tree node is checked are exported.
                         // Their relative paths are filled in on first use.
-                        tempMailBoxFolderList = GetCheckedFolder(item);
+                        tempMailBoxFolderList = GetCheckedFolder(mailbox);
 
                         // Each mode has its own branch. A mode key matching none of the tests
                         // writes nothing for the mailbox, but its folders are still collected.
@@ -762,7 +762,7 @@ namespace VelmeVio
                                                 // The folder path is mapped onto a PST folder chain,
                                                 // creating any missing levels, with the class taken
                                                 // from the source folder.
-                                                currentFolder = GetCurrentFolder(folderPath, folderItem.folder_class, item.mailbox_name);
+                                                currentFolder = GetCurrentFolder(folderPath, folderItem.folder_class, mailbox.mailbox_name);
                                                 if (currentFolder != null)
                                                 {
                                                     savingLogProgress tempLog = new savingLogProgress();
@@ -787,7 +787,7 @@ namespace VelmeVio
                                                             fastObjectListView1.EnsureModelVisible(tempLog);
                                                         }
                                                     }
-                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                     // The saved count starts at the found count and is
                                                     // overwritten with `i` while items are processed.
                                                     // For an empty folder both stay 0 and the row still
@@ -831,7 +831,7 @@ namespace VelmeVio
                                                                 }
                                                                 else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                 {
-                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                 }
                                                                 else
                                                                 {
@@ -1042,7 +1042,7 @@ namespace VelmeVio
                                                         }
                                                     }
                                                     //Get Folder List
-                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                     tempLog.saved_message_count = msgHeaderList.Count;
                                                     tempLog.founditems = msgHeaderList.Count;
                                                     if (msgHeaderList.Count > 0)
@@ -1070,7 +1070,7 @@ namespace VelmeVio
                                                                 }
                                                                 else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                 {
-                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                 }
                                                                 else
                                                                 {
@@ -1317,7 +1317,7 @@ namespace VelmeVio
                                                                             fastObjectListView1.EnsureModelVisible(tempLog);
                                                                         }
                                                                     }
-                                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                                     tempLog.saved_message_count = msgHeaderList.Count;
                                                                     tempLog.founditems = msgHeaderList.Count;
                                                                     if (msgHeaderList.Count > 0)
@@ -1345,7 +1345,7 @@ namespace VelmeVio
                                                                                 }
                                                                                 else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                                 {
-                                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                                 }
                                                                                 else
                                                                                 {
@@ -1516,7 +1516,7 @@ namespace VelmeVio
                                                                     fastObjectListView1.EnsureModelVisible(tempLog);
                                                                 }
                                                             }
-                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                             tempLog.saved_message_count = msgHeaderList.Count;
                                                             tempLog.founditems = msgHeaderList.Count;
                                                             if (msgHeaderList.Count > 0)
@@ -1556,7 +1556,7 @@ namespace VelmeVio
                                                                             }
                                                                             else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                             {
-                                                                                _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                                _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                             }
                                                                             else
                                                                             {
@@ -1769,7 +1769,7 @@ namespace VelmeVio
                                                                     fastObjectListView1.EnsureModelVisible(tempLog);
                                                                 }
                                                             }
-                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                             tempLog.saved_message_count = msgHeaderList.Count;
                                                             tempLog.founditems = msgHeaderList.Count;
                                                             if (msgHeaderList.Count > 0)
@@ -1799,7 +1799,7 @@ namespace VelmeVio
                                                                             }
                                                                             else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                             {
-                                                                                _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                                _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                             }
                                                                             else
                                                                             {
@@ -2013,7 +2013,7 @@ namespace VelmeVio
                                                                     fastObjectListView1.EnsureModelVisible(tempLog);
                                                                 }
                                                             }
-                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                             tempLog.saved_message_count = msgHeaderList.Count;
                                                             tempLog.founditems = msgHeaderList.Count;
                                                             if (msgHeaderList.Count > 0)
@@ -2054,7 +2054,7 @@ namespace VelmeVio
                                                                                 }
                                                                                 else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                                 {
-                                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                                 }
                                                                                 else
                                                                                 {
