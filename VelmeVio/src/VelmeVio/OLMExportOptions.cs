@@ -722,7 +722,6 @@ namespace VelmeVio
                             break;
                         }
                         MessageLog = new List<savingLogProgress>();
-                        string user_path = tempPath;
                         // DestinationStoreName must be set before getPSTPath and the archive, NSF
                         // and mbox branches run, because they all build their output names from
                         // it. Invalid file-name characters are replaced first.
@@ -758,7 +757,7 @@ namespace VelmeVio
                                                 // Empties and removes the scratch directory at
                                                 // tempPath before each folder, so nothing written
                                                 // there for the previous folder carries over.
-                                                EraseDirectory(user_path, true);
+                                                EraseDirectory(tempPath, true);
                                                 // The folder path is mapped onto a PST folder chain,
                                                 // creating any missing levels, with the class taken
                                                 // from the source folder.
@@ -1012,7 +1011,7 @@ namespace VelmeVio
                                                 // CombinePath keeps folderPath under destinationPath
                                                 // even when it starts with a backslash.
                                                 string finalPath = CombinePath(destinationPath, folderItem.folderPath);
-                                                EraseDirectory(user_path, true);
+                                                EraseDirectory(tempPath, true);
                                                 if (Directory.Exists(finalPath) == false)
                                                 {
                                                     Directory.CreateDirectory(finalPath);
@@ -1289,7 +1288,7 @@ namespace VelmeVio
                                                             {
               
                                                                 string finalPath = CombinePath(destinationPath, folderItem.folderPath);
-                                                                EraseDirectory(user_path, true);
+                                                                EraseDirectory(tempPath, true);
                                                                 // A folder whose Notes target cannot be set is
                                                                 // skipped entirely. No row is added for it and no
                                                                 // items are read.
@@ -1487,7 +1486,7 @@ namespace VelmeVio
                                                     {
 
                                                         string finalPath = CombinePath(destinationPath, folderItem.folderPath);
-                                                        EraseDirectory(user_path, true);
+                                                        EraseDirectory(tempPath, true);
                                                         if (Directory.Exists(finalPath) == false)
                                                         {
                                                             Directory.CreateDirectory(finalPath);
@@ -1740,7 +1739,7 @@ namespace VelmeVio
                                                     {
 
                                                         string finalPath = CombinePath(pstStore, folderItem.folderPath);
-                                                        EraseDirectory(user_path, true);
+                                                        EraseDirectory(tempPath, true);
                                                         if (Directory.Exists(finalPath) == false)
                                                         {
                                                             Directory.CreateDirectory(finalPath);
@@ -1984,7 +1983,7 @@ namespace VelmeVio
                                                     {
 
                                                         string finalPath = CombinePath(destinationPath, folderItem.folderPath);
-                                                        EraseDirectory(user_path, true);
+                                                        EraseDirectory(tempPath, true);
                                                         if (Directory.Exists(finalPath) == false)
                                                         {
                                                             Directory.CreateDirectory(finalPath);
