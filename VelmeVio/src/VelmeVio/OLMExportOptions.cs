@@ -1453,21 +1453,21 @@ namespace VelmeVio
                                 try
                                 {
 
-                                    string pstStore = CombinePath(destinationPath, DestinationStoreName);
-                                    if (Directory.Exists(pstStore) == false)
+                                    string storeFolder = CombinePath(destinationPath, DestinationStoreName);
+                                    if (Directory.Exists(storeFolder) == false)
                                     {
-                                        Directory.CreateDirectory(pstStore);
+                                        Directory.CreateDirectory(storeFolder);
                                     }
                                     // Merged mode writes one mbox file per mailbox into a
                                     // directory named after the store. This file is opened before
                                     // the folder loop and closed after it.
-                                    string PST_Path = pstStore + StringTable.GetString59() + DestinationStoreName + StringTable.GetString1429();
+                                    string mboxPath = storeFolder + StringTable.GetString59() + DestinationStoreName + StringTable.GetString1429();
                                     MboxStorageWriter mboxStore = null;
                                     // When not merged, mboxStore stays null here and one writer is
                                     // opened per folder that has at least one item.
                                     if (mergeMbox.Checked)
                                     {
-                                        mboxStore = new MboxrdStorageWriter(PST_Path, false);
+                                        mboxStore = new MboxrdStorageWriter(mboxPath, false);
                                     }
                                     if (tempMailBoxFolderList.Count > 0)
                                     {
@@ -1534,12 +1534,12 @@ namespace VelmeVio
                                                                 // The per-folder file is named from the folder name,
                                                                 // GetString1126 and the mode key itself. It is
                                                                 // placed in that folder's own directory.
-                                                                PST_Path = CombinePath(finalPath, folderItem.folder_name + StringTable.GetString1126() + export_mode);
+                                                                mboxPath = CombinePath(finalPath, folderItem.folder_name + StringTable.GetString1126() + export_mode);
                                                                 // In merged mode this path is built but not opened.
                                                                 // Every folder appends to the single writer.
                                                                 if (mergeMbox.Checked == false)
                                                                 {
-                                                                    mboxStore = new MboxrdStorageWriter(PST_Path, false);
+                                                                    mboxStore = new MboxrdStorageWriter(mboxPath, false);
                                                                 }
                                                                 int i = 0;
                                                                 if (mboxStore != null)
@@ -1622,8 +1622,8 @@ namespace VelmeVio
                                                                                     // appointments and tasks are written as separate
                                                                                     // files in the folder directory, named by item
                                                                                     // index.
-                                                                                    Aspose.Email.Mapi.MailConversionOptions eo = new Aspose.Email.Mapi.MailConversionOptions();
-                                                                                    mboxStore.WriteMessage(mapiMessage.ToMailMessage(eo));
+                                                                                    Aspose.Email.Mapi.MailConversionOptions conversionOptions = new Aspose.Email.Mapi.MailConversionOptions();
+                                                                                    mboxStore.WriteMessage(mapiMessage.ToMailMessage(conversionOptions));
                                                                                 }
                                                                             }
 
@@ -1715,12 +1715,12 @@ namespace VelmeVio
                                 // under the system temp folder, one subdirectory per store. That
                                 // tree is packed and then deleted below.
                                 string TempDirectory = CombinePath(Path.GetTempPath(), StringTable.GetString1431());
-                                string pstStore = CombinePath(TempDirectory, DestinationStoreName);
+                                string storeFolder = CombinePath(TempDirectory, DestinationStoreName);
                                 try
                                 {
-                                    if (Directory.Exists(pstStore) == false)
+                                    if (Directory.Exists(storeFolder) == false)
                                     {
-                                        Directory.CreateDirectory(pstStore);
+                                        Directory.CreateDirectory(storeFolder);
                                     }
                                     if (tempMailBoxFolderList.Count > 0)
                                     {
@@ -1738,7 +1738,7 @@ namespace VelmeVio
                                                     try
                                                     {
 
-                                                        string finalPath = CombinePath(pstStore, folderItem.folderPath);
+                                                        string finalPath = CombinePath(storeFolder, folderItem.folderPath);
                                                         EraseDirectory(tempPath, true);
                                                         if (Directory.Exists(finalPath) == false)
                                                         {
@@ -1894,18 +1894,18 @@ namespace VelmeVio
                                     toolStripStatusL1.Text = StringTable.GetString1432();
                                 }
                                 // The first pass packs the temporary store directory into
-                                // PST_Path, using the executable named by GetString1434 in the
+                                // archivePath, using the executable named by GetString1434 in the
                                 // application folder. WaitForExit blocks this worker until the
                                 // tool ends.
-                                string final_path = pstStore;
-                                string PST_Path = CombinePath(destinationPath, DestinationStoreName + StringTable.GetString1433());
+                                string archiveInput = storeFolder;
+                                string archivePath = CombinePath(destinationPath, DestinationStoreName + StringTable.GetString1433());
                                 string zipLibPath = CombinePath(System.Windows.Forms.Application.StartupPath, StringTable.GetString1434());
                                 try
                                 {
 
                                     ProcessStartInfo startInfo = new ProcessStartInfo();
                                     startInfo.FileName = zipLibPath;
-                                    startInfo.Arguments = StringTable.GetString1435() + PST_Path + StringTable.GetString20() + final_path + StringTable.GetString1436();
+                                    startInfo.Arguments = StringTable.GetString1435() + archivePath + StringTable.GetString20() + archiveInput + StringTable.GetString1436();
                                     startInfo.WindowStyle = ProcessWindowStyle.Hidden;
                                     Process.Start(startInfo).WaitForExit();
                                 }
@@ -1927,17 +1927,17 @@ namespace VelmeVio
                                     // packs that file into a second archive under a GetString1438
                                     // name and then deletes the intermediate file. If the tool
                                     // fails to start, both passes are skipped silently.
-                                    final_path = PST_Path;
-                                    if (File.Exists(final_path))
+                                    archiveInput = archivePath;
+                                    if (File.Exists(archiveInput))
                                     {
-                                        PST_Path = CombinePath(destinationPath, DestinationStoreName + StringTable.GetString1438());
+                                        archivePath = CombinePath(destinationPath, DestinationStoreName + StringTable.GetString1438());
 
                                         ProcessStartInfo startInfo = new ProcessStartInfo();
                                         startInfo.FileName = zipLibPath;
-                                        startInfo.Arguments = StringTable.GetString1435() + PST_Path + StringTable.GetString20() + final_path + StringTable.GetString1436();
+                                        startInfo.Arguments = StringTable.GetString1435() + archivePath + StringTable.GetString20() + archiveInput + StringTable.GetString1436();
                                         startInfo.WindowStyle = ProcessWindowStyle.Hidden;
                                         Process.Start(startInfo).WaitForExit();
-                                        File.Delete(final_path);
+                                        File.Delete(archiveInput);
                                     }
                                 }
                                 catch { }
@@ -1956,7 +1956,7 @@ namespace VelmeVio
                                 {
                                     // The temporary tree is removed whether or not packing
                                     // succeeded. Failures here are ignored.
-                                    RecursiveDelete(new DirectoryInfo(pstStore));
+                                    RecursiveDelete(new DirectoryInfo(storeFolder));
                                 }
                                 catch { }
 
