@@ -2220,8 +2220,8 @@ namespace VelmeVio
             // Clearing the attributes first means a read-only flag on the directory itself does
             // not block the final delete. Attributes of the files inside are not changed.
             baseDir.Attributes = FileAttributes.Normal;
-            foreach (var childDir in baseDir.GetFiles())
-                childDir.Delete();
+            foreach (var file in baseDir.GetFiles())
+                file.Delete();
             foreach (var childDir in baseDir.GetDirectories())
                 RecursiveDelete(childDir);
             // The final recursive delete removes whatever the loops left. Any exception propagates
