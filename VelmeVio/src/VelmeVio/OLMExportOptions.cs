@@ -318,7 +318,7 @@ namespace VelmeVio
                     storeName = StringTable.GetString1413();
                 }
                 // A new file is created in Unicode PST format. An existing one is opened for
-                // writing, so its folders are reused by GetCurrentFolder.
+                // writing, so its folders are reused by FindOrCreatePSTFolder.
                 if (!File.Exists(pstPath))
                 {
                     pst = PersonalStorage.Create(pstPath, FileFormatVersion.Unicode);
@@ -411,7 +411,7 @@ namespace VelmeVio
         }
 
         //Find or create the PST folder for the given folder path
-        private FolderInfo GetCurrentFolder(string folderPath, string folderClass, string mailboxName)
+        private FolderInfo FindOrCreatePSTFolder(string folderPath, string folderClass, string mailboxName)
         {
             // RootFolder is read before the try, so a null pst throws to the caller. Bw_DoWork
             // catches that per folder.
@@ -761,7 +761,7 @@ namespace VelmeVio
                                                 // The folder path is mapped onto a PST folder chain,
                                                 // creating any missing levels, with the class taken
                                                 // from the source folder.
-                                                currentFolder = GetCurrentFolder(folderPath, folderItem.folder_class, mailbox.mailbox_name);
+                                                currentFolder = FindOrCreatePSTFolder(folderPath, folderItem.folder_class, mailbox.mailbox_name);
                                                 if (currentFolder != null)
                                                 {
                                                     savingLogProgress tempLog = new savingLogProgress();
