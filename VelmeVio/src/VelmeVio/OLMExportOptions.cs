@@ -32,11 +32,11 @@ namespace VelmeVio
 
         public TreeView treeView { get; set; }
         private FolderInfo currentFolder;
-        private FolderInfo CalendarCurrentFolder;
-        private FolderInfo ContactsCurrentFolder;
-        private FolderInfo TaskCurrentFolder;
-        private FolderInfo NotesCurrentFolder;
-        private FolderInfo JournalCurrentFolder;
+        private FolderInfo CalendarFolder;
+        private FolderInfo ContactsFolder;
+        private FolderInfo TaskFolder;
+        private FolderInfo NotesFolder;
+        private FolderInfo JournalFolder;
         private PersonalStorage pst;
         public string EDBFilePath { get; set; }
         public string SoftwareAs { get; set; }
@@ -346,11 +346,11 @@ namespace VelmeVio
                     // whatever value it held before this call.
                     try
                     {
-                        CalendarCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString210(), StandardIpmFolder.Appointments);
-                        ContactsCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString209(), StandardIpmFolder.Contacts);
-                        TaskCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString212(), StandardIpmFolder.Tasks);
-                        NotesCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString201(), StandardIpmFolder.Notes);
-                        JournalCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString211(), StandardIpmFolder.Journal);
+                        CalendarFolder = pst.CreatePredefinedFolder(StringTable.GetString210(), StandardIpmFolder.Appointments);
+                        ContactsFolder = pst.CreatePredefinedFolder(StringTable.GetString209(), StandardIpmFolder.Contacts);
+                        TaskFolder = pst.CreatePredefinedFolder(StringTable.GetString212(), StandardIpmFolder.Tasks);
+                        NotesFolder = pst.CreatePredefinedFolder(StringTable.GetString201(), StandardIpmFolder.Notes);
+                        JournalFolder = pst.CreatePredefinedFolder(StringTable.GetString211(), StandardIpmFolder.Journal);
                         pst.CreatePredefinedFolder(StringTable.GetString207(), StandardIpmFolder.Inbox);
                         pst.CreatePredefinedFolder(StringTable.GetString1414(), StandardIpmFolder.Outbox);
                         pst.CreatePredefinedFolder(StringTable.GetString1415(), StandardIpmFolder.SentItems);
@@ -857,7 +857,7 @@ namespace VelmeVio
                                                                         }
                                                                         else
                                                                         {
-                                                                            ContactsCurrentFolder.AddMapiMessageItem(mapiContact);
+                                                                            ContactsFolder.AddMapiMessageItem(mapiContact);
                                                                         }
                                                                     }
                                                                 }
@@ -876,7 +876,7 @@ namespace VelmeVio
                                                                         }
                                                                         else
                                                                         {
-                                                                            CalendarCurrentFolder.AddMapiMessageItem(appointment);
+                                                                            CalendarFolder.AddMapiMessageItem(appointment);
                                                                         }
                                                                     }
                                                                 }
@@ -894,7 +894,7 @@ namespace VelmeVio
                                                                         }
                                                                         else
                                                                         {
-                                                                            TaskCurrentFolder.AddMapiMessageItem(task);
+                                                                            TaskFolder.AddMapiMessageItem(task);
                                                                         }
                                                                     }
                                                                 }
