@@ -173,8 +173,7 @@ namespace VelmeVio
             cancel_process = false;
             // FindString returns -1 when no item matches, which leaves the combo box with no
             // selection.
-            int idx = comboBox1.FindString(StringTable.GetString84());
-            comboBox1.SelectedIndex = idx;
+            comboBox1.SelectedIndex = comboBox1.FindString(StringTable.GetString84());
             // Matches radioButton1, which the designer checks by default, so the mode and the
             // radio button agree on open.
             export_mode = StringTable.GetText460();
@@ -271,8 +270,7 @@ namespace VelmeVio
                 {
                     dateTimeInString = dateTimeInString.Replace(StringTable.LoadString1073(), StringTable.GetString65());
                     dti.LongTimePattern = dateFormat;
-                    DateTime dt = DateTime.ParseExact(dateTimeInString, dateFormat, dti);
-                    return dt;
+                    return DateTime.ParseExact(dateTimeInString, dateFormat, dti);
                 }
             }
             catch { }
