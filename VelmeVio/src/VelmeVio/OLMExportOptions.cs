@@ -32,11 +32,11 @@ namespace VelmeVio
 
         public TreeView treeView { get; set; }
         private FolderInfo currentFolder;
-        private FolderInfo CalendarFolder;
-        private FolderInfo ContactsFolder;
-        private FolderInfo TaskFolder;
-        private FolderInfo NotesFolder;
-        private FolderInfo JournalFolder;
+        private FolderInfo CalendarCurrentFolder;
+        private FolderInfo ContactsCurrentFolder;
+        private FolderInfo TaskCurrentFolder;
+        private FolderInfo NotesCurrentFolder;
+        private FolderInfo JournalCurrentFolder;
         private PersonalStorage pst;
         public string EDBFilePath { get; set; }
         public string SoftwareAs { get; set; }
@@ -344,11 +344,11 @@ namespace VelmeVio
                     // whatever value it held before this call.
                     try
                     {
-                        CalendarFolder = pst.CreatePredefinedFolder(StringTable.GetString210(), StandardIpmFolder.Appointments);
-                        ContactsFolder = pst.CreatePredefinedFolder(StringTable.GetString209(), StandardIpmFolder.Contacts);
-                        TaskFolder = pst.CreatePredefinedFolder(StringTable.GetString212(), StandardIpmFolder.Tasks);
-                        NotesFolder = pst.CreatePredefinedFolder(StringTable.GetString201(), StandardIpmFolder.Notes);
-                        JournalFolder = pst.CreatePredefinedFolder(StringTable.GetString211(), StandardIpmFolder.Journal);
+                        CalendarCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString210(), StandardIpmFolder.Appointments);
+                        ContactsCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString209(), StandardIpmFolder.Contacts);
+                        TaskCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString212(), StandardIpmFolder.Tasks);
+                        NotesCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString201(), StandardIpmFolder.Notes);
+                        JournalCurrentFolder = pst.CreatePredefinedFolder(StringTable.GetString211(), StandardIpmFolder.Journal);
                         pst.CreatePredefinedFolder(StringTable.GetString207(), StandardIpmFolder.Inbox);
                         pst.CreatePredefinedFolder(StringTable.GetString1414(), StandardIpmFolder.Outbox);
                         pst.CreatePredefinedFolder(StringTable.GetString1415(), StandardIpmFolder.SentItems);
@@ -855,7 +855,7 @@ namespace VelmeVio
                                                                         }
                                                                         else
                                                                         {
-                                                                            ContactsFolder.AddMapiMessageItem(mapiContact);
+                                                                            ContactsCurrentFolder.AddMapiMessageItem(mapiContact);
                                                                         }
                                                                     }
                                                                 }
@@ -874,7 +874,7 @@ namespace VelmeVio
                                                                         }
                                                                         else
                                                                         {
-                                                                            CalendarFolder.AddMapiMessageItem(appointment);
+                                                                            CalendarCurrentFolder.AddMapiMessageItem(appointment);
                                                                         }
                                                                     }
                                                                 }
@@ -892,7 +892,7 @@ namespace VelmeVio
                                                                         }
                                                                         else
                                                                         {
-                                                                            TaskFolder.AddMapiMessageItem(task);
+                                                                            TaskCurrentFolder.AddMapiMessageItem(task);
                                                                         }
                                                                     }
                                                                 }
