@@ -33,10 +33,10 @@ namespace VelmeVio
         public CsvWriter _csv_TaskWriter { get; set; }
 
 
-        private bool mail_item = false;
-        private bool cantact_item = false;
-        private bool calendar_item = false;
-        private bool task_item = false;
+        private bool mailRowWritten = false;
+        private bool contactRowWritten = false;
+        private bool calendarRowWritten = false;
+        private bool taskRowWritten = false;
 
         string[] MailItemsColumn = new string[]
                    {
@@ -102,21 +102,21 @@ namespace VelmeVio
         /// time. Empty segments are skipped, so doubled, leading or trailing backslashes add no
         /// extra levels. For example, root "C:\out" with "a\\b.csv" gives "C:\out\a\b.csv". If a
         /// segment is itself a rooted path, Path.Combine discards everything built before it. On an
-        /// exception, such as a null sZipFileFullPath, the path built so far is returned, which may
+        /// exception, such as a null relativePath, the path built so far is returned, which may
         /// be root alone.
         /// </summary>
-        private string CombineStringOnCurrentEnv(string root, string sZipFileFullPath)
+        private string CombinePath(string root, string relativePath)
         {
-            string sZipFileToCreate = root;
+            string combinedPath = root;
             try
             {
 
-                string[] tmpPathList = sZipFileFullPath.Split('\\');
-                foreach (string tmpPath in tmpPathList)
+                string[] segments = relativePath.Split('\\');
+                foreach (string segment in segments)
                 {
-                    if (!string.IsNullOrEmpty(tmpPath))
+                    if (!string.IsNullOrEmpty(segment))
                     {
-                        sZipFileToCreate = System.IO.Path.Combine(sZipFileToCreate, tmpPath);
+                        combinedPath = System.IO.Path.Combine(combinedPath, segment);
                     }
 
                 }
@@ -127,7 +127,7 @@ namespace VelmeVio
 
 
             }
-            return sZipFileToCreate;
+            return combinedPath;
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace VelmeVio
             {
 
 
-                string tempFilePath = CombineStringOnCurrentEnv(System.IO.Path.GetTempPath(), Resources.StringTable.GetString224());
+                string tempFilePath = CombinePath(System.IO.Path.GetTempPath(), Resources.StringTable.GetString224());
 
                 try
                 {
@@ -194,7 +194,7 @@ namespace VelmeVio
                 {
                     // The flag is set before the row is built. If the write below throws, the file
                     // is still kept at close even though it may hold no data row.
-                    mail_item = true;
+                    mailRowWritten = true;
                     var To = Resources.StringTable.GetString1();
                     var CC = Resources.StringTable.GetString1();
                     var BCC = Resources.StringTable.GetString1();
@@ -288,7 +288,7 @@ namespace VelmeVio
             {
                 if (mapiTask != null)
                 {
-                    task_item = true;
+                    taskRowWritten = true;
                     var To = Resources.StringTable.GetString1();
                     var CC = Resources.StringTable.GetString1();
                     var BCC = Resources.StringTable.GetString1();
@@ -389,7 +389,7 @@ namespace VelmeVio
                 if (mapiCalendar != null)
                 {
 
-                    calendar_item = true;
+                    calendarRowWritten = true;
                     var To = Resources.StringTable.GetString1();
                     var CC = Resources.StringTable.GetString1();
                     var BCC = Resources.StringTable.GetString1();
@@ -578,7 +578,7 @@ namespace VelmeVio
             {
                 if (mapiContact != null)
                 {
-                    cantact_item = true;
+                    contactRowWritten = true;
                     var To = Resources.StringTable.GetString1();
                     var CC = Resources.StringTable.GetString1();
                     var BCC = Resources.StringTable.GetString1();
@@ -928,54 +928,54 @@ namespace VelmeVio
                 // Some calendar and task columns, such as From, FromAddres, SubjectPrefix and
                 // Date, are labelled here even though the matching record method leaves them unset
                 // or fills them from other sources.
-                _mapiCalendarItems _MapiCalendar = new _mapiCalendarItems();
-                _MapiCalendar.SrNo = Resources.StringTable.GetString232();
-                _MapiCalendar.From = Resources.StringTable.GetString233();
-                _MapiCalendar.FromAddres = Resources.StringTable.GetString234();
-                _MapiCalendar.SubjectPrefix = Resources.StringTable.GetString235();
-                _MapiCalendar.Subject = Resources.StringTable.GetString236();
-                _MapiCalendar.StartDate = Resources.StringTable.GetString345();
-                _MapiCalendar.EndDate = Resources.StringTable.GetString346();
-                _MapiCalendar.Attendees = Resources.StringTable.GetString347();
-                _MapiCalendar.Billing = Resources.StringTable.GetString348();
-                _MapiCalendar.Categories = Resources.StringTable.GetString349();
-                _MapiCalendar.Recurrence_ClipStart = Resources.StringTable.GetString350();
-                _MapiCalendar.Recurrence_ClipEnd = Resources.StringTable.GetString351();
-                _MapiCalendar.Mileage = Resources.StringTable.GetString352();
-                _MapiCalendar.Location = Resources.StringTable.GetString320();
-                _MapiCalendar.KeyWords = Resources.StringTable.GetString353();
-                _MapiCalendar.Companies = Resources.StringTable.GetString354();
-                _MapiCalendar.StartDateTimeZone = Resources.StringTable.GetString355();
-                _MapiCalendar.EndDateTimeZone = Resources.StringTable.GetString356();
-                _MapiCalendar.To = Resources.StringTable.GetString237();
-                _MapiCalendar.Cc = Resources.StringTable.GetString238();
-                _MapiCalendar.Bcc = Resources.StringTable.GetString239();
-                _MapiCalendar.Date = Resources.StringTable.GetString240();
-                _MapiCalendar.TXTBody = Resources.StringTable.GetString241();
-                _MapiCalendar.HTMLBody = Resources.StringTable.GetString242();
+                _mapiCalendarItems calendarRecord = new _mapiCalendarItems();
+                calendarRecord.SrNo = Resources.StringTable.GetString232();
+                calendarRecord.From = Resources.StringTable.GetString233();
+                calendarRecord.FromAddres = Resources.StringTable.GetString234();
+                calendarRecord.SubjectPrefix = Resources.StringTable.GetString235();
+                calendarRecord.Subject = Resources.StringTable.GetString236();
+                calendarRecord.StartDate = Resources.StringTable.GetString345();
+                calendarRecord.EndDate = Resources.StringTable.GetString346();
+                calendarRecord.Attendees = Resources.StringTable.GetString347();
+                calendarRecord.Billing = Resources.StringTable.GetString348();
+                calendarRecord.Categories = Resources.StringTable.GetString349();
+                calendarRecord.Recurrence_ClipStart = Resources.StringTable.GetString350();
+                calendarRecord.Recurrence_ClipEnd = Resources.StringTable.GetString351();
+                calendarRecord.Mileage = Resources.StringTable.GetString352();
+                calendarRecord.Location = Resources.StringTable.GetString320();
+                calendarRecord.KeyWords = Resources.StringTable.GetString353();
+                calendarRecord.Companies = Resources.StringTable.GetString354();
+                calendarRecord.StartDateTimeZone = Resources.StringTable.GetString355();
+                calendarRecord.EndDateTimeZone = Resources.StringTable.GetString356();
+                calendarRecord.To = Resources.StringTable.GetString237();
+                calendarRecord.Cc = Resources.StringTable.GetString238();
+                calendarRecord.Bcc = Resources.StringTable.GetString239();
+                calendarRecord.Date = Resources.StringTable.GetString240();
+                calendarRecord.TXTBody = Resources.StringTable.GetString241();
+                calendarRecord.HTMLBody = Resources.StringTable.GetString242();
 
-                _csv_CalendarWriter.WriteRecord(_MapiCalendar);
+                _csv_CalendarWriter.WriteRecord(calendarRecord);
                 _csv_CalendarWriter.NextRecord();
                 _csv_CalendarWriter.Flush();
 
-                _mapiTaskItems _mapiTask = new _mapiTaskItems();
-                _mapiTask.SrNo = Resources.StringTable.GetString232();
-                _mapiTask.From = Resources.StringTable.GetString233();
-                _mapiTask.FromAddres = Resources.StringTable.GetString234();
-                _mapiTask.SubjectPrefix = Resources.StringTable.GetString235();
-                _mapiTask.Subject = Resources.StringTable.GetString236();
-                _mapiTask.StartDate = Resources.StringTable.GetString345();
-                _mapiTask.DueDate = Resources.StringTable.GetString357();
-                _mapiTask.Billing = Resources.StringTable.GetString348();
-                _mapiTask.Mileage = Resources.StringTable.GetString352();
-                _mapiTask.To = Resources.StringTable.GetString237();
-                _mapiTask.Cc = Resources.StringTable.GetString238();
-                _mapiTask.Bcc = Resources.StringTable.GetString239();
-                _mapiTask.Date = Resources.StringTable.GetString240();
-                _mapiTask.TXTBody = Resources.StringTable.GetString241();
-                _mapiTask.HTMLBody = Resources.StringTable.GetString242();
+                _mapiTaskItems taskRecord = new _mapiTaskItems();
+                taskRecord.SrNo = Resources.StringTable.GetString232();
+                taskRecord.From = Resources.StringTable.GetString233();
+                taskRecord.FromAddres = Resources.StringTable.GetString234();
+                taskRecord.SubjectPrefix = Resources.StringTable.GetString235();
+                taskRecord.Subject = Resources.StringTable.GetString236();
+                taskRecord.StartDate = Resources.StringTable.GetString345();
+                taskRecord.DueDate = Resources.StringTable.GetString357();
+                taskRecord.Billing = Resources.StringTable.GetString348();
+                taskRecord.Mileage = Resources.StringTable.GetString352();
+                taskRecord.To = Resources.StringTable.GetString237();
+                taskRecord.Cc = Resources.StringTable.GetString238();
+                taskRecord.Bcc = Resources.StringTable.GetString239();
+                taskRecord.Date = Resources.StringTable.GetString240();
+                taskRecord.TXTBody = Resources.StringTable.GetString241();
+                taskRecord.HTMLBody = Resources.StringTable.GetString242();
 
-                _csv_TaskWriter.WriteRecord(_mapiTask);
+                _csv_TaskWriter.WriteRecord(taskRecord);
                 _csv_TaskWriter.NextRecord();
                 _csv_TaskWriter.Flush();
                 return true;
@@ -1006,22 +1006,22 @@ namespace VelmeVio
                 {
                     System.IO.Directory.CreateDirectory(folderPath);
                 }
-                CsvMailFile = CombineStringOnCurrentEnv(folderPath, foldername + Resources.StringTable.GetString358());
-                CsvContactFile = CombineStringOnCurrentEnv(folderPath, foldername + Resources.StringTable.GetString359());
-                CsvCalendarFile = CombineStringOnCurrentEnv(folderPath, foldername + Resources.StringTable.GetString360());
-                CsvTaskFile = CombineStringOnCurrentEnv(folderPath, foldername + Resources.StringTable.GetString361());
+                CsvMailFile = CombinePath(folderPath, foldername + Resources.StringTable.GetString358());
+                CsvContactFile = CombinePath(folderPath, foldername + Resources.StringTable.GetString359());
+                CsvCalendarFile = CombinePath(folderPath, foldername + Resources.StringTable.GetString360());
+                CsvTaskFile = CombinePath(folderPath, foldername + Resources.StringTable.GetString361());
                 // The flags are cleared here so that a second export with the same instance does
                 // not keep a file alive because of rows written in the previous run.
-                mail_item = false;
-                cantact_item = false;
-                calendar_item = false;
-                task_item = false;
+                mailRowWritten = false;
+                contactRowWritten = false;
+                calendarRowWritten = false;
+                taskRowWritten = false;
                 // Every field is quoted, and the header row is quoted too. The delimiter comes
                 // from the string table, so changing that entry changes the separator in all four
                 // files at once. The invariant culture affects only values that CsvHelper formats
                 // itself. The dates are turned into strings before they reach the writer, so they
                 // still follow the current culture.
-                CsvConfiguration CsvmailConfig = new CsvConfiguration(CultureInfo.InvariantCulture)
+                CsvConfiguration csvConfig = new CsvConfiguration(CultureInfo.InvariantCulture)
                 {
                     Delimiter = Resources.StringTable.GetString230(),
                     ShouldQuote = (arg) => true
@@ -1041,10 +1041,10 @@ namespace VelmeVio
 
                 // The four writers share one configuration object, so a change made to it applies
                 // to every file.
-                _csvMailWriter = new CsvWriter(writerMailStream, CsvmailConfig);
-                _csvContactWriter = new CsvWriter(writerContactStream, CsvmailConfig);
-                _csv_CalendarWriter = new CsvWriter(writerCalendarStream, CsvmailConfig);
-                _csv_TaskWriter = new CsvWriter(writerTaskStream, CsvmailConfig);
+                _csvMailWriter = new CsvWriter(writerMailStream, csvConfig);
+                _csvContactWriter = new CsvWriter(writerContactStream, csvConfig);
+                _csv_CalendarWriter = new CsvWriter(writerCalendarStream, csvConfig);
+                _csv_TaskWriter = new CsvWriter(writerTaskStream, csvConfig);
                 return true;
 
             }
@@ -1098,14 +1098,14 @@ namespace VelmeVio
                 // The deletes run only after every handle is closed. On Windows, a file that is
                 // still open would make File.Delete throw, and the catch would then return false
                 // without deleting the remaining files.
-                if (!mail_item)
+                if (!mailRowWritten)
                 {
                     if (System.IO.File.Exists(CsvMailFile))
                     {
                         System.IO.File.Delete(CsvMailFile);
                     }
                 }
-                if (!cantact_item)
+                if (!contactRowWritten)
                 {
                     if (System.IO.File.Exists(CsvContactFile))
                     {
@@ -1114,7 +1114,7 @@ namespace VelmeVio
                 }
 
 
-                if (!calendar_item)
+                if (!calendarRowWritten)
                 {
                     if (System.IO.File.Exists(CsvCalendarFile))
                     {
@@ -1122,7 +1122,7 @@ namespace VelmeVio
                     }
                 }
 
-                if (!task_item)
+                if (!taskRowWritten)
                 {
                     if (System.IO.File.Exists(CsvTaskFile))
                     {

@@ -173,8 +173,7 @@ namespace VelmeVio
             cancel_process = false;
             // FindString returns -1 when no item matches, which leaves the combo box with no
             // selection.
-            int idx = comboBox1.FindString(StringTable.GetString84());
-            comboBox1.SelectedIndex = idx;
+            comboBox1.SelectedIndex = comboBox1.FindString(StringTable.GetString84());
             // Matches radioButton1, which the designer checks by default, so the mode and the
             // radio button agree on open.
             export_mode = StringTable.GetText460();
@@ -271,8 +270,7 @@ namespace VelmeVio
                 {
                     dateTimeInString = dateTimeInString.Replace(StringTable.LoadString1073(), StringTable.GetString65());
                     dti.LongTimePattern = dateFormat;
-                    DateTime dt = DateTime.ParseExact(dateTimeInString, dateFormat, dti);
-                    return dt;
+                    return DateTime.ParseExact(dateTimeInString, dateFormat, dti);
                 }
             }
             catch { }
@@ -318,7 +316,7 @@ namespace VelmeVio
                     storeName = StringTable.GetString1413();
                 }
                 // A new file is created in Unicode PST format. An existing one is opened for
-                // writing, so its folders are reused by GetCurrentFolder.
+                // writing, so its folders are reused by FindOrCreatePSTFolder.
                 if (!File.Exists(pstPath))
                 {
                     pst = PersonalStorage.Create(pstPath, FileFormatVersion.Unicode);
@@ -411,7 +409,7 @@ namespace VelmeVio
         }
 
         //Find or create the PST folder for the given folder path
-        private FolderInfo GetCurrentFolder(string folderPath, string folderClass, string mailboxName)
+        private FolderInfo FindOrCreatePSTFolder(string folderPath, string folderClass, string mailboxName)
         {
             // RootFolder is read before the try, so a null pst throws to the caller. Bw_DoWork
             // catches that per folder.
@@ -711,7 +709,7 @@ namespace VelmeVio
             {
                 // Mailboxes are processed one at a time. A failure in one is swallowed and the
                 // next still runs.
-                foreach (Mailbox item in MailBoxList)
+                foreach (Mailbox mailbox in MailBoxList)
                 {
                     try
                     {
@@ -722,14 +720,13 @@ namespace VelmeVio
                             break;
                         }
                         MessageLog = new List<savingLogProgress>();
-                        string user_path = tempPath;
                         // DestinationStoreName must be set before getPSTPath and the archive, NSF
                         // and mbox branches run, because they all build their output names from
                         // it. Invalid file-name characters are replaced first.
-                        DestinationStoreName = ReplaceInvalidChars(item.mailbox_name);
+                        DestinationStoreName = ReplaceInvalidChars(mailbox.mailbox_name);
                         // Only folders of this mailbox whose tree node is checked are exported.
                         // Their relative paths are filled in on first use.
-                        tempMailBoxFolderList = GetCheckedFolder(item);
+                        tempMailBoxFolderList = GetCheckedFolder(mailbox);
 
                         // Each mode has its own branch. A mode key matching none of the tests
                         // writes nothing for the mailbox, but its folders are still collected.
@@ -758,11 +755,11 @@ namespace VelmeVio
                                                 // Empties and removes the scratch directory at
                                                 // tempPath before each folder, so nothing written
                                                 // there for the previous folder carries over.
-                                                EraseDirectory(user_path, true);
+                                                EraseDirectory(tempPath, true);
                                                 // The folder path is mapped onto a PST folder chain,
                                                 // creating any missing levels, with the class taken
                                                 // from the source folder.
-                                                currentFolder = GetCurrentFolder(folderPath, folderItem.folder_class, item.mailbox_name);
+                                                currentFolder = FindOrCreatePSTFolder(folderPath, folderItem.folder_class, mailbox.mailbox_name);
                                                 if (currentFolder != null)
                                                 {
                                                     savingLogProgress tempLog = new savingLogProgress();
@@ -787,7 +784,7 @@ namespace VelmeVio
                                                             fastObjectListView1.EnsureModelVisible(tempLog);
                                                         }
                                                     }
-                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                     // The saved count starts at the found count and is
                                                     // overwritten with `i` while items are processed.
                                                     // For an empty folder both stay 0 and the row still
@@ -831,7 +828,7 @@ namespace VelmeVio
                                                                 }
                                                                 else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                 {
-                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                 }
                                                                 else
                                                                 {
@@ -992,8 +989,8 @@ namespace VelmeVio
                             // destinationPath, and each item becomes a file named by its index
                             // within that folder. The PDF creator is given the same scratch path
                             // that is cleared per folder.
-                            PDFCreatorTool.PDFCreator pdfCrt = new PDFCreatorTool.PDFCreator();
-                            pdfCrt.tempPath = tempPath;
+                            PDFCreatorTool.PDFCreator pdfCreator = new PDFCreatorTool.PDFCreator();
+                            pdfCreator.tempPath = tempPath;
                             if (tempMailBoxFolderList.Count > 0)
                             {
                                 foreach (MailboxFolder folderItem in tempMailBoxFolderList)
@@ -1012,7 +1009,7 @@ namespace VelmeVio
                                                 // CombinePath keeps folderPath under destinationPath
                                                 // even when it starts with a backslash.
                                                 string finalPath = CombinePath(destinationPath, folderItem.folderPath);
-                                                EraseDirectory(user_path, true);
+                                                EraseDirectory(tempPath, true);
                                                 if (Directory.Exists(finalPath) == false)
                                                 {
                                                     Directory.CreateDirectory(finalPath);
@@ -1042,7 +1039,7 @@ namespace VelmeVio
                                                         }
                                                     }
                                                     //Get Folder List
-                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                     tempLog.saved_message_count = msgHeaderList.Count;
                                                     tempLog.founditems = msgHeaderList.Count;
                                                     if (msgHeaderList.Count > 0)
@@ -1070,7 +1067,7 @@ namespace VelmeVio
                                                                 }
                                                                 else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                 {
-                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                 }
                                                                 else
                                                                 {
@@ -1170,7 +1167,7 @@ namespace VelmeVio
                                                                             string file_path = Path.Combine(finalPath, i.ToString() + StringTable.GetString1426());
                                                                             // PDF output goes through the PDF creator rather
                                                                             // than a direct Save.
-                                                                            pdfCrt.CreatePDFFromHTMLFile(mapiMessage, file_path);
+                                                                            pdfCreator.CreatePDFFromMessage(mapiMessage, file_path);
                                                                         }
                                                                         // Save emlx email format
                                                                         else if (export_mode == StringTable.GetString1406())
@@ -1263,14 +1260,14 @@ namespace VelmeVio
                                 {
                                     ExportNSFLib exportNSF = new ExportNSFLib();
                                     // disconnect is reached whenever initSession succeeded, even
-                                    // if BasicFirstTimeInit then failed.
+                                    // if OpenDatabase then failed.
                                     if (exportNSF.initSession(StringTable.GetString1()))
                                     {
                                         exportNSF.destonationPath = destinationPath;
                                         // The Notes output is set up once per mailbox, named after
                                         // DestinationStoreName. Each folder is then selected
                                         // through set_notes_folder.
-                                        if (exportNSF.BasicFirstTimeInit(DestinationStoreName))
+                                        if (exportNSF.OpenDatabase(DestinationStoreName))
                                         {
                                             if (tempMailBoxFolderList.Count > 0)
                                             {
@@ -1289,7 +1286,7 @@ namespace VelmeVio
                                                             {
               
                                                                 string finalPath = CombinePath(destinationPath, folderItem.folderPath);
-                                                                EraseDirectory(user_path, true);
+                                                                EraseDirectory(tempPath, true);
                                                                 // A folder whose Notes target cannot be set is
                                                                 // skipped entirely. No row is added for it and no
                                                                 // items are read.
@@ -1317,7 +1314,7 @@ namespace VelmeVio
                                                                             fastObjectListView1.EnsureModelVisible(tempLog);
                                                                         }
                                                                     }
-                                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                                    List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                                     tempLog.saved_message_count = msgHeaderList.Count;
                                                                     tempLog.founditems = msgHeaderList.Count;
                                                                     if (msgHeaderList.Count > 0)
@@ -1345,7 +1342,7 @@ namespace VelmeVio
                                                                                 }
                                                                                 else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                                 {
-                                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                                 }
                                                                                 else
                                                                                 {
@@ -1356,7 +1353,7 @@ namespace VelmeVio
                                                                                     MapiContact contact = _libesedb.CreateMapiContact(messageHeader);
                                                                                     if (contact != null)
                                                                                     {
-                                                                                        exportNSF._set_contact(contact);
+                                                                                        exportNSF.AddContact(contact);
                                                                                     }
                                                                                 }
                                                                                 else if (messageHeader.message_type.ToLower().Contains(StringTable.GetText688()))
@@ -1364,7 +1361,7 @@ namespace VelmeVio
                                                                                     MapiCalendar appointment = _libesedb.CreateMapiAppointment(messageHeader);
                                                                                     if (appointment != null)
                                                                                     {
-                                                                                        exportNSF._set_calendar(appointment, messageHeader.message_from);
+                                                                                        exportNSF.AddAppointment(appointment, messageHeader.message_from);
                                                                                     }
                                                                                 }
                                                                                 else if (messageHeader.message_type.ToLower().Contains(StringTable.GetText689()))
@@ -1376,7 +1373,7 @@ namespace VelmeVio
                                                                                     mapiMessage = _libesedb.CreateMapiMessage(messageHeader);
                                                                                     if (mapiMessage != null)
                                                                                     {
-                                                                                        exportNSF._set_mail(mapiMessage);
+                                                                                        exportNSF.AddMail(mapiMessage);
                                                                                     }
                                                                                 }
                                                                             }
@@ -1454,21 +1451,21 @@ namespace VelmeVio
                                 try
                                 {
 
-                                    string pstStore = CombinePath(destinationPath, DestinationStoreName);
-                                    if (Directory.Exists(pstStore) == false)
+                                    string storeFolder = CombinePath(destinationPath, DestinationStoreName);
+                                    if (Directory.Exists(storeFolder) == false)
                                     {
-                                        Directory.CreateDirectory(pstStore);
+                                        Directory.CreateDirectory(storeFolder);
                                     }
                                     // Merged mode writes one mbox file per mailbox into a
                                     // directory named after the store. This file is opened before
                                     // the folder loop and closed after it.
-                                    string PST_Path = pstStore + StringTable.GetString59() + DestinationStoreName + StringTable.GetString1429();
+                                    string mboxPath = storeFolder + StringTable.GetString59() + DestinationStoreName + StringTable.GetString1429();
                                     MboxStorageWriter mboxStore = null;
                                     // When not merged, mboxStore stays null here and one writer is
                                     // opened per folder that has at least one item.
                                     if (mergeMbox.Checked)
                                     {
-                                        mboxStore = new MboxrdStorageWriter(PST_Path, false);
+                                        mboxStore = new MboxrdStorageWriter(mboxPath, false);
                                     }
                                     if (tempMailBoxFolderList.Count > 0)
                                     {
@@ -1487,7 +1484,7 @@ namespace VelmeVio
                                                     {
 
                                                         string finalPath = CombinePath(destinationPath, folderItem.folderPath);
-                                                        EraseDirectory(user_path, true);
+                                                        EraseDirectory(tempPath, true);
                                                         if (Directory.Exists(finalPath) == false)
                                                         {
                                                             Directory.CreateDirectory(finalPath);
@@ -1516,7 +1513,7 @@ namespace VelmeVio
                                                                     fastObjectListView1.EnsureModelVisible(tempLog);
                                                                 }
                                                             }
-                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                             tempLog.saved_message_count = msgHeaderList.Count;
                                                             tempLog.founditems = msgHeaderList.Count;
                                                             if (msgHeaderList.Count > 0)
@@ -1535,12 +1532,12 @@ namespace VelmeVio
                                                                 // The per-folder file is named from the folder name,
                                                                 // GetString1126 and the mode key itself. It is
                                                                 // placed in that folder's own directory.
-                                                                PST_Path = CombinePath(finalPath, folderItem.folder_name + StringTable.GetString1126() + export_mode);
+                                                                mboxPath = CombinePath(finalPath, folderItem.folder_name + StringTable.GetString1126() + export_mode);
                                                                 // In merged mode this path is built but not opened.
                                                                 // Every folder appends to the single writer.
                                                                 if (mergeMbox.Checked == false)
                                                                 {
-                                                                    mboxStore = new MboxrdStorageWriter(PST_Path, false);
+                                                                    mboxStore = new MboxrdStorageWriter(mboxPath, false);
                                                                 }
                                                                 int i = 0;
                                                                 if (mboxStore != null)
@@ -1556,7 +1553,7 @@ namespace VelmeVio
                                                                             }
                                                                             else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                             {
-                                                                                _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                                _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                             }
                                                                             else
                                                                             {
@@ -1623,8 +1620,8 @@ namespace VelmeVio
                                                                                     // appointments and tasks are written as separate
                                                                                     // files in the folder directory, named by item
                                                                                     // index.
-                                                                                    Aspose.Email.Mapi.MailConversionOptions eo = new Aspose.Email.Mapi.MailConversionOptions();
-                                                                                    mboxStore.WriteMessage(mapiMessage.ToMailMessage(eo));
+                                                                                    Aspose.Email.Mapi.MailConversionOptions conversionOptions = new Aspose.Email.Mapi.MailConversionOptions();
+                                                                                    mboxStore.WriteMessage(mapiMessage.ToMailMessage(conversionOptions));
                                                                                 }
                                                                             }
 
@@ -1716,12 +1713,12 @@ namespace VelmeVio
                                 // under the system temp folder, one subdirectory per store. That
                                 // tree is packed and then deleted below.
                                 string TempDirectory = CombinePath(Path.GetTempPath(), StringTable.GetString1431());
-                                string pstStore = CombinePath(TempDirectory, DestinationStoreName);
+                                string storeFolder = CombinePath(TempDirectory, DestinationStoreName);
                                 try
                                 {
-                                    if (Directory.Exists(pstStore) == false)
+                                    if (Directory.Exists(storeFolder) == false)
                                     {
-                                        Directory.CreateDirectory(pstStore);
+                                        Directory.CreateDirectory(storeFolder);
                                     }
                                     if (tempMailBoxFolderList.Count > 0)
                                     {
@@ -1739,8 +1736,8 @@ namespace VelmeVio
                                                     try
                                                     {
 
-                                                        string finalPath = CombinePath(pstStore, folderItem.folderPath);
-                                                        EraseDirectory(user_path, true);
+                                                        string finalPath = CombinePath(storeFolder, folderItem.folderPath);
+                                                        EraseDirectory(tempPath, true);
                                                         if (Directory.Exists(finalPath) == false)
                                                         {
                                                             Directory.CreateDirectory(finalPath);
@@ -1769,7 +1766,7 @@ namespace VelmeVio
                                                                     fastObjectListView1.EnsureModelVisible(tempLog);
                                                                 }
                                                             }
-                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                             tempLog.saved_message_count = msgHeaderList.Count;
                                                             tempLog.founditems = msgHeaderList.Count;
                                                             if (msgHeaderList.Count > 0)
@@ -1799,7 +1796,7 @@ namespace VelmeVio
                                                                             }
                                                                             else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                             {
-                                                                                _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                                _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                             }
                                                                             else
                                                                             {
@@ -1895,18 +1892,18 @@ namespace VelmeVio
                                     toolStripStatusL1.Text = StringTable.GetString1432();
                                 }
                                 // The first pass packs the temporary store directory into
-                                // PST_Path, using the executable named by GetString1434 in the
+                                // archivePath, using the executable named by GetString1434 in the
                                 // application folder. WaitForExit blocks this worker until the
                                 // tool ends.
-                                string final_path = pstStore;
-                                string PST_Path = CombinePath(destinationPath, DestinationStoreName + StringTable.GetString1433());
+                                string archiveInput = storeFolder;
+                                string archivePath = CombinePath(destinationPath, DestinationStoreName + StringTable.GetString1433());
                                 string zipLibPath = CombinePath(System.Windows.Forms.Application.StartupPath, StringTable.GetString1434());
                                 try
                                 {
 
                                     ProcessStartInfo startInfo = new ProcessStartInfo();
                                     startInfo.FileName = zipLibPath;
-                                    startInfo.Arguments = StringTable.GetString1435() + PST_Path + StringTable.GetString20() + final_path + StringTable.GetString1436();
+                                    startInfo.Arguments = StringTable.GetString1435() + archivePath + StringTable.GetString20() + archiveInput + StringTable.GetString1436();
                                     startInfo.WindowStyle = ProcessWindowStyle.Hidden;
                                     Process.Start(startInfo).WaitForExit();
                                 }
@@ -1928,17 +1925,17 @@ namespace VelmeVio
                                     // packs that file into a second archive under a GetString1438
                                     // name and then deletes the intermediate file. If the tool
                                     // fails to start, both passes are skipped silently.
-                                    final_path = PST_Path;
-                                    if (File.Exists(final_path))
+                                    archiveInput = archivePath;
+                                    if (File.Exists(archiveInput))
                                     {
-                                        PST_Path = CombinePath(destinationPath, DestinationStoreName + StringTable.GetString1438());
+                                        archivePath = CombinePath(destinationPath, DestinationStoreName + StringTable.GetString1438());
 
                                         ProcessStartInfo startInfo = new ProcessStartInfo();
                                         startInfo.FileName = zipLibPath;
-                                        startInfo.Arguments = StringTable.GetString1435() + PST_Path + StringTable.GetString20() + final_path + StringTable.GetString1436();
+                                        startInfo.Arguments = StringTable.GetString1435() + archivePath + StringTable.GetString20() + archiveInput + StringTable.GetString1436();
                                         startInfo.WindowStyle = ProcessWindowStyle.Hidden;
                                         Process.Start(startInfo).WaitForExit();
-                                        File.Delete(final_path);
+                                        File.Delete(archiveInput);
                                     }
                                 }
                                 catch { }
@@ -1957,7 +1954,7 @@ namespace VelmeVio
                                 {
                                     // The temporary tree is removed whether or not packing
                                     // succeeded. Failures here are ignored.
-                                    RecursiveDelete(new DirectoryInfo(pstStore));
+                                    RecursiveDelete(new DirectoryInfo(storeFolder));
                                 }
                                 catch { }
 
@@ -1984,7 +1981,7 @@ namespace VelmeVio
                                                     {
 
                                                         string finalPath = CombinePath(destinationPath, folderItem.folderPath);
-                                                        EraseDirectory(user_path, true);
+                                                        EraseDirectory(tempPath, true);
                                                         if (Directory.Exists(finalPath) == false)
                                                         {
                                                             Directory.CreateDirectory(finalPath);
@@ -2013,7 +2010,7 @@ namespace VelmeVio
                                                                     fastObjectListView1.EnsureModelVisible(tempLog);
                                                                 }
                                                             }
-                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, item);
+                                                            List<MailBoxMessageHeader> msgHeaderList = _libesedb.getFolderHeaderList(folderItem, mailbox);
                                                             tempLog.saved_message_count = msgHeaderList.Count;
                                                             tempLog.founditems = msgHeaderList.Count;
                                                             if (msgHeaderList.Count > 0)
@@ -2054,7 +2051,7 @@ namespace VelmeVio
                                                                                 }
                                                                                 else if (_libesedb.exchange_database_version == StringTable.GetText501())
                                                                                 {
-                                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, item);
+                                                                                    _libesedb.ESELoadESE2010MessageData(messageHeader, folderItem, mailbox);
                                                                                 }
                                                                                 else
                                                                                 {
@@ -2221,8 +2218,8 @@ namespace VelmeVio
             // Clearing the attributes first means a read-only flag on the directory itself does
             // not block the final delete. Attributes of the files inside are not changed.
             baseDir.Attributes = FileAttributes.Normal;
-            foreach (var childDir in baseDir.GetFiles())
-                childDir.Delete();
+            foreach (var file in baseDir.GetFiles())
+                file.Delete();
             foreach (var childDir in baseDir.GetDirectories())
                 RecursiveDelete(childDir);
             // The final recursive delete removes whatever the loops left. Any exception propagates
