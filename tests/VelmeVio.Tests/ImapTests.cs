@@ -82,7 +82,7 @@ namespace VelmeVio.Tests
                 var folders = new List<MailboxFolder> { new MailboxFolder { mailbox_id = "1", folder_name = folderName, folder_node = folder } };
                 Mailbox mailbox = new Mailbox { mailbox_id = "1", mailbox_name = name, RootMailBoxNode = folder.Parent, FolderList = folders };
                 form.imapclientservices = client;
-                form.connecting_thread = true;
+                form.connected = true;
                 form.ProductInfo = new Product { pd_title = main.Text };
                 form._libesedb = main._libesedb;
                 form.MailBoxList = new List<Mailbox> { mailbox };

@@ -22,7 +22,7 @@ namespace VelmeVio.Tests
         {
             string user = Guid.NewGuid().ToString("N") + "@example.com";
             ExchangeService service = new ExchangeService { Url = new Uri("https://ews.example.com/"), Credentials = new WebCredentials(user, "secret") };
-            return new EWSMapiCls { exservices = service, auth_type = StringTable.GetString189(), connecting_thread = true, default_user_name = user, currentmailbox = user };
+            return new EWSMapiCls { exservices = service, auth_type = StringTable.GetString189(), connected = true, default_user_name = user, currentmailbox = user };
         }
 
         static string Token(double validFromMinutes, double validToMinutes)

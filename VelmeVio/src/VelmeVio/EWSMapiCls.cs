@@ -35,7 +35,7 @@ namespace VelmeVio
         public string tempPath { get; set; }
         public string auth_type { get; set; }
         public List<string> MailBoxList { get; set; }
-        public bool connecting_thread { get; set; }
+        public bool connected { get; set; }
         public string errormessage { get; set; }
         public Folder CurrentFolder { get; set; }
         public Folder RootFolder { get; set; }
@@ -421,7 +421,7 @@ namespace VelmeVio
         {
             try
             {
-                connecting_thread = false;
+                connected = false;
                 // When auth_type does not match, the service is left untouched and false is
                 // returned.
                 if (auth_type == StringTable.GetString189())
@@ -433,10 +433,10 @@ namespace VelmeVio
                     var view = new FolderView(int.MaxValue);
                     exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
                     default_user_name = _username;
-                    connecting_thread = true;
+                    connected = true;
                 }
 
-                return connecting_thread;
+                return connected;
             }
             catch (Exception ex)
             {
@@ -457,7 +457,7 @@ namespace VelmeVio
         {
             try
             {
-                connecting_thread = false;
+                connected = false;
                 if (auth_type == StringTable.GetString189())
                 {
                     exservices = new ExchangeService();
@@ -470,10 +470,10 @@ namespace VelmeVio
                     var view = new FolderView(int.MaxValue);
                     exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
                     default_user_name = _username;
-                    connecting_thread = true;
+                    connected = true;
                 }
 
-                return connecting_thread;
+                return connected;
             }
             catch (Exception ex)
             {
@@ -490,7 +490,7 @@ namespace VelmeVio
         {
             try
             {
-                connecting_thread = false;
+                connected = false;
                 if (auth_type == StringTable.GetString216())
                 {
                     // A null token result returns false before the existing service is replaced.
@@ -505,10 +505,10 @@ namespace VelmeVio
                     default_user_name = authResult.Account.Username;
                     var view = new FolderView(int.MaxValue);
                     exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
-                    connecting_thread = true;
+                    connected = true;
                 }
 
-                return connecting_thread;
+                return connected;
             }
             catch (Exception ex)
             {
@@ -586,7 +586,7 @@ namespace VelmeVio
         /// 获取FORMNUMBER
         /// </summary>
         /// <returns></returns>
-        public string GetFormNumber()
+        public string GetRandomFileName()
         {
             // Folds the 16 GUID bytes into one 32-bit value by XOR-ing its four 4-byte words. For
             // example, words 1, 2, 4 and 8 give 15. Collisions are possible but unlikely for the
@@ -630,11 +630,11 @@ namespace VelmeVio
             try
             {
                 if (tempPath == null) tempPath = Path.GetTempPath();
-                if (connecting_thread && exservices != null)
+                if (connected && exservices != null)
                 {
                     // The file name is a random hex-style form number plus a fixed suffix in the
                     // temp folder, so parallel imports do not share a file name.
-                    var fileName = mailbox_add_name_to_path(tempPath, GetFormNumber() + StringTable.GetString221());
+                    var fileName = mailbox_add_name_to_path(tempPath, GetRandomFileName() + StringTable.GetString221());
                     message.Save(fileName, SaveOptions.DefaultEml);
                     var emailMessage = new EmailMessage(exservices);
                     using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
@@ -700,7 +700,7 @@ namespace VelmeVio
         {
             try
             {
-                if (connecting_thread && exservices != null)
+                if (connected && exservices != null)
                 {
                     var contact = new Contact(exservices);
                     var businessAddress = new PhysicalAddressEntry();
@@ -976,7 +976,7 @@ namespace VelmeVio
         {
             try
             {
-                if (connecting_thread && exservices != null)
+                if (connected && exservices != null)
                 {
                     var appointment = new Appointment(exservices);
 
@@ -1028,7 +1028,7 @@ namespace VelmeVio
         {
             try
             {
-                if (connecting_thread && exservices != null)
+                if (connected && exservices != null)
                 {
                     var stickyNote = new EmailMessage(exservices);
                     try
@@ -1065,7 +1065,7 @@ namespace VelmeVio
         {
             try
             {
-                if (connecting_thread && exservices != null)
+                if (connected && exservices != null)
                 {
                     var task = new Task(exservices);
                     var mapiTask = (MapiTask)message.ToMapiMessageItem();
@@ -1114,7 +1114,7 @@ namespace VelmeVio
         {
             try
             {
-                if (connecting_thread && exservices != null)
+                if (connected && exservices != null)
                 {
                     var newTask = new Task(exservices);
                     try

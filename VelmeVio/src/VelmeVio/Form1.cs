@@ -173,7 +173,7 @@ namespace VelmeVio
                     form.defaultusername = _ewsmapicls.default_user_name;
                     form.usertype = _ewsmapicls.user_type;
                     form.auth_type = _ewsmapicls.auth_type;
-                    form.connecting_thread = _ewsmapicls.connecting_thread;
+                    form.connected = _ewsmapicls.connected;
                     form._libesedb = _libesedb;
                     form.MailBoxList = _libesedb.MailBoxList;
                     form.MailBoxFolderList = _libesedb.MailBoxFolderList;
@@ -252,7 +252,7 @@ namespace VelmeVio
             using (GMailMigrator form = new GMailMigrator())
             {
                 form.imapclientservices = client;
-                form.connecting_thread = true;
+                form.connected = true;
                 form.ProductInfo = new Product { pd_title = Text };
                 form._libesedb = _libesedb;
                 form.MailBoxList = _libesedb.MailBoxList;

@@ -25,7 +25,7 @@ namespace VelmeVio
         /// Must be true for Start Migration to start a run. It also picks the status text shown on
         /// load.
         /// </summary>
-        public bool connecting_thread { get; set; }
+        public bool connected { get; set; }
         public TreeView treeView { get; set; }
         public string tempPath { get; set; }
         public string DestinationStoreName { get; set; }
@@ -88,7 +88,7 @@ namespace VelmeVio
         private void GMailMigrator_Load(object sender, EventArgs e)
         {
             pd_title = ProductInfo.pd_title;
-            if (connecting_thread)
+            if (connected)
             {
                 lbl365Connect.Text = StringTable.GetText683();
             }
@@ -294,7 +294,7 @@ namespace VelmeVio
             return folderInfo;
         }
         /// <summary>
-        /// The worker starts only when connecting_thread is true. Otherwise the click only shows
+        /// The worker starts only when connected is true. Otherwise the click only shows
         /// the status label. The worker has no completion handler, so startConversionMailbox resets
         /// the UI itself.
         /// </summary>
@@ -304,7 +304,7 @@ namespace VelmeVio
 
             lbl365Connect.Visible = true;
 
-            if (connecting_thread)
+            if (connected)
             {
                 try
                 {

@@ -49,7 +49,7 @@ namespace VelmeVio
 
         string errorMessage = StringTable.GetString1();
         bool cancel_process = false;
-        public bool connecting_thread { set; get; }
+        public bool connected { set; get; }
         public EWSMapiCls _ewsmapicls { set; get; }
         public string SERVER = StringTable.GetString1380();
         /// <summary>
@@ -390,7 +390,7 @@ namespace VelmeVio
         private void Office365SaveOption_Load(object sender, EventArgs e)
         {
             label1.Text = usertype;
-            if (connecting_thread)
+            if (connected)
                 lbl365Connect.Text = StringTable.GetString1369();
 
             foreach (Mailbox _esemb in MailBoxList)
