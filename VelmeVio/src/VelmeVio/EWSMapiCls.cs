@@ -583,7 +583,7 @@ namespace VelmeVio
         #region item function
 
         /// <summary>
-        /// 获取FORMNUMBER
+        /// This method creates a random file name
         /// </summary>
         /// <returns></returns>
         public string GetRandomFileName()
