@@ -22,7 +22,7 @@ namespace VelmeVio.Tests
         {
             string user = Guid.NewGuid().ToString("N") + "@example.com";
             ExchangeService service = new ExchangeService { Url = new Uri("https://ews.example.com/"), Credentials = new WebCredentials(user, "secret") };
-            return new EWSMapiCls { exservices = service, auth_type = StringTable.GetString189(), connected = true, default_user_name = user, currentmailbox = user };
+            return new EWSMapiCls { exchangeService = service, auth_type = StringTable.GetString189(), connected = true, default_user_name = user, currentmailbox = user };
         }
 
         static string Token(double validFromMinutes, double validToMinutes)
@@ -72,8 +72,8 @@ namespace VelmeVio.Tests
             string path = "Projects" + StringTable.GetString59() + "2024";
             Microsoft.Exchange.WebServices.Data.Folder folder = ews.GetOrCreateFolder(path, "IPF.Note");
 
-            Microsoft.Exchange.WebServices.Data.Folder projects = ews.exservices.FindFolders(ews.RootFolderId, new FolderView(100)).Single(f => f.DisplayName == "Projects");
-            Assert.Equal(folder.Id, ews.exservices.FindFolders(projects.Id, new FolderView(100)).Single().Id);
+            Microsoft.Exchange.WebServices.Data.Folder projects = ews.exchangeService.FindFolders(ews.RootFolderId, new FolderView(100)).Single(f => f.DisplayName == "Projects");
+            Assert.Equal(folder.Id, ews.exchangeService.FindFolders(projects.Id, new FolderView(100)).Single().Id);
             Assert.Equal(("2024", "IPF.Note"), (folder.DisplayName, folder.FolderClass));
             Assert.Same(folder, ews.GetOrCreateFolder(path, "IPF.Note"));
         }
@@ -95,7 +95,7 @@ namespace VelmeVio.Tests
         public void TheMappingDialogTakesATypedMailboxThatTheServerKnows()
         {
             EWSMapiCls ews = Connect();
-            using (EWS_Mapping dialog = new EWS_Mapping { exservices = ews.exservices, MailBoxList = new List<string> { ews.default_user_name }, SourceMailbox = "Ann" })
+            using (EWS_Mapping dialog = new EWS_Mapping { exchangeService = ews.exchangeService, MailBoxList = new List<string> { ews.default_user_name }, SourceMailbox = "Ann" })
             {
                 dialog.Show();
                 ComboBox mailbox = dialog.Controls.OfType<ComboBox>().Single();
@@ -125,7 +125,7 @@ namespace VelmeVio.Tests
             return new AccessParameters
             {
                 TenantId = login.enterprise_tenant_id, ClientId = login.enterprise_client_id, Tenant_type = StringTable.bwd(),
-                authResult = result, session_expire_time = result.ExpiresOn, exservices = Connect().exservices,
+                authResult = result, session_expire_time = result.ExpiresOn, exchangeService = Connect().exchangeService,
             };
         }
 
@@ -134,7 +134,7 @@ namespace VelmeVio.Tests
         {
             Office365LoginInterface login = new Office365LoginInterface();
             AccessParameters parameters = SignedIn(login, Token(-5, 60), 60);
-            (ExchangeService service, AuthenticationResult result) = (parameters.exservices, parameters.authResult);
+            (ExchangeService service, AuthenticationResult result) = (parameters.exchangeService, parameters.authResult);
             Assert.Same(service, login.LoginAgain(parameters).Result);
             Assert.Same(result, parameters.authResult);
         }

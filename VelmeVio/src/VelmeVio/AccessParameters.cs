@@ -22,7 +22,7 @@ namespace VelmeVio
         /// sets it.
         /// </summary>
         public DateTimeOffset session_expire_time { get; set; }
-        public ExchangeService exservices { get; set; }
+        public ExchangeService exchangeService { get; set; }
 
         public string _login_type { get; set; } = StringTable.bvy();
         public string RedirectUri { get; set; } = StringTable.bvz();

@@ -29,7 +29,7 @@ namespace VelmeVio
 {
     public class EWSMapiCls
     {
-        public ExchangeService exservices { get; set; }
+        public ExchangeService exchangeService { get; set; }
         public string default_user_name { get; set; }
         public string user_type { get; set; }
         public string tempPath { get; set; }
@@ -56,14 +56,14 @@ namespace VelmeVio
         {
             var result = false;
             var message = StringTable.GetString1();
-            if (exservices != null)
+            if (exchangeService != null)
             {
                 if (auth_type == StringTable.GetString189())
                 {
                     try
                     {
                         var folderid = new FolderId(WellKnownFolderName.MsgFolderRoot, usermailbox);
-                        var folderResult = exservices.FindFolders(folderid, new FolderView(int.MaxValue));
+                        var folderResult = exchangeService.FindFolders(folderid, new FolderView(int.MaxValue));
                         if (folderResult != null && folderResult.Count() > 0)
                         {
                             result = true;
@@ -80,7 +80,7 @@ namespace VelmeVio
                     try
                     {
                         var folderid = new FolderId(WellKnownFolderName.MsgFolderRoot, usermailbox);
-                        var folderResult = exservices.FindFolders(folderid, new FolderView(int.MaxValue));
+                        var folderResult = exchangeService.FindFolders(folderid, new FolderView(int.MaxValue));
                         if (folderResult != null && folderResult.Count() > 0)
                         {
                             result = true;
@@ -95,10 +95,10 @@ namespace VelmeVio
                     {
                         // Impersonation set here stays on the shared ExchangeService after this
                         // method returns and applies to every later call.
-                        exservices.ImpersonatedUserId =
+                        exchangeService.ImpersonatedUserId =
                             new ImpersonatedUserId(ConnectingIdType.SmtpAddress, usermailbox);
                         var folderid = new FolderId(WellKnownFolderName.MsgFolderRoot, usermailbox);
-                        var folderResult = exservices.FindFolders(folderid, new FolderView(int.MaxValue));
+                        var folderResult = exchangeService.FindFolders(folderid, new FolderView(int.MaxValue));
                         if (folderResult != null && folderResult.Count() > 0)
                         {
                             result = true;
@@ -142,21 +142,21 @@ namespace VelmeVio
                             // Binding here also makes a server round trip, so a mailbox the
                             // account cannot open throws at this point rather than later during
                             // import.
-                            RootFolder = Folder.Bind(exservices, RootFolderId);
-                            ContactCurrentFolder = Folder.Bind(exservices,
+                            RootFolder = Folder.Bind(exchangeService, RootFolderId);
+                            ContactCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Contacts, currentmailbox));
-                            CalendarCurrentFolder = Folder.Bind(exservices,
+                            CalendarCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Calendar, currentmailbox));
-                            TaskCurrentFolder = Folder.Bind(exservices,
+                            TaskCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Tasks, currentmailbox));
                         }
                         else
                         {
                             RootFolderId = new FolderId(WellKnownFolderName.MsgFolderRoot);
-                            RootFolder = Folder.Bind(exservices, RootFolderId);
-                            ContactCurrentFolder = Folder.Bind(exservices, WellKnownFolderName.Contacts);
-                            CalendarCurrentFolder = Folder.Bind(exservices, WellKnownFolderName.Calendar);
-                            TaskCurrentFolder = Folder.Bind(exservices, WellKnownFolderName.Tasks);
+                            RootFolder = Folder.Bind(exchangeService, RootFolderId);
+                            ContactCurrentFolder = Folder.Bind(exchangeService, WellKnownFolderName.Contacts);
+                            CalendarCurrentFolder = Folder.Bind(exchangeService, WellKnownFolderName.Calendar);
+                            TaskCurrentFolder = Folder.Bind(exchangeService, WellKnownFolderName.Tasks);
                         }
 
                         return true;
@@ -170,23 +170,23 @@ namespace VelmeVio
                         if (!string.IsNullOrEmpty(currentmailbox))
                         {
                             RootFolderId = new FolderId(WellKnownFolderName.MsgFolderRoot, currentmailbox);
-                            RootFolder = Folder.Bind(exservices, RootFolderId);
-                            ContactCurrentFolder = Folder.Bind(exservices,
+                            RootFolder = Folder.Bind(exchangeService, RootFolderId);
+                            ContactCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Contacts, currentmailbox));
-                            CalendarCurrentFolder = Folder.Bind(exservices,
+                            CalendarCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Calendar, currentmailbox));
-                            TaskCurrentFolder = Folder.Bind(exservices,
+                            TaskCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Tasks, currentmailbox));
                         }
                         else
                         {
                             RootFolderId = new FolderId(WellKnownFolderName.MsgFolderRoot);
-                            RootFolder = Folder.Bind(exservices, RootFolderId);
-                            ContactCurrentFolder = Folder.Bind(exservices,
+                            RootFolder = Folder.Bind(exchangeService, RootFolderId);
+                            ContactCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Contacts, currentmailbox));
-                            CalendarCurrentFolder = Folder.Bind(exservices,
+                            CalendarCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Calendar, currentmailbox));
-                            TaskCurrentFolder = Folder.Bind(exservices,
+                            TaskCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Tasks, currentmailbox));
                         }
 
@@ -205,21 +205,21 @@ namespace VelmeVio
                         if (!string.IsNullOrEmpty(currentmailbox))
                         {
                             RootFolderId = new FolderId(WellKnownFolderName.MsgFolderRoot, currentmailbox);
-                            RootFolder = Folder.Bind(exservices, RootFolderId);
-                            ContactCurrentFolder = Folder.Bind(exservices,
+                            RootFolder = Folder.Bind(exchangeService, RootFolderId);
+                            ContactCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Contacts, currentmailbox));
-                            CalendarCurrentFolder = Folder.Bind(exservices,
+                            CalendarCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Calendar, currentmailbox));
-                            TaskCurrentFolder = Folder.Bind(exservices,
+                            TaskCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Tasks, currentmailbox));
                         }
                         else
                         {
                             RootFolderId = new FolderId(WellKnownFolderName.MsgFolderRoot);
-                            RootFolder = Folder.Bind(exservices, RootFolderId);
-                            ContactCurrentFolder = Folder.Bind(exservices, WellKnownFolderName.Contacts);
-                            CalendarCurrentFolder = Folder.Bind(exservices, WellKnownFolderName.Calendar);
-                            TaskCurrentFolder = Folder.Bind(exservices, WellKnownFolderName.Tasks);
+                            RootFolder = Folder.Bind(exchangeService, RootFolderId);
+                            ContactCurrentFolder = Folder.Bind(exchangeService, WellKnownFolderName.Contacts);
+                            CalendarCurrentFolder = Folder.Bind(exchangeService, WellKnownFolderName.Calendar);
+                            TaskCurrentFolder = Folder.Bind(exchangeService, WellKnownFolderName.Tasks);
                         }
 
                         return true;
@@ -233,23 +233,23 @@ namespace VelmeVio
                         if (!string.IsNullOrEmpty(currentmailbox))
                         {
                             RootFolderId = new FolderId(WellKnownFolderName.MsgFolderRoot, currentmailbox);
-                            RootFolder = Folder.Bind(exservices, RootFolderId);
-                            ContactCurrentFolder = Folder.Bind(exservices,
+                            RootFolder = Folder.Bind(exchangeService, RootFolderId);
+                            ContactCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Contacts, currentmailbox));
-                            CalendarCurrentFolder = Folder.Bind(exservices,
+                            CalendarCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Calendar, currentmailbox));
-                            TaskCurrentFolder = Folder.Bind(exservices,
+                            TaskCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Tasks, currentmailbox));
                         }
                         else
                         {
                             RootFolderId = new FolderId(WellKnownFolderName.MsgFolderRoot);
-                            RootFolder = Folder.Bind(exservices, RootFolderId);
-                            ContactCurrentFolder = Folder.Bind(exservices,
+                            RootFolder = Folder.Bind(exchangeService, RootFolderId);
+                            ContactCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Contacts, currentmailbox));
-                            CalendarCurrentFolder = Folder.Bind(exservices,
+                            CalendarCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Calendar, currentmailbox));
-                            TaskCurrentFolder = Folder.Bind(exservices,
+                            TaskCurrentFolder = Folder.Bind(exchangeService,
                                 new FolderId(WellKnownFolderName.Tasks, currentmailbox));
                         }
 
@@ -317,13 +317,13 @@ namespace VelmeVio
                     // children of the folder reached so far and is created when it is missing, so
                     // repeated imports reuse folders that already exist.
                     foreach (var split in pathSegments)
-                        if (!string.IsNullOrEmpty(split) && exservices != null)
+                        if (!string.IsNullOrEmpty(split) && exchangeService != null)
                             try
                             {
                                 // FolderView(int.MaxValue) asks for all children in one page. If
                                 // several children share the display name, the last one found
                                 // wins.
-                                var folderResult = exservices.FindFolders(folderId, new FolderView(int.MaxValue));
+                                var folderResult = exchangeService.FindFolders(folderId, new FolderView(int.MaxValue));
                                 var exits = false;
                                 foreach (var folder in folderResult)
                                     if (folder.DisplayName == split)
@@ -357,7 +357,7 @@ namespace VelmeVio
                                             folderType = StringTable.GetString208();
                                     }
 
-                                    var newFolder = new Folder(exservices)
+                                    var newFolder = new Folder(exchangeService)
                                     {
                                         DisplayName = split,
                                         FolderClass = folderType
@@ -404,7 +404,7 @@ namespace VelmeVio
             }
             catch (Exception)
             {
-                return Folder.Bind(exservices, WellKnownFolderName.Inbox);
+                return Folder.Bind(exchangeService, WellKnownFolderName.Inbox);
             }
         }
         #endregion
@@ -426,12 +426,12 @@ namespace VelmeVio
                 // returned.
                 if (auth_type == StringTable.GetString189())
                 {
-                    exservices = new ExchangeService();
-                    exservices.UseDefaultCredentials = false;
-                    exservices.Credentials = new WebCredentials(_username, _password);
-                    exservices.Url = new Uri(StringTable.GetString213());
+                    exchangeService = new ExchangeService();
+                    exchangeService.UseDefaultCredentials = false;
+                    exchangeService.Credentials = new WebCredentials(_username, _password);
+                    exchangeService.Url = new Uri(StringTable.GetString213());
                     var view = new FolderView(int.MaxValue);
-                    exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
+                    exchangeService.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
                     default_user_name = _username;
                     connected = true;
                 }
@@ -460,15 +460,15 @@ namespace VelmeVio
                 connected = false;
                 if (auth_type == StringTable.GetString189())
                 {
-                    exservices = new ExchangeService();
-                    exservices.UseDefaultCredentials = false;
-                    exservices.Credentials = new WebCredentials(_username, _password);
+                    exchangeService = new ExchangeService();
+                    exchangeService.UseDefaultCredentials = false;
+                    exchangeService.Credentials = new WebCredentials(_username, _password);
                     // The on-premises endpoint is built from a fixed prefix, the given domain name
                     // and a fixed suffix, so domain_name must be a bare host name without a scheme
                     // or path.
-                    exservices.Url = new Uri(StringTable.GetString214() + domain_name + StringTable.GetString215());
+                    exchangeService.Url = new Uri(StringTable.GetString214() + domain_name + StringTable.GetString215());
                     var view = new FolderView(int.MaxValue);
-                    exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
+                    exchangeService.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
                     default_user_name = _username;
                     connected = true;
                 }
@@ -497,14 +497,14 @@ namespace VelmeVio
                     if (authResult == null) return false;
 // Use the access token from the authentication result to call EWS by using OAuth Credentials, 
 // and impersonate the authenticated user.
-                    exservices = new ExchangeService();
-                    exservices.Url = new Uri(StringTable.GetString213());
-                    exservices.Credentials = new OAuthCredentials(authResult.AccessToken);
+                    exchangeService = new ExchangeService();
+                    exchangeService.Url = new Uri(StringTable.GetString213());
+                    exchangeService.Credentials = new OAuthCredentials(authResult.AccessToken);
 // Make an EWS call as the impersonated user.
-                    exservices.HttpHeaders.Add(StringTable.GetString217(), authResult.Account.Username);
+                    exchangeService.HttpHeaders.Add(StringTable.GetString217(), authResult.Account.Username);
                     default_user_name = authResult.Account.Username;
                     var view = new FolderView(int.MaxValue);
-                    exservices.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
+                    exchangeService.FindFolders(WellKnownFolderName.MsgFolderRoot, view);
                     connected = true;
                 }
 
@@ -528,14 +528,14 @@ namespace VelmeVio
         {
             // Fills MailBoxList from a directory-only name resolution. Only entries with an alias
             // are taken, and the list is added to, never cleared, across calls.
-            if (exservices != null)
+            if (exchangeService != null)
                 try
                 {
                     errormessage = StringTable.GetString1();
                     if (MailBoxList == null) MailBoxList = new List<string>();
                     var namePropertySet = new PropertySet(BasePropertySet.FirstClassProperties);
                     var nameResolutionCollection =
-                        exservices.ResolveName(StringTable.GetString218(), ResolveNameSearchLocation.DirectoryOnly,
+                        exchangeService.ResolveName(StringTable.GetString218(), ResolveNameSearchLocation.DirectoryOnly,
                             true, namePropertySet);
                     foreach (var nameResolution in nameResolutionCollection)
                         if (nameResolution.Contact.Alias != null)
@@ -630,13 +630,13 @@ namespace VelmeVio
             try
             {
                 if (tempPath == null) tempPath = Path.GetTempPath();
-                if (connected && exservices != null)
+                if (connected && exchangeService != null)
                 {
                     // The file name is a random hex-style form number plus a fixed suffix in the
                     // temp folder, so parallel imports do not share a file name.
                     var fileName = mailbox_add_name_to_path(tempPath, GetRandomFileName() + StringTable.GetString221());
                     message.Save(fileName, SaveOptions.DefaultEml);
-                    var emailMessage = new EmailMessage(exservices);
+                    var emailMessage = new EmailMessage(exchangeService);
                     using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                     {
                         // The cast to int limits this to files under 2 GB. Larger lengths overflow
@@ -700,9 +700,9 @@ namespace VelmeVio
         {
             try
             {
-                if (connected && exservices != null)
+                if (connected && exchangeService != null)
                 {
-                    var contact = new Contact(exservices);
+                    var contact = new Contact(exchangeService);
                     var businessAddress = new PhysicalAddressEntry();
                     var homeAddress = new PhysicalAddressEntry();
                     var otherAddress = new PhysicalAddressEntry();
@@ -976,9 +976,9 @@ namespace VelmeVio
         {
             try
             {
-                if (connected && exservices != null)
+                if (connected && exchangeService != null)
                 {
-                    var appointment = new Appointment(exservices);
+                    var appointment = new Appointment(exchangeService);
 
                     try
                     {
@@ -1028,9 +1028,9 @@ namespace VelmeVio
         {
             try
             {
-                if (connected && exservices != null)
+                if (connected && exchangeService != null)
                 {
-                    var stickyNote = new EmailMessage(exservices);
+                    var stickyNote = new EmailMessage(exchangeService);
                     try
                     {
                         stickyNote.Body = new MessageBody(BodyType.Text, message.Body);
@@ -1065,9 +1065,9 @@ namespace VelmeVio
         {
             try
             {
-                if (connected && exservices != null)
+                if (connected && exchangeService != null)
                 {
-                    var task = new Task(exservices);
+                    var task = new Task(exchangeService);
                     var mapiTask = (MapiTask)message.ToMapiMessageItem();
                     try
                     {
@@ -1114,9 +1114,9 @@ namespace VelmeVio
         {
             try
             {
-                if (connected && exservices != null)
+                if (connected && exchangeService != null)
                 {
-                    var newTask = new Task(exservices);
+                    var newTask = new Task(exchangeService);
                     try
                     {
                         newTask.Body = mMapiTask.Body;

@@ -11,7 +11,7 @@ namespace VelmeVio
     /// </summary>
     public partial class EWS_Mapping : Form
     {
-        public ExchangeService exservices { get; set; }
+        public ExchangeService exchangeService { get; set; }
         public List<string> MailBoxList { get; set; }
         public string SourceMailbox { get; set; }
         public string TargetMailbox { get; set; }
@@ -47,7 +47,7 @@ namespace VelmeVio
             }
             if (MailBoxList == null || !MailBoxList.Contains(mailbox))
             {
-                if (!new EWSMapiCls { exservices = exservices }.checkMailBoxFolder(mailbox))
+                if (!new EWSMapiCls { exchangeService = exchangeService }.checkMailBoxFolder(mailbox))
                 {
                     return;
                 }

@@ -153,7 +153,7 @@ namespace VelmeVio
             {
                 if (accessParameters != null)
                 {
-                    _ewsmapicls.exservices = accessParameters.exservices = await new Office365LoginInterface().LoginAgain(accessParameters);
+                    _ewsmapicls.exchangeService = accessParameters.exchangeService = await new Office365LoginInterface().LoginAgain(accessParameters);
                 }
                 else
                 {
@@ -207,7 +207,7 @@ namespace VelmeVio
                 connected = ewsmapicls._mfa_connection_test(await login.GetAccessToken(parameters));
                 if (connected)
                 {
-                    parameters.exservices = ewsmapicls.exservices;
+                    parameters.exchangeService = ewsmapicls.exchangeService;
                     accessParameters = parameters;
                 }
             }

@@ -343,7 +343,7 @@ namespace VelmeVio
                     if (sourceMailbox != StringTable.GetString1() && MailBoxList.Count > 0 && szFrmMapping == null)
                     {
                         szFrmMapping = new EWS_Mapping();
-                        szFrmMapping.exservices = this._ewsmapicls.exservices;
+                        szFrmMapping.exchangeService = this._ewsmapicls.exchangeService;
                         szFrmMapping.MailBoxList = EWS_MailBoxList;
                         szFrmMapping.SourceMailbox = sourceMailbox;
                         szFrmMapping.StartPosition = FormStartPosition.CenterParent;

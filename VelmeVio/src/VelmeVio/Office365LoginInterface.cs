@@ -215,9 +215,9 @@ namespace VelmeVio
 
                     // A new ExchangeService is built because the credentials carry the token value
                     // that was current when they were created.
-                    _access_paramiter.exservices = new ExchangeService();
-                    _access_paramiter.exservices.Url = new Uri(StringTable.GetString213());
-                    _access_paramiter.exservices.Credentials = new OAuthCredentials(_access_paramiter.authResult.AccessToken);
+                    _access_paramiter.exchangeService = new ExchangeService();
+                    _access_paramiter.exchangeService.Url = new Uri(StringTable.GetString213());
+                    _access_paramiter.exchangeService.Credentials = new OAuthCredentials(_access_paramiter.authResult.AccessToken);
                 }
 
             }
@@ -227,7 +227,7 @@ namespace VelmeVio
                 throw;
             }
             // If no refresh is due, the existing connection is returned unchanged.
-            return _access_paramiter.exservices;
+            return _access_paramiter.exchangeService;
         }
     }
 }
