@@ -31,18 +31,18 @@ namespace VelmeVio
                         List<Esedb_Data_Rows> FolderList = ExtractMailBoxTableData(FolderTableInfo.Table_Name, FolderTableColumns, false, string.Empty, string.Empty);
                         if (FolderList != null)
                         {
-                            foreach (Esedb_Data_Rows EDR in FolderList)
+                            foreach (Esedb_Data_Rows dataRow in FolderList)
                             {
-                                MailboxFolder MBF = new MailboxFolder();
+                                MailboxFolder mailboxFolder = new MailboxFolder();
 
-                                List<System.Collections.Hashtable> FileInformations = EDR.Rows;
-                                if (FileInformations != null)
+                                List<System.Collections.Hashtable> rowColumns = dataRow.Rows;
+                                if (rowColumns != null)
                                 {
-                                    string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
-                                    string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
-                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
-                                    string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
-                                    string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
+                                    string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_ID, rowColumns));
+                                    string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, rowColumns));
+                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, rowColumns));
+                                    string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, rowColumns));
+                                    string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, rowColumns));
 
 
                                     string mailbox_name = Get_mailbox_name(mailbox_id);
@@ -88,11 +88,11 @@ namespace VelmeVio
                                             // The derived name is only a candidate; if the lookup
                                             // finds no table the folder keeps an empty table_name
                                             // instead of a name that does not exist.
-                                            Esedb_table_info EDTI = GetTableInfo(table_name, folder_id);
+                                            Esedb_table_info tableInfo = GetTableInfo(table_name, folder_id);
 
-                                            if (EDTI != null)
+                                            if (tableInfo != null)
                                             {
-                                                table_name = EDTI.Table_Name;
+                                                table_name = tableInfo.Table_Name;
                                             }
                                             else
                                             {
@@ -121,15 +121,15 @@ namespace VelmeVio
 
                                     #endregion
 
-                                    MBF.folder_id = folder_id;
-                                    MBF.parent_folder_id = parent_folder_id;
-                                    MBF.folder_name = folder_name;
-                                    MBF.mailbox_id = mailbox_id;
-                                    MBF.mailbox_name = mailbox_name;
-                                    MBF.folder_class = folder_class;
-                                    MBF.table_name = table_name;
+                                    mailboxFolder.folder_id = folder_id;
+                                    mailboxFolder.parent_folder_id = parent_folder_id;
+                                    mailboxFolder.folder_name = folder_name;
+                                    mailboxFolder.mailbox_id = mailbox_id;
+                                    mailboxFolder.mailbox_name = mailbox_name;
+                                    mailboxFolder.folder_class = folder_class;
+                                    mailboxFolder.table_name = table_name;
 
-                                    MailBoxFolderList.Add(MBF);
+                                    MailBoxFolderList.Add(mailboxFolder);
 
                                 }
                             }
@@ -250,18 +250,18 @@ namespace VelmeVio
                         List<Esedb_Data_Rows> FolderList = ExtractMailBoxTableData(FolderTableInfo.Table_Name, FolderTableColumns, false, string.Empty, string.Empty);
                         if (FolderList != null)
                         {
-                            foreach (Esedb_Data_Rows EDR in FolderList)
+                            foreach (Esedb_Data_Rows dataRow in FolderList)
                             {
-                                MailboxFolder MBF = new MailboxFolder();
+                                MailboxFolder mailboxFolder = new MailboxFolder();
 
-                                List<System.Collections.Hashtable> FileInformations = EDR.Rows;
-                                if (FileInformations != null)
+                                List<System.Collections.Hashtable> rowColumns = dataRow.Rows;
+                                if (rowColumns != null)
                                 {
-                                    string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
-                                    string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
-                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
-                                    string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
-                                    string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
+                                    string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_ID, rowColumns));
+                                    string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, rowColumns));
+                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, rowColumns));
+                                    string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, rowColumns));
+                                    string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, rowColumns));
 
                                     string mailbox_name = Get_mailbox_name(mailbox_id);
                                     string table_name = string.Empty;
@@ -295,11 +295,11 @@ namespace VelmeVio
                                             // lookup below clears table_name.
                                             table_name = folder_first_part + DatabaseHeaderInfo.T_ + folder_last_part;
 
-                                            Esedb_table_info EDTI = GetTableInfo(table_name, folder_id);
+                                            Esedb_table_info tableInfo = GetTableInfo(table_name, folder_id);
 
-                                            if (EDTI != null)
+                                            if (tableInfo != null)
                                             {
-                                                table_name = EDTI.Table_Name;
+                                                table_name = tableInfo.Table_Name;
                                             }
                                             else
                                             {
@@ -324,15 +324,15 @@ namespace VelmeVio
 
                                     #endregion
 
-                                    MBF.folder_id = folder_id;
-                                    MBF.parent_folder_id = parent_folder_id;
-                                    MBF.folder_name = folder_name;
-                                    MBF.mailbox_id = mailbox_id;
-                                    MBF.mailbox_name = mailbox_name;
-                                    MBF.folder_class = folder_class;
-                                    MBF.table_name = table_name;
+                                    mailboxFolder.folder_id = folder_id;
+                                    mailboxFolder.parent_folder_id = parent_folder_id;
+                                    mailboxFolder.folder_name = folder_name;
+                                    mailboxFolder.mailbox_id = mailbox_id;
+                                    mailboxFolder.mailbox_name = mailbox_name;
+                                    mailboxFolder.folder_class = folder_class;
+                                    mailboxFolder.table_name = table_name;
 
-                                    MailBoxFolderList.Add(MBF);
+                                    MailBoxFolderList.Add(mailboxFolder);
                                 }
                             }
                         }
@@ -446,18 +446,18 @@ namespace VelmeVio
                             List<Esedb_Data_Rows> FolderList = ExtractMailBoxTableData(FolderTableInfo.Table_Name, FolderTableColumns, false, string.Empty, string.Empty);
                             if (FolderList != null)
                             {
-                                foreach (Esedb_Data_Rows EDR in FolderList)
+                                foreach (Esedb_Data_Rows dataRow in FolderList)
                                 {
-                                    MailboxFolder MBF = new MailboxFolder();
+                                    MailboxFolder mailboxFolder = new MailboxFolder();
 
-                                    List<System.Collections.Hashtable> FileInformations = EDR.Rows;
-                                    if (FileInformations != null)
+                                    List<System.Collections.Hashtable> rowColumns = dataRow.Rows;
+                                    if (rowColumns != null)
                                     {
-                                        string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_ID, FileInformations));
-                                        string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, FileInformations));
-                                        string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, FileInformations));
-                                        string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, FileInformations));
-                                        string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, FileInformations));
+                                        string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_ID, rowColumns));
+                                        string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_PAR_FOLDER_ID, rowColumns));
+                                        string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_DISP_NAME, rowColumns));
+                                        string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_CONT_ID, rowColumns));
+                                        string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_20032007_FOLDER_CLASS, rowColumns));
                                         string mailbox_name = Get_mailbox_name(mailbox_id);
 
                                         #region Replace unwanted content in folder_name
@@ -476,18 +476,18 @@ namespace VelmeVio
 
                                         #endregion
 
-                                        MBF.folder_id = folder_id;
-                                        MBF.parent_folder_id = parent_folder_id;
-                                        MBF.folder_name = folder_name;
-                                        MBF.mailbox_id = mailbox_id;
-                                        MBF.mailbox_name = mailbox_name;
-                                        MBF.folder_class = folder_class;
+                                        mailboxFolder.folder_id = folder_id;
+                                        mailboxFolder.parent_folder_id = parent_folder_id;
+                                        mailboxFolder.folder_name = folder_name;
+                                        mailboxFolder.mailbox_id = mailbox_id;
+                                        mailboxFolder.mailbox_name = mailbox_name;
+                                        mailboxFolder.folder_class = folder_class;
                                         // table_name holds the mailbox id taken from the row, not
                                         // a derived table name, and the row's mailbox id can
                                         // differ from Mail.mailbox_id.
-                                        MBF.table_name = mailbox_id;
+                                        mailboxFolder.table_name = mailbox_id;
 
-                                        MailBoxFolderList.Add(MBF);
+                                        MailBoxFolderList.Add(mailboxFolder);
                                     }
                                 }
                             }
@@ -585,22 +585,22 @@ namespace VelmeVio
                             List<Esedb_Data_Rows> FolderList = ExtractMailBoxTableData(FolderTableInfo.Table_Name, FolderTableColumns, false, string.Empty, string.Empty);
                             if (FolderList != null)
                             {
-                                foreach (Esedb_Data_Rows EDR in FolderList)
+                                foreach (Esedb_Data_Rows dataRow in FolderList)
                                 {
-                                    MailboxFolder MBF = new MailboxFolder();
+                                    MailboxFolder mailboxFolder = new MailboxFolder();
 
-                                    List<System.Collections.Hashtable> FileInformations = EDR.Rows;
-                                    if (FileInformations != null)
+                                    List<System.Collections.Hashtable> rowColumns = dataRow.Rows;
+                                    if (rowColumns != null)
                                     {
-                                        string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_ID, FileInformations));
-                                        string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_PARENT_FOLDER_ID, FileInformations));
-                                        string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_DISPLAY_NAME, FileInformations));
+                                        string folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_ID, rowColumns));
+                                        string parent_folder_id = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_PARENT_FOLDER_ID, rowColumns));
+                                        string folder_name = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_DISPLAY_NAME, rowColumns));
                                         // The mailbox id comes from the loop and not from the row,
                                         // so every folder here belongs to the mailbox being
                                         // processed.
                                         string mailbox_id = Mail.mailbox_id;
-                                        string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_CLASS, FileInformations));
-                                        string message_count = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
+                                        string folder_class = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_FOLDER_CLASS, rowColumns));
+                                        string message_count = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, rowColumns));
                                         // mailbox_name is not trimmed of trailing NUL characters
                                         // here, unlike in the 2003/2007 loaders.
                                         string mailbox_name = Get_mailbox_name(mailbox_id);
@@ -621,16 +621,16 @@ namespace VelmeVio
 
                                         #endregion
 
-                                        MBF.folder_id = folder_id;
-                                        MBF.parent_folder_id = parent_folder_id;
-                                        MBF.folder_name = folder_name;
-                                        MBF.mailbox_id = mailbox_id;
-                                        MBF.mailbox_name = mailbox_name;
-                                        MBF.folder_class = folder_class;
-                                        MBF.message_count = message_count;
-                                        MBF.table_name = mailbox_id;
+                                        mailboxFolder.folder_id = folder_id;
+                                        mailboxFolder.parent_folder_id = parent_folder_id;
+                                        mailboxFolder.folder_name = folder_name;
+                                        mailboxFolder.mailbox_id = mailbox_id;
+                                        mailboxFolder.mailbox_name = mailbox_name;
+                                        mailboxFolder.folder_class = folder_class;
+                                        mailboxFolder.message_count = message_count;
+                                        mailboxFolder.table_name = mailbox_id;
 
-                                        MailBoxFolderList.Add(MBF);
+                                        MailBoxFolderList.Add(mailboxFolder);
                                     }
                                 }
                             }
@@ -742,17 +742,17 @@ namespace VelmeVio
                         List<Esedb_Data_Rows> MailBoxRowList = ExtractMailBoxTableData(MailBoxTableInfo.Table_Name, MailboxTableColumns, false, string.Empty, string.Empty);
                         if (MailBoxRowList != null)
                         {
-                            foreach (Esedb_Data_Rows EDR in MailBoxRowList)
+                            foreach (Esedb_Data_Rows dataRow in MailBoxRowList)
                             {
-                                Mailbox MB = new Mailbox();
+                                Mailbox mailbox = new Mailbox();
 
-                                List<System.Collections.Hashtable> FileInformations = EDR.Rows;
-                                if (FileInformations != null)
+                                List<System.Collections.Hashtable> rowColumns = dataRow.Rows;
+                                if (rowColumns != null)
                                 {
-                                    string mailbox_name = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_20032007_NAME, FileInformations));
-                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_20032007_MAILBOX_ID, FileInformations));
+                                    string mailbox_name = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_20032007_NAME, rowColumns));
+                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_20032007_MAILBOX_ID, rowColumns));
 
-                                    MB.mailbox_id = mailbox_id;
+                                    mailbox.mailbox_id = mailbox_id;
 
                                     #region Replace unwanted content in mailbox_name
 
@@ -775,7 +775,7 @@ namespace VelmeVio
 
                                     #endregion
 
-                                    MB.mailbox_name = mailbox_name;
+                                    mailbox.mailbox_name = mailbox_name;
 
                                     // The node is created locally and assigned after Invoke
                                     // returns; Invoke is synchronous, so the value set inside the
@@ -809,8 +809,8 @@ namespace VelmeVio
                                     // If the Add failed, RootMailBoxNode is null here, and the
                                     // folder loaders create a top-level node for this mailbox
                                     // later.
-                                    MB.RootMailBoxNode = RootMailBoxNode;
-                                    MailBoxList.Add(MB);
+                                    mailbox.RootMailBoxNode = RootMailBoxNode;
+                                    MailBoxList.Add(mailbox);
                                 }
                             }
                         }
@@ -825,20 +825,20 @@ namespace VelmeVio
                         List<Esedb_Data_Rows> MailBoxRowList = ExtractMailBoxTableData(MailBoxTableInfo.Table_Name, MailboxTableColumns, false, string.Empty, string.Empty);
                         if (MailBoxRowList != null)
                         {
-                            foreach (Esedb_Data_Rows EDR in MailBoxRowList)
+                            foreach (Esedb_Data_Rows dataRow in MailBoxRowList)
                             {
-                                Mailbox MB = new Mailbox();
+                                Mailbox mailbox = new Mailbox();
 
-                                List<System.Collections.Hashtable> FileInformations = EDR.Rows;
-                                if (FileInformations != null)
+                                List<System.Collections.Hashtable> rowColumns = dataRow.Rows;
+                                if (rowColumns != null)
                                 {
-                                    string mailbox_name = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_DISPLAY_NAME, FileInformations));
-                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_OBJ_ID, FileInformations));
+                                    string mailbox_name = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_DISPLAY_NAME, rowColumns));
+                                    string mailbox_id = (GetColumnValue(DatabaseHeaderInfo.MAILBOX_2013_2016_2019_OBJ_ID, rowColumns));
                                     // The mailbox message count is read using the folder column id
                                     // constant.
-                                    string message_count = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, FileInformations));
+                                    string message_count = (GetColumnValue(DatabaseHeaderInfo.FOLDER_2013_2016_2019_MESSAGE_COUNT, rowColumns));
 
-                                    MB.mailbox_id = mailbox_id;
+                                    mailbox.mailbox_id = mailbox_id;
 
                                     #region Replace unwanted content in mailbox_name
 
@@ -854,8 +854,8 @@ namespace VelmeVio
 
                                     #endregion
 
-                                    MB.mailbox_name = mailbox_name;
-                                    MB.message_count = message_count;
+                                    mailbox.mailbox_name = mailbox_name;
+                                    mailbox.message_count = message_count;
 
                                     TreeNode RootMailBoxNode = null;
                                     if (treeView1.InvokeRequired)
@@ -883,8 +883,8 @@ namespace VelmeVio
                                         {
                                         }
                                     }
-                                    MB.RootMailBoxNode = RootMailBoxNode;
-                                    MailBoxList.Add(MB);
+                                    mailbox.RootMailBoxNode = RootMailBoxNode;
+                                    MailBoxList.Add(mailbox);
                                 }
                             }
                         }

@@ -249,8 +249,8 @@ namespace VelmeVio
                                 // or 0, so a NULL column reads as "False" or "0". The byte,
                                 // unsigned and GUID cases below keep the null, which formats as an
                                 // empty string.
-                                bool tempdt = Api.RetrieveColumnAsBoolean(this.Esedb_session, table, id) ?? false;
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                bool columnValue = Api.RetrieveColumnAsBoolean(this.Esedb_session, table, id) ?? false;
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
@@ -258,32 +258,32 @@ namespace VelmeVio
                         case JET_coltyp.Currency:
                             try
                             {
-                                long tempdt = Api.RetrieveColumnAsInt64(this.Esedb_session, table, id) ?? 0;
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                long columnValue = Api.RetrieveColumnAsInt64(this.Esedb_session, table, id) ?? 0;
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
                         case JET_coltyp.IEEEDouble:
                             try
                             {
-                                double tempdt = Api.RetrieveColumnAsDouble(this.Esedb_session, table, id) ?? 0.0;
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                double columnValue = Api.RetrieveColumnAsDouble(this.Esedb_session, table, id) ?? 0.0;
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
                         case JET_coltyp.IEEESingle:
                             try
                             {
-                                float tempdt = Api.RetrieveColumnAsFloat(this.Esedb_session, table, id) ?? 0.0F;
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                float columnValue = Api.RetrieveColumnAsFloat(this.Esedb_session, table, id) ?? 0.0F;
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
                         case JET_coltyp.Long:
                             try
                             {
-                                int tempdt = Api.RetrieveColumnAsInt32(this.Esedb_session, table, id) ?? 0;
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                int columnValue = Api.RetrieveColumnAsInt32(this.Esedb_session, table, id) ?? 0;
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
@@ -301,8 +301,8 @@ namespace VelmeVio
                                 {
                                     Encode = Encoding.GetEncoding((int)col.Cp);
                                 }
-                                string tempdt = Api.RetrieveColumnAsString(this.Esedb_session, table, id, Encode) ?? "";
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                string columnValue = Api.RetrieveColumnAsString(this.Esedb_session, table, id, Encode) ?? "";
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
@@ -318,16 +318,16 @@ namespace VelmeVio
                                 {
                                     Encode = Encoding.GetEncoding((int)col.Cp);
                                 }
-                                string tempdt = Api.RetrieveColumnAsString(this.Esedb_session, table, id, Encode) ?? "";
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                string columnValue = Api.RetrieveColumnAsString(this.Esedb_session, table, id, Encode) ?? "";
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
                         case JET_coltyp.Short:
                             try
                             {
-                                Int16 tempdt = Api.RetrieveColumnAsInt16(this.Esedb_session, table, id) ?? 0;
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                Int16 columnValue = Api.RetrieveColumnAsInt16(this.Esedb_session, table, id) ?? 0;
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", ""));
                             }
@@ -335,8 +335,8 @@ namespace VelmeVio
                         case JET_coltyp.UnsignedByte:
                             try
                             {
-                                Byte? tempdt = Api.RetrieveColumnAsByte(this.Esedb_session, table, id);
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                Byte? columnValue = Api.RetrieveColumnAsByte(this.Esedb_session, table, id);
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
@@ -353,8 +353,8 @@ namespace VelmeVio
                                 }
                                 else
                                 {
-                                    DateTime? tempdt = Api.RetrieveColumnAsDateTime(this.Esedb_session, table, id);
-                                    result.Add(columnName, string.Format("{0}", tempdt));
+                                    DateTime? columnValue = Api.RetrieveColumnAsDateTime(this.Esedb_session, table, id);
+                                    result.Add(columnName, string.Format("{0}", columnValue));
                                 }
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
@@ -362,24 +362,24 @@ namespace VelmeVio
                         case VistaColtyp.UnsignedShort:
                             try
                             {
-                                UInt16? tempdt = Api.RetrieveColumnAsUInt16(this.Esedb_session, table, id);
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                UInt16? columnValue = Api.RetrieveColumnAsUInt16(this.Esedb_session, table, id);
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
                         case VistaColtyp.UnsignedLong:
                             try
                             {
-                                UInt32? tempdt = Api.RetrieveColumnAsUInt32(this.Esedb_session, table, id);
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                UInt32? columnValue = Api.RetrieveColumnAsUInt32(this.Esedb_session, table, id);
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;
                         case VistaColtyp.GUID:
                             try
                             {
-                                Guid? tempdt = Api.RetrieveColumnAsGuid(this.Esedb_session, table, id);
-                                result.Add(columnName, string.Format("{0}", tempdt));
+                                Guid? columnValue = Api.RetrieveColumnAsGuid(this.Esedb_session, table, id);
+                                result.Add(columnName, string.Format("{0}", columnValue));
                             }
                             catch { result.Add(columnName, string.Format("{0}", "")); }
                             break;

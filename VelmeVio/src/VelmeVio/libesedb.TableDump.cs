@@ -81,8 +81,8 @@ namespace VelmeVio
                                                 // GetValueOrDefault turns a null column into false,
                                                 // so null and false look the same in the log. A read
                                                 // failure writes "NULL" instead.
-                                                bool HasValue2 = Api.RetrieveColumnAsBoolean(Esedb_session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                bool columnValue = Api.RetrieveColumnAsBoolean(Esedb_session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -99,8 +99,8 @@ namespace VelmeVio
                                                 // Null columns of the non-nullable reads (Int64,
                                                 // double, float, Int32, Int16) are logged as 0. The
                                                 // nullable reads below log null as an empty value.
-                                                long HasValue2 = Api.RetrieveColumnAsInt64(Esedb_session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                long columnValue = Api.RetrieveColumnAsInt64(Esedb_session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -111,8 +111,8 @@ namespace VelmeVio
                                         case JET_coltyp.IEEEDouble: //for double values
                                             try
                                             {
-                                                double HasValue2 = Api.RetrieveColumnAsDouble(Esedb_session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                double columnValue = Api.RetrieveColumnAsDouble(Esedb_session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -123,8 +123,8 @@ namespace VelmeVio
                                         case JET_coltyp.IEEESingle: //for IEEESingle values
                                             try
                                             {
-                                                float HasValue2 = Api.RetrieveColumnAsFloat(Esedb_session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                float columnValue = Api.RetrieveColumnAsFloat(Esedb_session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -135,8 +135,8 @@ namespace VelmeVio
                                         case JET_coltyp.Long: //for Long values
                                             try
                                             {
-                                                int HasValue2 = Api.RetrieveColumnAsInt32(Esedb_session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                int columnValue = Api.RetrieveColumnAsInt32(Esedb_session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -151,8 +151,8 @@ namespace VelmeVio
                                                 // Unicode. Every other code page is read in that
                                                 // code page, such as 1252 for western text.
                                                 Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)columnInfo.Cp);
-                                                var HasValue2 = Api.RetrieveColumnAsString(Esedb_session, table3, columnid, encoding2) ?? "";
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                var columnValue = Api.RetrieveColumnAsString(Esedb_session, table3, columnid, encoding2) ?? "";
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -164,8 +164,8 @@ namespace VelmeVio
                                             try
                                             {
                                                 Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)columnInfo.Cp);
-                                                var HasValue2 = Api.RetrieveColumnAsString(Esedb_session, table3, columnid, encoding2) ?? "";
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                var columnValue = Api.RetrieveColumnAsString(Esedb_session, table3, columnid, encoding2) ?? "";
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -176,8 +176,8 @@ namespace VelmeVio
                                         case JET_coltyp.Short: //for short values
                                             try
                                             {
-                                                short HasValue2 = Api.RetrieveColumnAsInt16(Esedb_session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                short columnValue = Api.RetrieveColumnAsInt16(Esedb_session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -188,8 +188,8 @@ namespace VelmeVio
                                         case JET_coltyp.UnsignedByte: //for UnsignedByte values
                                             try
                                             {
-                                                byte? HasValue2 = Api.RetrieveColumnAsByte(Esedb_session, table3, columnid);
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                byte? columnValue = Api.RetrieveColumnAsByte(Esedb_session, table3, columnid);
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -205,13 +205,13 @@ namespace VelmeVio
                                                 // The flag comes from getTableList.
                                                 if (exchange_database_version == "Exchange 2003 or Below")
                                                 {
-                                                    byte[] HasValue2 = Api.RetrieveColumn(Esedb_session, table3, columnid);
-                                                    columnsValues.Add($"{columnInfo.Name}: {BytesToHex(HasValue2)}");
+                                                    byte[] columnValue = Api.RetrieveColumn(Esedb_session, table3, columnid);
+                                                    columnsValues.Add($"{columnInfo.Name}: {BytesToHex(columnValue)}");
                                                 }
                                                 else
                                                 {
-                                                    DateTime? HasValue2 = Api.RetrieveColumnAsDateTime(Esedb_session, table3, columnid);
-                                                    columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                    DateTime? columnValue = Api.RetrieveColumnAsDateTime(Esedb_session, table3, columnid);
+                                                    columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                                 }
                                             }
                                             catch
@@ -224,8 +224,8 @@ namespace VelmeVio
                                         case VistaColtyp.UnsignedShort: //for UnsignedShort values
                                             try
                                             {
-                                                ushort? HasValue2 = Api.RetrieveColumnAsUInt16(Esedb_session, table3, columnid);
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                ushort? columnValue = Api.RetrieveColumnAsUInt16(Esedb_session, table3, columnid);
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -237,8 +237,8 @@ namespace VelmeVio
                                         case VistaColtyp.UnsignedLong: //for UnsignedLong values
                                             try
                                             {
-                                                uint? HasValue2 = Api.RetrieveColumnAsUInt32(Esedb_session, table3, columnid);
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                uint? columnValue = Api.RetrieveColumnAsUInt32(Esedb_session, table3, columnid);
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -249,8 +249,8 @@ namespace VelmeVio
                                         case VistaColtyp.GUID: //for Guid values
                                             try
                                             {
-                                                Guid? HasValue2 = Api.RetrieveColumnAsGuid(Esedb_session, table3, columnid);
-                                                columnsValues.Add($"{columnInfo.Name}: {HasValue2}");
+                                                Guid? columnValue = Api.RetrieveColumnAsGuid(Esedb_session, table3, columnid);
+                                                columnsValues.Add($"{columnInfo.Name}: {columnValue}");
                                             }
                                             catch
                                             {
@@ -264,8 +264,8 @@ namespace VelmeVio
                                             {
                                                 // Binary and other types are turned into text here,
                                                 // while ExtractTableData logs the same types as hex.
-                                                byte[] HasValue2 = Api.RetrieveColumn(Esedb_session, table3, columnid);
-                                                columnsValues.Add($"{columnInfo.Name}: {HexToText(BytesToHex(HasValue2))}");
+                                                byte[] columnValue = Api.RetrieveColumn(Esedb_session, table3, columnid);
+                                                columnsValues.Add($"{columnInfo.Name}: {HexToText(BytesToHex(columnValue))}");
                                             }
                                             catch
                                             {
@@ -363,8 +363,8 @@ namespace VelmeVio
                                         case JET_coltyp.Bit: //for boolean values
                                             try
                                             {
-                                                bool HasValue2 = Api.RetrieveColumnAsBoolean(session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{HasValue2}");
+                                                bool columnValue = Api.RetrieveColumnAsBoolean(session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -376,8 +376,8 @@ namespace VelmeVio
                                         case VistaColtyp.LongLong: //for long long values
                                             try
                                             {
-                                                long HasValue2 = Api.RetrieveColumnAsInt64(session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{HasValue2}");
+                                                long columnValue = Api.RetrieveColumnAsInt64(session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -388,8 +388,8 @@ namespace VelmeVio
                                         case JET_coltyp.IEEEDouble: //for double values
                                             try
                                             {
-                                                double HasValue2 = Api.RetrieveColumnAsDouble(session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{HasValue2}");
+                                                double columnValue = Api.RetrieveColumnAsDouble(session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -400,8 +400,8 @@ namespace VelmeVio
                                         case JET_coltyp.IEEESingle: //for IEEESingle values
                                             try
                                             {
-                                                float HasValue2 = Api.RetrieveColumnAsFloat(session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{HasValue2}");
+                                                float columnValue = Api.RetrieveColumnAsFloat(session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -412,8 +412,8 @@ namespace VelmeVio
                                         case JET_coltyp.Long: //for Long values
                                             try
                                             {
-                                                int HasValue2 = Api.RetrieveColumnAsInt32(session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{HasValue2}");
+                                                int columnValue = Api.RetrieveColumnAsInt32(session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -425,8 +425,8 @@ namespace VelmeVio
                                             try
                                             {
                                                 Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)columnInfo.Cp);
-                                                var HasValue2 = Api.RetrieveColumnAsString(session, table3, columnid, encoding2) ?? "";
-                                                columnsValues.Add($"{HasValue2}");
+                                                var columnValue = Api.RetrieveColumnAsString(session, table3, columnid, encoding2) ?? "";
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -439,8 +439,8 @@ namespace VelmeVio
                                             try
                                             {
                                                 Encoding encoding2 = (int)columnInfo.Cp == 1200 ? Encoding.Unicode : Encoding.GetEncoding((int)columnInfo.Cp);
-                                                var HasValue2 = Api.RetrieveColumnAsString(session, table3, columnid, encoding2) ?? "";
-                                                columnsValues.Add($"{HasValue2}");
+                                                var columnValue = Api.RetrieveColumnAsString(session, table3, columnid, encoding2) ?? "";
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -452,8 +452,8 @@ namespace VelmeVio
                                         case JET_coltyp.Short: //for short values
                                             try
                                             {
-                                                short HasValue2 = Api.RetrieveColumnAsInt16(session, table3, columnid).GetValueOrDefault();
-                                                columnsValues.Add($"{HasValue2}");
+                                                short columnValue = Api.RetrieveColumnAsInt16(session, table3, columnid).GetValueOrDefault();
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -465,8 +465,8 @@ namespace VelmeVio
                                         case JET_coltyp.UnsignedByte: //for UnsignedByte values
                                             try
                                             {
-                                                byte? HasValue2 = Api.RetrieveColumnAsByte(session, table3, columnid);
-                                                columnsValues.Add($"{HasValue2}");
+                                                byte? columnValue = Api.RetrieveColumnAsByte(session, table3, columnid);
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -480,8 +480,8 @@ namespace VelmeVio
                                         case JET_coltyp.DateTime: //for DateTime values
                                             try
                                             {
-                                                DateTime? HasValue2 = Api.RetrieveColumnAsDateTime(session, table3, columnid);
-                                                columnsValues.Add($"{HasValue2}");
+                                                DateTime? columnValue = Api.RetrieveColumnAsDateTime(session, table3, columnid);
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -492,8 +492,8 @@ namespace VelmeVio
                                         case VistaColtyp.UnsignedShort: //for UnsignedShort values
                                             try
                                             {
-                                                ushort? HasValue2 = Api.RetrieveColumnAsUInt16(session, table3, columnid);
-                                                columnsValues.Add($"{HasValue2}");
+                                                ushort? columnValue = Api.RetrieveColumnAsUInt16(session, table3, columnid);
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -505,8 +505,8 @@ namespace VelmeVio
                                         case VistaColtyp.UnsignedLong: //for UnsignedLong values
                                             try
                                             {
-                                                uint? HasValue2 = Api.RetrieveColumnAsUInt32(session, table3, columnid);
-                                                columnsValues.Add($"{HasValue2}");
+                                                uint? columnValue = Api.RetrieveColumnAsUInt32(session, table3, columnid);
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -518,8 +518,8 @@ namespace VelmeVio
                                         case VistaColtyp.GUID: //for Guid values
                                             try
                                             {
-                                                Guid? HasValue2 = Api.RetrieveColumnAsGuid(session, table3, columnid);
-                                                columnsValues.Add($"{HasValue2}");
+                                                Guid? columnValue = Api.RetrieveColumnAsGuid(session, table3, columnid);
+                                                columnsValues.Add($"{columnValue}");
                                             }
                                             catch
                                             {
@@ -531,8 +531,8 @@ namespace VelmeVio
                                             try
                                             {
                                                 // Binary and other types are logged as hex text.
-                                                byte[] HasValue2 = Api.RetrieveColumn(session, table3, columnid);
-                                                columnsValues.Add($"{BytesToHex(HasValue2)}");
+                                                byte[] columnValue = Api.RetrieveColumn(session, table3, columnid);
+                                                columnsValues.Add($"{BytesToHex(columnValue)}");
                                             }
                                             catch
                                             {
