@@ -24,7 +24,7 @@ namespace VelmeVio
             // the branches below. They start as StringTable.GetString1(). The IsNullOrEmpty tests
             // below decide whether a lookup still has to run, so the first value found for each is
             // kept.
-            string text = null;
+            string bodyText = null;
             string text2 = StringTable.GetString1();
             string text3 = StringTable.GetString1();
             string text4 = StringTable.GetString1();
@@ -35,50 +35,50 @@ namespace VelmeVio
             dramezo.ESEmessageInfo esemessageInfo = new dramezo.ESEmessageInfo();
             if (objheader != null)
             {
-                List<Microsoft.Isam.Esent.Interop.ColumnInfo> list = null;
+                List<Microsoft.Isam.Esent.Interop.ColumnInfo> columns = null;
                 // The table name is LoadString1057 followed by the folder's table_name. If
                 // GetTableInfo does not find it, no body, attachment or item details are loaded, but
                 // an ESEmessageInfo is still attached at the end.
-                string text9 = StringTable.LoadString1057() + currentSelectedFolder.table_name;
-                if (this.GetTableInfo(text9, StringTable.GetString1()) != null)
+                string tableName = StringTable.LoadString1057() + currentSelectedFolder.table_name;
+                if (this.GetTableInfo(tableName, StringTable.GetString1()) != null)
                 {
                     // Only the columns named in the comma-separated MESSAGE_2013_2016_2019_COLUMN
                     // list are requested.
-                    list = TableColumnList(text9, dramezo.DatabaseHeaderInfo.MESSAGE_2013_2016_2019_COLUMN.Split(new char[]
+                    columns = TableColumnList(tableName, dramezo.DatabaseHeaderInfo.MESSAGE_2013_2016_2019_COLUMN.Split(new char[]
                     {
                         ','
                     }));
-                    if (list != null)
+                    if (columns != null)
                     {
                         // Reads the one row whose LoadString1058 column equals the header's
                         // message_header_id, limited to the requested columns.
-                        dramezo.Esedb_Data_Rows esedb_Data_Rows = ExtractMailBoxTableDataSingleRow(text9, list, true, StringTable.LoadString1058(), objheader.message_header_id);
+                        dramezo.Esedb_Data_Rows esedb_Data_Rows = ExtractMailBoxTableDataSingleRow(tableName, columns, true, StringTable.LoadString1058(), objheader.message_header_id);
                         if (esedb_Data_Rows != null)
                         {
                             List<Hashtable> rows = esedb_Data_Rows.Rows;
                             if (rows != null)
                             {
-                                string text10 = this.AddUniqueString(StringTable.LoadString1059(), rows);
-                                text = this.AddUniqueString(StringTable.LoadString1060(), rows);
+                                string bodyFormat = this.AddUniqueString(StringTable.LoadString1059(), rows);
+                                bodyText = this.AddUniqueString(StringTable.LoadString1060(), rows);
                                 // The format column picks which body field is filled. GetString366
                                 // sends the text through HexToText into html_body. LoadString1061
                                 // passes the raw text to ReadCompressedText for rtf_body. Any
                                 // other value goes through HexToText, minus GetText488, into
                                 // txt_body. Only one of the three fields is set.
-                                if (text10 == StringTable.GetString366())
+                                if (bodyFormat == StringTable.GetString366())
                                 {
-                                    esemessageInfo.html_body = HexToText(text);
+                                    esemessageInfo.html_body = HexToText(bodyText);
                                 }
-                                else if (text10 == StringTable.LoadString1061())
+                                else if (bodyFormat == StringTable.LoadString1061())
                                 {
                                     // The raw column text goes to ReadCompressedText as is,
                                     // without HexToText first.
-                                    esemessageInfo.rtf_body = ReadCompressedText(text, false);
+                                    esemessageInfo.rtf_body = ReadCompressedText(bodyText, false);
                                 }
                                 else
                                 {
-                                    text = HexToText(text);
-                                    esemessageInfo.txt_body = text.Replace(StringTable.GetText488(), StringTable.GetString1());
+                                    bodyText = HexToText(bodyText);
+                                    esemessageInfo.txt_body = bodyText.Replace(StringTable.GetText488(), StringTable.GetString1());
                                 }
                                 // Attachment ids are parsed only when the header's flag,
                                 // lower-cased, equals LoadString1062. A null flag skips parsing.
