@@ -25,7 +25,7 @@ namespace VelmeVio
             // below decide whether a lookup still has to run, so the first value found for each is
             // kept.
             string bodyText = null;
-            string text2 = StringTable.GetString1();
+            string attachmentData = StringTable.GetString1();
             string text3 = StringTable.GetString1();
             string text4 = StringTable.GetString1();
             string text5 = StringTable.GetString1();
@@ -84,41 +84,41 @@ namespace VelmeVio
                                 // lower-cased, equals LoadString1062. A null flag skips parsing.
                                 if (objheader.message_hasattachment != null && objheader.message_hasattachment.ToLower() == StringTable.LoadString1062())
                                 {
-                                    text2 = this.AddUniqueString(StringTable.LoadString1063(), rows);
-                                    if (!string.IsNullOrEmpty(text2))
+                                    attachmentData = this.AddUniqueString(StringTable.LoadString1063(), rows);
+                                    if (!string.IsNullOrEmpty(attachmentData))
                                     {
-                                        List<dramezo.clsAttachment> list2 = new List<dramezo.clsAttachment>();
+                                        List<dramezo.clsAttachment> attachments = new List<dramezo.clsAttachment>();
                                         if (esemessageInfo.message_attachments == null)
                                         {
                                             // Layout read from the attachment column: the two
                                             // characters at index 4 give the entry count, and
                                             // everything from index 6 is shared evenly among the
                                             // entries. Example: a value whose characters 4 and 5
-                                            // are "03", followed by 120 more characters, gives num
+                                            // are "03", followed by 120 more characters, gives attachmentCount
                                             // = 3 and a width of 40 per entry. A value of 10
                                             // characters or fewer, or a count of zero, adds no
                                             // entries, but the list is still stored below.
-                                            if (text2.Length > 10)
+                                            if (attachmentData.Length > 10)
                                             {
-                                                string text11 = text2.Substring(4, 2);
-                                                if (!string.IsNullOrEmpty(text11))
+                                                string countHex = attachmentData.Substring(4, 2);
+                                                if (!string.IsNullOrEmpty(countHex))
                                                 {
                                                     // Read as a hex byte, so "0C" means twelve
                                                     // entries.
-                                                    int num = int.Parse(text11, NumberStyles.HexNumber);
-                                                    if (num > 0)
+                                                    int attachmentCount = int.Parse(countHex, NumberStyles.HexNumber);
+                                                    if (attachmentCount > 0)
                                                     {
-                                                        string text12 = text2.Substring(6);
+                                                        string entriesText = attachmentData.Substring(6);
                                                         // Integer division: 125 characters over 3 entries
                                                         // gives a width of 41. A count larger than the
                                                         // remainder's length gives 0, and no entries are
                                                         // added.
-                                                        int num2 = text12.Length / num;
-                                                        if (num2 > 0)
+                                                        int entryLength = entriesText.Length / attachmentCount;
+                                                        if (entryLength > 0)
                                                         {
-                                                            foreach (string text13 in Extensions.Split(text12, num2))
+                                                            foreach (string entry in Extensions.Split(entriesText, entryLength))
                                                             {
-                                                                if (!string.IsNullOrEmpty(text13) && text13.Length > 6)
+                                                                if (!string.IsNullOrEmpty(entry) && entry.Length > 6)
                                                                 {
                                                                     // Each entry drops its first 6 characters and the
                                                                     // rest is right-padded with '0' to at least 16
@@ -127,12 +127,12 @@ namespace VelmeVio
                                                                     // "1A2B3C4D" becomes "1A2B3C4D00000000". Longer
                                                                     // remainders are kept whole, not cut to 16. Entries
                                                                     // of 6 characters or fewer are skipped.
-                                                                    string text14 = text13.Substring(6).PadRight(16, '0');
-                                                                    if (!string.IsNullOrEmpty(text14))
+                                                                    string attachmentId = entry.Substring(6).PadRight(16, '0');
+                                                                    if (!string.IsNullOrEmpty(attachmentId))
                                                                     {
-                                                                        list2.Add(new dramezo.clsAttachment
+                                                                        attachments.Add(new dramezo.clsAttachment
                                                                         {
-                                                                            attachment_id = text14
+                                                                            attachment_id = attachmentId
                                                                         });
                                                                     }
                                                                 }
@@ -144,7 +144,7 @@ namespace VelmeVio
                                             // Stored even when no entry was parsed.
                                             // SaveAttachmentsFromFolder below then receives an
                                             // empty list rather than being skipped.
-                                            esemessageInfo.message_attachments = list2;
+                                            esemessageInfo.message_attachments = attachments;
                                         }
                                     }
                                 }
