@@ -20,18 +20,18 @@ namespace VelmeVio
         /// </summary>
         public void ESELoadESE2013MessageData(dramezo.MailBoxMessageHeader objheader, dramezo.MailboxFolder currentSelectedFolder)
         {
-            // text3 to text8 collect subject, time zone, location, start, end and full name across
+            // subject, timeZone, location, startTime, endTime and fullName are collected across
             // the branches below. They start as StringTable.GetString1(). The IsNullOrEmpty tests
             // below decide whether a lookup still has to run, so the first value found for each is
             // kept.
             string bodyText = null;
             string attachmentData = StringTable.GetString1();
-            string text3 = StringTable.GetString1();
-            string text4 = StringTable.GetString1();
-            string text5 = StringTable.GetString1();
-            string text6 = StringTable.GetString1();
-            string text7 = StringTable.GetString1();
-            string text8 = StringTable.GetString1();
+            string subject = StringTable.GetString1();
+            string timeZone = StringTable.GetString1();
+            string location = StringTable.GetString1();
+            string startTime = StringTable.GetString1();
+            string endTime = StringTable.GetString1();
+            string fullName = StringTable.GetString1();
             dramezo.ESEmessageInfo esemessageInfo = new dramezo.ESEmessageInfo();
             if (objheader != null)
             {
@@ -175,24 +175,24 @@ namespace VelmeVio
                                             // Location is tried with three marker pairs in turn.
                                             // The first pair that finds something stops the rest,
                                             // and later segments are then not searched for it.
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text16, StringTable.LoadString1068(), StringTable.LoadString1069());
+                                                location = FindTextBetween(text16, StringTable.LoadString1068(), StringTable.LoadString1069());
                                             }
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text16, StringTable.LoadString819(), StringTable.LoadString1070());
+                                                location = FindTextBetween(text16, StringTable.LoadString819(), StringTable.LoadString1070());
                                             }
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text16, StringTable.LoadString862(), StringTable.LoadString1070());
+                                                location = FindTextBetween(text16, StringTable.LoadString862(), StringTable.LoadString1070());
                                             }
-                                            if (string.IsNullOrEmpty(text6))
+                                            if (string.IsNullOrEmpty(startTime))
                                             {
-                                                text6 = FindTextBetween(text16, StringTable.LoadString1071(), StringTable.LoadString1072());
+                                                startTime = FindTextBetween(text16, StringTable.LoadString1071(), StringTable.LoadString1072());
                                                 try
                                                 {
-                                                    if (!string.IsNullOrEmpty(text6) && text6.Contains(StringTable.LoadString1073()))
+                                                    if (!string.IsNullOrEmpty(startTime) && startTime.Contains(StringTable.LoadString1073()))
                                                     {
                                                         // The slice keeps up to 8 characters before the
                                                         // marker and drops the last 2 characters of the
@@ -200,57 +200,57 @@ namespace VelmeVio
                                                         // marker at index 12 gives Substring(4, 24). With
                                                         // the marker at index 5 the slice starts at 0 and
                                                         // runs for 28 characters.
-                                                        int num3 = text6.IndexOf(StringTable.LoadString1073());
+                                                        int num3 = startTime.IndexOf(StringTable.LoadString1073());
                                                         int num4 = 0;
                                                         if (num3 > 8)
                                                         {
                                                             num4 = num3 - 8;
                                                         }
-                                                        text6 = text6.Substring(num4, text6.Length - num4 - 2);
+                                                        startTime = startTime.Substring(num4, startTime.Length - num4 - 2);
                                                         // The slice must match the LoadString1074 format
                                                         // exactly. It is read as UTC, kept in UTC, and then
                                                         // formatted with ToString() in the current culture.
-                                                        // If Substring or ParseExact throws, text6 keeps
+                                                        // If Substring or ParseExact throws, startTime keeps
                                                         // what it held at that moment: the raw marker text,
                                                         // or the slice when only the parse failed.
-                                                        DateTime dateTime = DateTime.ParseExact(text6, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
-                                                        text6 = dateTime.ToString();
+                                                        DateTime dateTime = DateTime.ParseExact(startTime, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
+                                                        startTime = dateTime.ToString();
                                                     }
                                                 }
                                                 catch { }
                                             }
-                                            if (string.IsNullOrEmpty(text7))
+                                            if (string.IsNullOrEmpty(endTime))
                                             {
-                                                text7 = FindTextBetween(text16, StringTable.LoadString1071(), StringTable.LoadString1075());
+                                                endTime = FindTextBetween(text16, StringTable.LoadString1071(), StringTable.LoadString1075());
                                                 try
                                                 {
-                                                    if (!string.IsNullOrEmpty(text7) && text7.Contains(StringTable.LoadString1073()))
+                                                    if (!string.IsNullOrEmpty(endTime) && endTime.Contains(StringTable.LoadString1073()))
                                                     {
                                                         // Same slicing and parsing as for the start value.
-                                                        // On failure, text7 keeps the raw or sliced text.
-                                                        int num5 = text7.IndexOf(StringTable.LoadString1073());
+                                                        // On failure, endTime keeps the raw or sliced text.
+                                                        int num5 = endTime.IndexOf(StringTable.LoadString1073());
                                                         int num6 = 0;
                                                         if (num5 > 8)
                                                         {
                                                             num6 = num5 - 8;
                                                         }
-                                                        text7 = text7.Substring(num6, text7.Length - num6 - 2);
-                                                        DateTime dateTime2 = DateTime.ParseExact(text7, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
-                                                        text7 = dateTime2.ToString();
+                                                        endTime = endTime.Substring(num6, endTime.Length - num6 - 2);
+                                                        DateTime dateTime2 = DateTime.ParseExact(endTime, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
+                                                        endTime = dateTime2.ToString();
                                                     }
                                                 }
                                                 catch { }
                                             }
-                                            if (string.IsNullOrEmpty(text4))
+                                            if (string.IsNullOrEmpty(timeZone))
                                             {
-                                                text4 = FindTextBetween(text16, StringTable.LoadString821(), StringTable.LoadString1070());
+                                                timeZone = FindTextBetween(text16, StringTable.LoadString821(), StringTable.LoadString1070());
                                             }
                                         }
                                     }
                                     // The scan runs only when neither marker pair produced a
                                     // value. If just one side was found, the other side takes the
                                     // header date below instead.
-                                    if (string.IsNullOrEmpty(text6) && string.IsNullOrEmpty(text7))
+                                    if (string.IsNullOrEmpty(startTime) && string.IsNullOrEmpty(endTime))
                                     {
                                         // Year window for the scan. Both bounds are exclusive, so
                                         // for a header dated in year Y the bounds are Y-1 and Y+1
@@ -325,33 +325,33 @@ namespace VelmeVio
                                         // follow the current culture's format.
                                         if (list3.Count > 1)
                                         {
-                                            FindMinAndMaxDates(list3, out text6, out text7);
+                                            FindMinAndMaxDates(list3, out startTime, out endTime);
                                         }
                                         else if (list3.Count == 1)
                                         {
-                                            text6 = list3[0];
+                                            startTime = list3[0];
                                         }
                                     }
                                     // Fallback so that an appointment with no usable start or end
                                     // still carries the header's date string in that field.
-                                    if (string.IsNullOrEmpty(text6))
+                                    if (string.IsNullOrEmpty(startTime))
                                     {
-                                        text6 = objheader.message_date;
+                                        startTime = objheader.message_date;
                                     }
-                                    if (string.IsNullOrEmpty(text7))
+                                    if (string.IsNullOrEmpty(endTime))
                                     {
-                                        text7 = objheader.message_date;
+                                        endTime = objheader.message_date;
                                     }
                                     // The subject always comes from the header, not from the
                                     // stored column.
-                                    text3 = objheader.message_subject;
+                                    subject = objheader.message_subject;
                                     dramezo.clsAppointment esemessageInfo_calendar = new dramezo.clsAppointment
                                     {
-                                        appointment_timezone = text4,
-                                        appointment_location = text5,
-                                        appointment_start = text6,
-                                        appointment_end = text7,
-                                        appointment_subject = text3
+                                        appointment_timezone = timeZone,
+                                        appointment_location = location,
+                                        appointment_start = startTime,
+                                        appointment_end = endTime,
+                                        appointment_subject = subject
                                     };
                                     esemessageInfo.calendar = esemessageInfo_calendar;
                                 }
@@ -374,17 +374,17 @@ namespace VelmeVio
                                     {
                                         if (!string.IsNullOrEmpty(text19))
                                         {
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text19, StringTable.LoadString1068(), StringTable.LoadString1069());
+                                                location = FindTextBetween(text19, StringTable.LoadString1068(), StringTable.LoadString1069());
                                             }
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text19, StringTable.LoadString819(), StringTable.LoadString1070());
+                                                location = FindTextBetween(text19, StringTable.LoadString819(), StringTable.LoadString1070());
                                             }
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text19, StringTable.LoadString862(), StringTable.LoadString1070());
+                                                location = FindTextBetween(text19, StringTable.LoadString862(), StringTable.LoadString1070());
                                             }
                                             // Each task field keeps its first non-empty match
                                             // across segments.
@@ -405,8 +405,8 @@ namespace VelmeVio
                                     // Fallback scan over the second half of the raw text only.
                                     // Example: a 400-digit value is scanned from digit 200. Unlike
                                     // the appointment scan, a single candidate is discarded. Start
-                                    // and due are set only when two or more were found, and text6
-                                    // and text7 are overwritten with them.
+                                    // and due are set only when two or more were found, and startTime
+                                    // and endTime are overwritten with them.
                                     if (string.IsNullOrEmpty(clsTask.task_start) && string.IsNullOrEmpty(clsTask.task_due))
                                     {
                                         int num10 = DateTime.Now.Year;
@@ -458,9 +458,9 @@ namespace VelmeVio
                                         }
                                         if (list4.Count > 1)
                                         {
-                                            FindMinAndMaxDates(list4, out text6, out text7);
-                                            clsTask.task_start = text6;
-                                            clsTask.task_due = text7;
+                                            FindMinAndMaxDates(list4, out startTime, out endTime);
+                                            clsTask.task_start = startTime;
+                                            clsTask.task_due = endTime;
                                         }
                                     }
                                     // Subject and owner come from the header, not from the stored
@@ -521,7 +521,7 @@ namespace VelmeVio
                                         {
                                             // A segment holding both markers is split on
                                             // LoadString863. Piece 0 is a display candidate, and
-                                            // later pieces carrying LoadString840 supply text8,
+                                            // later pieces carrying LoadString840 supply fullName,
                                             // the full name.
                                             if (text23.Contains(StringTable.LoadString840()) && text23.Contains(StringTable.LoadString1082()))
                                             {
@@ -535,7 +535,7 @@ namespace VelmeVio
                                                 for (int j = 0; j < array6.Count<string>(); j++)
                                                 {
                                                     string text24 = array6[j];
-                                                    // display_as set here is replaced by text8 after the
+                                                    // display_as set here is replaced by fullName after the
                                                     // loop. From this step, only the copy placed in
                                                     // email1 survives into the contact.
                                                     if (j == 0)
@@ -563,21 +563,21 @@ namespace VelmeVio
                                                     {
                                                         // LoadString1083 is tried first, and LoadString840
                                                         // only when it finds nothing. Every later piece
-                                                        // carrying LoadString840 overwrites text8, so the
+                                                        // carrying LoadString840 overwrites fullName, so the
                                                         // last such piece over all segments decides the full
                                                         // name.
-                                                        text8 = FindTextBetween(text24, StringTable.LoadString1083(), StringTable.GetString1());
-                                                        if (string.IsNullOrEmpty(text8))
+                                                        fullName = FindTextBetween(text24, StringTable.LoadString1083(), StringTable.GetString1());
+                                                        if (string.IsNullOrEmpty(fullName))
                                                         {
-                                                            text8 = FindTextBetween(text24, StringTable.LoadString840(), StringTable.GetString1());
+                                                            fullName = FindTextBetween(text24, StringTable.LoadString840(), StringTable.GetString1());
                                                         }
-                                                        if (!string.IsNullOrEmpty(text8))
+                                                        if (!string.IsNullOrEmpty(fullName))
                                                         {
-                                                            text8 = text8.Replace(StringTable.LoadString1084(), StringTable.GetString1());
-                                                            text8 = text8.Replace(StringTable.LoadString1085(), StringTable.GetString1());
+                                                            fullName = fullName.Replace(StringTable.LoadString1084(), StringTable.GetString1());
+                                                            fullName = fullName.Replace(StringTable.LoadString1085(), StringTable.GetString1());
                                                             // Trailing 'Q' characters are trimmed as a run:
                                                             // "NameQQ" becomes "Name".
-                                                            text8 = text8.TrimEnd(new char[]
+                                                            fullName = fullName.TrimEnd(new char[]
                                                             {
                                                                 'Q'
                                                             });
@@ -1005,7 +1005,7 @@ namespace VelmeVio
                                                     for (int j = 1; j < array7.Count<string>(); j++)
                                                     {
                                                         string text25 = array7[j];
-                                                        text8 = FindTextBetween(text25, StringTable.LoadString840(), StringTable.GetString1());
+                                                        fullName = FindTextBetween(text25, StringTable.LoadString840(), StringTable.GetString1());
                                                         FindTextBetween(text25, StringTable.LoadString863(), StringTable.LoadString885());
                                                         FindTextBetween(text25, StringTable.LoadString885(), StringTable.LoadString1090());
                                                     }
@@ -1470,12 +1470,12 @@ namespace VelmeVio
                                         }
                                         num13++;
                                     }
-                                    // Four strings are removed from text8 before it becomes
+                                    // Four strings are removed from fullName before it becomes
                                     // fullname and display_as.
-                                    text8 = text8.Replace(StringTable.GetString1133(), StringTable.GetString1());
-                                    text8 = text8.Replace(StringTable.GetString1134(), StringTable.GetString1());
-                                    text8 = text8.Replace(StringTable.GetString1135(), StringTable.GetString1());
-                                    text8 = text8.Replace(StringTable.GetString1136(), StringTable.GetString1());
+                                    fullName = fullName.Replace(StringTable.GetString1133(), StringTable.GetString1());
+                                    fullName = fullName.Replace(StringTable.GetString1134(), StringTable.GetString1());
+                                    fullName = fullName.Replace(StringTable.GetString1135(), StringTable.GetString1());
+                                    fullName = fullName.Replace(StringTable.GetString1136(), StringTable.GetString1());
                                     // Repeated after all segments for two reasons. The in-loop
                                     // checks compare the street before ExtractLeadingToken trims
                                     // it. They also compare only against phones known at that
@@ -1489,21 +1489,21 @@ namespace VelmeVio
                                     {
                                         clsContact.home_address_street = StringTable.GetString1();
                                     }
-                                    // fullname and display_as both come from text8, overriding the
+                                    // fullname and display_as both come from fullName, overriding the
                                     // display_as set from the first split piece.
-                                    clsContact.fullname = text8;
+                                    clsContact.fullname = fullName;
                                     clsContact.subject = objheader.message_subject;
-                                    clsContact.display_as = text8;
-                                    // Name split on single spaces, applied only when text8
+                                    clsContact.display_as = fullName;
+                                    // Name split on single spaces, applied only when fullName
                                     // contains GetString65. It overwrites first_name and last_name
                                     // found by the marker lookups. Example: "w1 w2 w3 w4" gives
                                     // first w1, middle w2 and last w3, and drops w4. "w1 w2" sets
                                     // first and last and leaves middle_name untouched. A single
                                     // word changes nothing. Consecutive spaces produce empty
                                     // entries that count as words.
-                                    if (text8.Contains(StringTable.GetString65()))
+                                    if (fullName.Contains(StringTable.GetString65()))
                                     {
-                                        string[] array8 = text8.Split(new char[]
+                                        string[] array8 = fullName.Split(new char[]
                                         {
                                             ' '
                                         });
