@@ -155,41 +155,41 @@ namespace VelmeVio
                                 if (objheader.message_type.ToLower() == StringTable.GetText688() || objheader.message_type.ToLower() == StringTable.LoadString1064())
                                 {
                                     objheader.message_type = StringTable.GetText481();
-                                    string text15 = this.AddUniqueString(StringTable.LoadString1065(), rows);
+                                    string rawText = this.AddUniqueString(StringTable.LoadString1065(), rows);
                                     this.AddUniqueString(StringTable.LoadString1066(), rows);
                                     // The decoded column is cut into segments on three separators.
                                     // For each field, the first segment that yields a value wins;
                                     // later segments are searched only while the field is still
                                     // empty.
-                                    string[] array = HexToText(text15).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
+                                    string[] segments = HexToText(rawText).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
                                     {
                                         StringTable.LoadString817(),
                                         StringTable.GetText568(),
                                         StringTable.LoadString1067()
                                     },
                                     StringSplitOptions.RemoveEmptyEntries);
-                                    foreach (string text16 in array)
+                                    foreach (string segment in segments)
                                     {
-                                        if (!string.IsNullOrEmpty(text16))
+                                        if (!string.IsNullOrEmpty(segment))
                                         {
                                             // Location is tried with three marker pairs in turn.
                                             // The first pair that finds something stops the rest,
                                             // and later segments are then not searched for it.
                                             if (string.IsNullOrEmpty(location))
                                             {
-                                                location = FindTextBetween(text16, StringTable.LoadString1068(), StringTable.LoadString1069());
+                                                location = FindTextBetween(segment, StringTable.LoadString1068(), StringTable.LoadString1069());
                                             }
                                             if (string.IsNullOrEmpty(location))
                                             {
-                                                location = FindTextBetween(text16, StringTable.LoadString819(), StringTable.LoadString1070());
+                                                location = FindTextBetween(segment, StringTable.LoadString819(), StringTable.LoadString1070());
                                             }
                                             if (string.IsNullOrEmpty(location))
                                             {
-                                                location = FindTextBetween(text16, StringTable.LoadString862(), StringTable.LoadString1070());
+                                                location = FindTextBetween(segment, StringTable.LoadString862(), StringTable.LoadString1070());
                                             }
                                             if (string.IsNullOrEmpty(startTime))
                                             {
-                                                startTime = FindTextBetween(text16, StringTable.LoadString1071(), StringTable.LoadString1072());
+                                                startTime = FindTextBetween(segment, StringTable.LoadString1071(), StringTable.LoadString1072());
                                                 try
                                                 {
                                                     if (!string.IsNullOrEmpty(startTime) && startTime.Contains(StringTable.LoadString1073()))
@@ -200,50 +200,48 @@ namespace VelmeVio
                                                         // marker at index 12 gives Substring(4, 24). With
                                                         // the marker at index 5 the slice starts at 0 and
                                                         // runs for 28 characters.
-                                                        int num3 = startTime.IndexOf(StringTable.LoadString1073());
-                                                        int num4 = 0;
-                                                        if (num3 > 8)
+                                                        int markerIndex = startTime.IndexOf(StringTable.LoadString1073());
+                                                        int sliceStart = 0;
+                                                        if (markerIndex > 8)
                                                         {
-                                                            num4 = num3 - 8;
+                                                            sliceStart = markerIndex - 8;
                                                         }
-                                                        startTime = startTime.Substring(num4, startTime.Length - num4 - 2);
+                                                        startTime = startTime.Substring(sliceStart, startTime.Length - sliceStart - 2);
                                                         // The slice must match the LoadString1074 format
                                                         // exactly. It is read as UTC, kept in UTC, and then
                                                         // formatted with ToString() in the current culture.
                                                         // If Substring or ParseExact throws, startTime keeps
                                                         // what it held at that moment: the raw marker text,
                                                         // or the slice when only the parse failed.
-                                                        DateTime dateTime = DateTime.ParseExact(startTime, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
-                                                        startTime = dateTime.ToString();
+                                                        startTime = DateTime.ParseExact(startTime, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal).ToString();
                                                     }
                                                 }
                                                 catch { }
                                             }
                                             if (string.IsNullOrEmpty(endTime))
                                             {
-                                                endTime = FindTextBetween(text16, StringTable.LoadString1071(), StringTable.LoadString1075());
+                                                endTime = FindTextBetween(segment, StringTable.LoadString1071(), StringTable.LoadString1075());
                                                 try
                                                 {
                                                     if (!string.IsNullOrEmpty(endTime) && endTime.Contains(StringTable.LoadString1073()))
                                                     {
                                                         // Same slicing and parsing as for the start value.
                                                         // On failure, endTime keeps the raw or sliced text.
-                                                        int num5 = endTime.IndexOf(StringTable.LoadString1073());
-                                                        int num6 = 0;
-                                                        if (num5 > 8)
+                                                        int markerIndex = endTime.IndexOf(StringTable.LoadString1073());
+                                                        int sliceStart = 0;
+                                                        if (markerIndex > 8)
                                                         {
-                                                            num6 = num5 - 8;
+                                                            sliceStart = markerIndex - 8;
                                                         }
-                                                        endTime = endTime.Substring(num6, endTime.Length - num6 - 2);
-                                                        DateTime dateTime2 = DateTime.ParseExact(endTime, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
-                                                        endTime = dateTime2.ToString();
+                                                        endTime = endTime.Substring(sliceStart, endTime.Length - sliceStart - 2);
+                                                        endTime = DateTime.ParseExact(endTime, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal).ToString();
                                                     }
                                                 }
                                                 catch { }
                                             }
                                             if (string.IsNullOrEmpty(timeZone))
                                             {
-                                                timeZone = FindTextBetween(text16, StringTable.LoadString821(), StringTable.LoadString1070());
+                                                timeZone = FindTextBetween(segment, StringTable.LoadString821(), StringTable.LoadString1070());
                                             }
                                         }
                                     }
@@ -257,20 +255,20 @@ namespace VelmeVio
                                         // and only FILETIMEs falling in Y are kept. If
                                         // message_date does not parse, both bounds stay at the
                                         // current year, the strict comparisons accept no year, and
-                                        // list3 stays empty.
-                                        int num7 = DateTime.Now.Year;
-                                        int num8 = num7;
+                                        // timestamps stays empty.
+                                        int lowerYear = DateTime.Now.Year;
+                                        int upperYear = lowerYear;
                                         try
                                         {
                                             // Only the year of the header date is used.
                                             // DateTime.Parse applies the current culture's rules.
                                             int year = DateTime.Parse(objheader.message_date).Year;
-                                            num7 = year - 1;
-                                            num8 = year + 1;
+                                            lowerYear = year - 1;
+                                            upperYear = year + 1;
                                         }
                                         catch { }
-                                        List<string> list3 = new List<string>();
-                                        string text17 = text15;
+                                        List<string> timestamps = new List<string>();
+                                        string scanText = rawText;
                                         // Scans the raw column text, not the decoded text. Each
                                         // pass reads 16 hex digits as 8 bytes in BitConverter byte
                                         // order (little-endian on Windows) and treats them as a
@@ -278,25 +276,25 @@ namespace VelmeVio
                                         // Example: a 40-digit string is read at offsets 0, 2, ...
                                         // 24, giving thirteen candidates, before fewer than 16
                                         // digits remain.
-                                        while (!string.IsNullOrEmpty(text17))
+                                        while (!string.IsNullOrEmpty(scanText))
                                         {
                                             try
                                             {
-                                                if (text17.Length >= 16)
+                                                if (scanText.Length >= 16)
                                                 {
-                                                    byte[] array2 = HexToBytes(text17.Substring(0, 16).ToString());
-                                                    if (array2.Length == 8)
+                                                    byte[] fileTimeBytes = HexToBytes(scanText.Substring(0, 16));
+                                                    if (fileTimeBytes.Length == 8)
                                                     {
                                                         // Negative values and values beyond the DateTime
                                                         // range make FromFileTimeUtc throw; the catch below
                                                         // skips them and the scan moves on.
-                                                        DateTime dateTime3 = DateTime.FromFileTimeUtc(BitConverter.ToInt64(array2, 0));
-                                                        int year2 = dateTime3.Year;
-                                                        if (year2 > num7 && year2 < num8)
+                                                        DateTime timestamp = DateTime.FromFileTimeUtc(BitConverter.ToInt64(fileTimeBytes, 0));
+                                                        int timestampYear = timestamp.Year;
+                                                        if (timestampYear > lowerYear && timestampYear < upperYear)
                                                         {
                                                             // Kept as culture-formatted strings, the same form
                                                             // the marker path produces with ToString().
-                                                            list3.Add(dateTime3.ToString());
+                                                            timestamps.Add(timestamp.ToString());
                                                         }
                                                     }
                                                 }
@@ -306,15 +304,15 @@ namespace VelmeVio
                                             // at every byte offset are therefore tried, not only
                                             // 8-byte-aligned ones. A remainder of two digits or
                                             // fewer ends the scan.
-                                            if (!string.IsNullOrEmpty(text17))
+                                            if (!string.IsNullOrEmpty(scanText))
                                             {
-                                                if (text17.Length > 2)
+                                                if (scanText.Length > 2)
                                                 {
-                                                    text17 = text17.Substring(2);
+                                                    scanText = scanText.Substring(2);
                                                 }
                                                 else
                                                 {
-                                                    text17 = StringTable.GetString1();
+                                                    scanText = StringTable.GetString1();
                                                 }
                                             }
                                         }
@@ -323,13 +321,13 @@ namespace VelmeVio
                                         // and the end then falls back to the header date below.
                                         // The strings are DateTime.ToString() output, so they
                                         // follow the current culture's format.
-                                        if (list3.Count > 1)
+                                        if (timestamps.Count > 1)
                                         {
-                                            FindMinAndMaxDates(list3, out startTime, out endTime);
+                                            FindMinAndMaxDates(timestamps, out startTime, out endTime);
                                         }
-                                        else if (list3.Count == 1)
+                                        else if (timestamps.Count == 1)
                                         {
-                                            startTime = list3[0];
+                                            startTime = timestamps[0];
                                         }
                                     }
                                     // Fallback so that an appointment with no usable start or end
@@ -345,7 +343,7 @@ namespace VelmeVio
                                     // The subject always comes from the header, not from the
                                     // stored column.
                                     subject = objheader.message_subject;
-                                    dramezo.clsAppointment esemessageInfo_calendar = new dramezo.clsAppointment
+                                    esemessageInfo.calendar = new dramezo.clsAppointment
                                     {
                                         appointment_timezone = timeZone,
                                         appointment_location = location,
@@ -353,7 +351,6 @@ namespace VelmeVio
                                         appointment_end = endTime,
                                         appointment_subject = subject
                                     };
-                                    esemessageInfo.calendar = esemessageInfo_calendar;
                                 }
                                 // Task start and due are kept as the raw text between the markers,
                                 // without the exact-format parsing the appointment branch applies.
