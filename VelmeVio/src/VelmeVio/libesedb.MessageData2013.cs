@@ -359,43 +359,43 @@ namespace VelmeVio
                                     dramezo.clsTask clsTask = new dramezo.clsTask();
                                     // Same column and the same three separators as the appointment
                                     // branch.
-                                    string text18 = this.AddUniqueString(StringTable.LoadString1065(), rows);
-                                    string[] array3 = HexToText(text18).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
+                                    string rawText = this.AddUniqueString(StringTable.LoadString1065(), rows);
+                                    string[] segments = HexToText(rawText).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
                                     {
                                         StringTable.LoadString817(),
                                         StringTable.GetText568(),
                                         StringTable.LoadString1067()
                                     },
                                     StringSplitOptions.RemoveEmptyEntries);
-                                    foreach (string text19 in array3)
+                                    foreach (string segment in segments)
                                     {
-                                        if (!string.IsNullOrEmpty(text19))
+                                        if (!string.IsNullOrEmpty(segment))
                                         {
                                             if (string.IsNullOrEmpty(location))
                                             {
-                                                location = FindTextBetween(text19, StringTable.LoadString1068(), StringTable.LoadString1069());
+                                                location = FindTextBetween(segment, StringTable.LoadString1068(), StringTable.LoadString1069());
                                             }
                                             if (string.IsNullOrEmpty(location))
                                             {
-                                                location = FindTextBetween(text19, StringTable.LoadString819(), StringTable.LoadString1070());
+                                                location = FindTextBetween(segment, StringTable.LoadString819(), StringTable.LoadString1070());
                                             }
                                             if (string.IsNullOrEmpty(location))
                                             {
-                                                location = FindTextBetween(text19, StringTable.LoadString862(), StringTable.LoadString1070());
+                                                location = FindTextBetween(segment, StringTable.LoadString862(), StringTable.LoadString1070());
                                             }
                                             // Each task field keeps its first non-empty match
                                             // across segments.
                                             if (string.IsNullOrEmpty(clsTask.task_start))
                                             {
-                                                clsTask.task_start = FindTextBetween(text19, StringTable.LoadString1071(), StringTable.LoadString1072());
+                                                clsTask.task_start = FindTextBetween(segment, StringTable.LoadString1071(), StringTable.LoadString1072());
                                             }
                                             if (string.IsNullOrEmpty(clsTask.task_due))
                                             {
-                                                clsTask.task_due = FindTextBetween(text19, StringTable.LoadString1071(), StringTable.LoadString1075());
+                                                clsTask.task_due = FindTextBetween(segment, StringTable.LoadString1071(), StringTable.LoadString1075());
                                             }
                                             if (string.IsNullOrEmpty(clsTask.task_timezone))
                                             {
-                                                clsTask.task_timezone = FindTextBetween(text19, StringTable.LoadString821(), StringTable.LoadString1070());
+                                                clsTask.task_timezone = FindTextBetween(segment, StringTable.LoadString821(), StringTable.LoadString1070());
                                             }
                                         }
                                     }
@@ -406,56 +406,56 @@ namespace VelmeVio
                                     // and endTime are overwritten with them.
                                     if (string.IsNullOrEmpty(clsTask.task_start) && string.IsNullOrEmpty(clsTask.task_due))
                                     {
-                                        int num10 = DateTime.Now.Year;
-                                        int num11 = num10;
+                                        int lowerYear = DateTime.Now.Year;
+                                        int upperYear = lowerYear;
                                         try
                                         {
-                                            num10 = DateTime.Parse(objheader.message_date).Year;
-                                            num11 = num10 + 1;
-                                            num10--;
+                                            lowerYear = DateTime.Parse(objheader.message_date).Year;
+                                            upperYear = lowerYear + 1;
+                                            lowerYear--;
                                         }
                                         catch { }
-                                        List<string> list4 = new List<string>();
-                                        // Example: a 400-digit value gives num12 = 200, so the
+                                        List<string> timestamps = new List<string>();
+                                        // Example: a 400-digit value gives halfLength = 200, so the
                                         // scan starts at digit 200.
-                                        int num12 = text18.Length / 2;
-                                        string text20 = text18.Substring(num12);
-                                        while (!string.IsNullOrEmpty(text20))
+                                        int halfLength = rawText.Length / 2;
+                                        string scanText = rawText.Substring(halfLength);
+                                        while (!string.IsNullOrEmpty(scanText))
                                         {
                                             try
                                             {
-                                                if (text20.Length >= 16)
+                                                if (scanText.Length >= 16)
                                                 {
-                                                    byte[] array4 = HexToBytes(text20.Substring(0, 16).ToString());
-                                                    if (array4.Length == 8)
+                                                    byte[] fileTimeBytes = HexToBytes(scanText.Substring(0, 16));
+                                                    if (fileTimeBytes.Length == 8)
                                                     {
                                                         // Same FILETIME decoding as the appointment scan,
-                                                        // filtered by num10 and num11.
-                                                        DateTime dateTime4 = DateTime.FromFileTimeUtc(BitConverter.ToInt64(array4, 0));
-                                                        int year3 = dateTime4.Year;
-                                                        if (year3 > num10 && year3 < num11)
+                                                        // filtered by lowerYear and upperYear.
+                                                        DateTime timestamp = DateTime.FromFileTimeUtc(BitConverter.ToInt64(fileTimeBytes, 0));
+                                                        int timestampYear = timestamp.Year;
+                                                        if (timestampYear > lowerYear && timestampYear < upperYear)
                                                         {
-                                                            list4.Add(dateTime4.ToString());
+                                                            timestamps.Add(timestamp.ToString());
                                                         }
                                                     }
                                                 }
                                             }
                                             catch { }
-                                            if (!string.IsNullOrEmpty(text20))
+                                            if (!string.IsNullOrEmpty(scanText))
                                             {
-                                                if (text20.Length > 2)
+                                                if (scanText.Length > 2)
                                                 {
-                                                    text20 = text20.Substring(2);
+                                                    scanText = scanText.Substring(2);
                                                 }
                                                 else
                                                 {
-                                                    text20 = StringTable.GetString1();
+                                                    scanText = StringTable.GetString1();
                                                 }
                                             }
                                         }
-                                        if (list4.Count > 1)
+                                        if (timestamps.Count > 1)
                                         {
-                                            FindMinAndMaxDates(list4, out startTime, out endTime);
+                                            FindMinAndMaxDates(timestamps, out startTime, out endTime);
                                             clsTask.task_start = startTime;
                                             clsTask.task_due = endTime;
                                         }
