@@ -474,12 +474,12 @@ namespace VelmeVio
                                     // These substitutions run on the raw column text before
                                     // HexToText. They act on sequences of hex digits, not on
                                     // decoded characters.
-                                    string text21 = this.AddUniqueString(StringTable.LoadString1065(), rows).Replace(StringTable.LoadString1076(), StringTable.LoadString1077()).Replace(StringTable.LoadString1078(), StringTable.LoadString1077()).Replace(StringTable.LoadString1079(), StringTable.LoadString1077());
-                                    int num13 = 0;
+                                    string rawText = this.AddUniqueString(StringTable.LoadString1065(), rows).Replace(StringTable.LoadString1076(), StringTable.LoadString1077()).Replace(StringTable.LoadString1078(), StringTable.LoadString1077()).Replace(StringTable.LoadString1079(), StringTable.LoadString1077());
+                                    int segmentIndex = 0;
                                     // Contact text is cut on LoadString1080 and LoadString1067, a
                                     // different separator set from the appointment and task
                                     // splits.
-                                    string[] array5 = HexToText(text21).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
+                                    string[] segments = HexToText(rawText).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
                                     {
                                         StringTable.LoadString1080(),
                                         StringTable.LoadString1067()
@@ -487,57 +487,57 @@ namespace VelmeVio
                                     StringSplitOptions.RemoveEmptyEntries);
                                     // Only segments containing at least one of these seven markers
                                     // are kept. All other segments play no part in the contact.
-                                    List<string> list5 = new List<string>();
-                                    foreach (string text22 in array5)
+                                    List<string> keptSegments = new List<string>();
+                                    foreach (string segment in segments)
                                     {
-                                        if (!string.IsNullOrEmpty(text22))
+                                        if (!string.IsNullOrEmpty(segment))
                                         {
-                                            if (text22.Contains(StringTable.LoadString863()) || text22.Contains(StringTable.LoadString854()) || text22.Contains(StringTable.LoadString862()) || text22.Contains(StringTable.LoadString886()) || text22.Contains(StringTable.LoadString833()) || text22.Contains(StringTable.LoadString1081()) || text22.Contains(StringTable.LoadString1082()))
+                                            if (segment.Contains(StringTable.LoadString863()) || segment.Contains(StringTable.LoadString854()) || segment.Contains(StringTable.LoadString862()) || segment.Contains(StringTable.LoadString886()) || segment.Contains(StringTable.LoadString833()) || segment.Contains(StringTable.LoadString1081()) || segment.Contains(StringTable.LoadString1082()))
                                             {
-                                                list5.Add(text22);
+                                                keptSegments.Add(segment);
                                             }
                                         }
                                     }
-                                    // num14 is a single position cursor shared by every
+                                    // position is a single cursor shared by every
                                     // StartFindTextBetween call, across all kept segments. Each
                                     // executed call overwrites it through its out parameter,
-                                    // whether that call started at 0 or at num14. Calls skipped
+                                    // whether that call started at 0 or at position. Calls skipped
                                     // because their field is already filled leave it unchanged. A
-                                    // lookup that passes num14 as its start therefore continues
+                                    // lookup that passes position as its start therefore continues
                                     // after whatever the last executed lookup returned, which may
                                     // belong to an earlier segment. Adding, removing or reordering
                                     // any lookup in the contact code shifts where those later
                                     // searches begin.
-                                    int num14 = 0;
+                                    int position = 0;
                                     // Each kept segment enters only the first branch of the chain
                                     // below whose test it passes, tested in order. The email block
                                     // after the chain runs for every kept segment.
-                                    foreach (string text23 in list5)
+                                    foreach (string segment in keptSegments)
                                     {
-                                        if (!string.IsNullOrEmpty(text23))
+                                        if (!string.IsNullOrEmpty(segment))
                                         {
                                             // A segment holding both markers is split on
                                             // LoadString863. Piece 0 is a display candidate, and
                                             // later pieces carrying LoadString840 supply fullName,
                                             // the full name.
-                                            if (text23.Contains(StringTable.LoadString840()) && text23.Contains(StringTable.LoadString1082()))
+                                            if (segment.Contains(StringTable.LoadString840()) && segment.Contains(StringTable.LoadString1082()))
                                             {
-                                                string[] array6 = text23.Split(new string[]
+                                                string[] pieces = segment.Split(new string[]
                                                 {
                                                     StringTable.LoadString863()
                                                 },
                                                 StringSplitOptions.RemoveEmptyEntries);
                                                 // Count<string>() is LINQ over the array and equals
                                                 // its Length.
-                                                for (int j = 0; j < array6.Count<string>(); j++)
+                                                for (int j = 0; j < pieces.Count<string>(); j++)
                                                 {
-                                                    string text24 = array6[j];
+                                                    string piece = pieces[j];
                                                     // display_as set here is replaced by fullName after the
                                                     // loop. From this step, only the copy placed in
                                                     // email1 survives into the contact.
                                                     if (j == 0)
                                                     {
-                                                        clsContact.display_as = text24;
+                                                        clsContact.display_as = piece;
                                                         if (clsContact.display_as.ToLower().Contains(StringTable.LoadString911()))
                                                         {
                                                             clsContact.display_as = clsContact.display_as.Replace(StringTable.LoadString909(), StringTable.GetString225()).Trim();
@@ -556,17 +556,17 @@ namespace VelmeVio
                                                             clsContact.email1 = clsContact.display_as;
                                                         }
                                                     }
-                                                    else if (text24.Contains(StringTable.LoadString840()))
+                                                    else if (piece.Contains(StringTable.LoadString840()))
                                                     {
                                                         // LoadString1083 is tried first, and LoadString840
                                                         // only when it finds nothing. Every later piece
                                                         // carrying LoadString840 overwrites fullName, so the
                                                         // last such piece over all segments decides the full
                                                         // name.
-                                                        fullName = FindTextBetween(text24, StringTable.LoadString1083(), StringTable.GetString1());
+                                                        fullName = FindTextBetween(piece, StringTable.LoadString1083(), StringTable.GetString1());
                                                         if (string.IsNullOrEmpty(fullName))
                                                         {
-                                                            fullName = FindTextBetween(text24, StringTable.LoadString840(), StringTable.GetString1());
+                                                            fullName = FindTextBetween(piece, StringTable.LoadString840(), StringTable.GetString1());
                                                         }
                                                         if (!string.IsNullOrEmpty(fullName))
                                                         {
@@ -582,22 +582,22 @@ namespace VelmeVio
                                                     }
                                                 }
                                             }
-                                            else if (text23.Contains(StringTable.LoadString1081()) || text23.Contains(StringTable.LoadString833()) || text23.Contains(StringTable.LoadString864()) || text23.Contains(StringTable.LoadString862()))
+                                            else if (segment.Contains(StringTable.LoadString1081()) || segment.Contains(StringTable.LoadString833()) || segment.Contains(StringTable.LoadString864()) || segment.Contains(StringTable.LoadString862()))
                                             {
-                                                // cn is a per-segment working copy. Its
+                                                // searchText is a per-segment working copy. Its
                                                 // substitutions change the text StartFindTextBetween
-                                                // sees, but not text23, which the email block after
+                                                // sees, but not segment, which the email block after
                                                 // the chain still reads unchanged.
-                                                string cn = text23;
+                                                string searchText = segment;
                                                 // Applied in this order; each Replace sees the
                                                 // output of the earlier ones, so reordering can
                                                 // change which text the markers match.
-                                                cn = cn.Replace(StringTable.GetText485(), StringTable.LoadString1086());
-                                                cn = cn.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
-                                                cn = cn.Replace(StringTable.LoadString1088(), StringTable.LoadString1089());
-                                                cn = cn.Replace(StringTable.LoadString1090(), StringTable.LoadString1091());
-                                                cn = cn.Replace(StringTable.GetText486(), StringTable.LoadString1092());
-                                                cn = cn.Replace(StringTable.LoadString864(), StringTable.LoadString1093());
+                                                searchText = searchText.Replace(StringTable.GetText485(), StringTable.LoadString1086());
+                                                searchText = searchText.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
+                                                searchText = searchText.Replace(StringTable.LoadString1088(), StringTable.LoadString1089());
+                                                searchText = searchText.Replace(StringTable.LoadString1090(), StringTable.LoadString1091());
+                                                searchText = searchText.Replace(StringTable.GetText486(), StringTable.LoadString1092());
+                                                searchText = searchText.Replace(StringTable.LoadString864(), StringTable.LoadString1093());
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
                                                     // Markers are turned into bytes with
@@ -609,7 +609,7 @@ namespace VelmeVio
                                                     // yield different marker strings.
                                                     byte[] bytes = ExtractEvenCharBytes(StringTable.LoadString1094());
                                                     byte[] bytes2 = ExtractEvenCharBytes(StringTable.LoadString1095());
-                                                    clsContact.first_name = StartFindTextBetween(cn, Encoding.Default.GetString(bytes), Encoding.Default.GetString(bytes2), 0, out num14);
+                                                    clsContact.first_name = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes), Encoding.Default.GetString(bytes2), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
@@ -617,7 +617,7 @@ namespace VelmeVio
                                                     // with GetString1(), cut down afterwards by
                                                     // ExtractLeadingToken.
                                                     byte[] bytes3 = ExtractEvenCharBytes(StringTable.LoadString1096());
-                                                    clsContact.first_name = StartFindTextBetween(cn, Encoding.Default.GetString(bytes3), StringTable.GetString1(), 0, out num14);
+                                                    clsContact.first_name = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes3), StringTable.GetString1(), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.first_name))
                                                     {
                                                         clsContact.first_name = ExtractLeadingToken(clsContact.first_name);
@@ -627,7 +627,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes4 = ExtractEvenCharBytes(StringTable.LoadString1095());
                                                     byte[] bytes5 = ExtractEvenCharBytes(StringTable.LoadString1096());
-                                                    clsContact.home_phone = StartFindTextBetween(cn, Encoding.Default.GetString(bytes4), Encoding.Default.GetString(bytes5), 0, out num14);
+                                                    clsContact.home_phone = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes4), Encoding.Default.GetString(bytes5), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_phone))
                                                     {
                                                         clsContact.home_phone = ExtractLeadingToken(clsContact.home_phone);
@@ -639,7 +639,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes6 = ExtractEvenCharBytes(StringTable.LoadString1095());
                                                     byte[] bytes7 = ExtractEvenCharBytes(StringTable.LoadString1097());
-                                                    clsContact.home_phone = StartFindTextBetween(cn, Encoding.Default.GetString(bytes6), Encoding.Default.GetString(bytes7), 0, out num14);
+                                                    clsContact.home_phone = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes6), Encoding.Default.GetString(bytes7), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_phone))
                                                     {
                                                         clsContact.home_phone = ExtractLeadingToken(clsContact.home_phone);
@@ -649,7 +649,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes8 = ExtractEvenCharBytes(StringTable.LoadString1097());
                                                     byte[] bytes9 = ExtractEvenCharBytes(StringTable.LoadString1098());
-                                                    clsContact.initials = StartFindTextBetween(cn, Encoding.Default.GetString(bytes8), Encoding.Default.GetString(bytes9), 0, out num14);
+                                                    clsContact.initials = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes8), Encoding.Default.GetString(bytes9), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.initials))
                                                     {
                                                         clsContact.initials = ExtractLeadingToken(clsContact.initials);
@@ -662,7 +662,7 @@ namespace VelmeVio
                                                     // LoadString1096.
                                                     byte[] bytes10 = ExtractEvenCharBytes(StringTable.LoadString1096());
                                                     byte[] bytes11 = ExtractEvenCharBytes(StringTable.LoadString1096());
-                                                    clsContact.initials = StartFindTextBetween(cn, Encoding.Default.GetString(bytes10), Encoding.Default.GetString(bytes11), 0, out num14);
+                                                    clsContact.initials = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes10), Encoding.Default.GetString(bytes11), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.initials))
                                                     {
                                                         clsContact.initials = ExtractLeadingToken(clsContact.initials);
@@ -672,7 +672,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes12 = ExtractEvenCharBytes(StringTable.LoadString1098());
                                                     byte[] bytes13 = ExtractEvenCharBytes(StringTable.LoadString1099());
-                                                    clsContact.last_name = StartFindTextBetween(cn, Encoding.Default.GetString(bytes12), Encoding.Default.GetString(bytes13), 0, out num14);
+                                                    clsContact.last_name = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes12), Encoding.Default.GetString(bytes13), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.last_name))
                                                     {
                                                         clsContact.last_name = ExtractLeadingToken(clsContact.last_name);
@@ -682,11 +682,11 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes14 = ExtractEvenCharBytes(StringTable.LoadString1095());
                                                     byte[] bytes15 = ExtractEvenCharBytes(StringTable.LoadString1099());
-                                                    // Starts at num14 rather than 0. With the same start
+                                                    // Starts at position rather than 0. With the same start
                                                     // marker as home_phone, it can land on a later
                                                     // occurrence of that marker than the one
                                                     // home_phone's search from 0 found.
-                                                    clsContact.homephone2 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes14), Encoding.Default.GetString(bytes15), num14, out num14);
+                                                    clsContact.homephone2 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes14), Encoding.Default.GetString(bytes15), position, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.homephone2))
                                                     {
                                                         clsContact.homephone2 = ExtractLeadingToken(clsContact.homephone2);
@@ -697,24 +697,24 @@ namespace VelmeVio
                                                     byte[] bytes16 = ExtractEvenCharBytes(StringTable.LoadString1095());
                                                     byte[] bytes17 = ExtractEvenCharBytes(StringTable.LoadString1096());
                                                     // Same marker pair as the first home_phone try, but
-                                                    // searched from num14 onward. It can therefore
+                                                    // searched from position onward. It can therefore
                                                     // return a later match of that pair than
                                                     // home_phone's search from 0.
-                                                    clsContact.otherfaxno = StartFindTextBetween(cn, Encoding.Default.GetString(bytes16), Encoding.Default.GetString(bytes17), num14, out num14);
+                                                    clsContact.otherfaxno = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes16), Encoding.Default.GetString(bytes17), position, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.otherfaxno))
                                                     {
                                                         clsContact.otherfaxno = ExtractLeadingToken(clsContact.otherfaxno);
                                                     }
                                                 }
-                                                // City continues from num14. Country, postal code
+                                                // City continues from position. Country, postal code
                                                 // and state restart from 0, and each still
-                                                // overwrites num14 for the street lookups after
+                                                // overwrites position for the street lookups after
                                                 // them.
                                                 if (string.IsNullOrEmpty(clsContact.home_address_city))
                                                 {
                                                     byte[] bytes18 = ExtractEvenCharBytes(StringTable.LoadString1098());
                                                     byte[] bytes19 = ExtractEvenCharBytes(StringTable.LoadString1100());
-                                                    clsContact.home_address_city = StartFindTextBetween(cn, Encoding.Default.GetString(bytes18), Encoding.Default.GetString(bytes19), num14, out num14);
+                                                    clsContact.home_address_city = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes18), Encoding.Default.GetString(bytes19), position, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_city))
                                                     {
                                                         clsContact.home_address_city = ExtractLeadingToken(clsContact.home_address_city);
@@ -724,7 +724,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes20 = ExtractEvenCharBytes(StringTable.LoadString1100());
                                                     byte[] bytes21 = ExtractEvenCharBytes(StringTable.LoadString1101());
-                                                    clsContact.home_address_country = StartFindTextBetween(cn, Encoding.Default.GetString(bytes20), Encoding.Default.GetString(bytes21), 0, out num14);
+                                                    clsContact.home_address_country = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes20), Encoding.Default.GetString(bytes21), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_country))
                                                     {
                                                         clsContact.home_address_country = ExtractLeadingToken(clsContact.home_address_country);
@@ -734,7 +734,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes22 = ExtractEvenCharBytes(StringTable.LoadString1101());
                                                     byte[] bytes23 = ExtractEvenCharBytes(StringTable.LoadString1102());
-                                                    clsContact.home_address_postal_code = StartFindTextBetween(cn, Encoding.Default.GetString(bytes22), Encoding.Default.GetString(bytes23), 0, out num14);
+                                                    clsContact.home_address_postal_code = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes22), Encoding.Default.GetString(bytes23), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                     {
                                                         clsContact.home_address_postal_code = ExtractLeadingToken(clsContact.home_address_postal_code);
@@ -746,7 +746,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes24 = ExtractEvenCharBytes(StringTable.LoadString1101());
                                                     byte[] bytes25 = ExtractEvenCharBytes(StringTable.LoadString1103());
-                                                    clsContact.home_address_postal_code = StartFindTextBetween(cn, Encoding.Default.GetString(bytes24), Encoding.Default.GetString(bytes25), 0, out num14);
+                                                    clsContact.home_address_postal_code = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes24), Encoding.Default.GetString(bytes25), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                     {
                                                         clsContact.home_address_postal_code = ExtractLeadingToken(clsContact.home_address_postal_code);
@@ -756,7 +756,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes26 = ExtractEvenCharBytes(StringTable.LoadString1102());
                                                     byte[] bytes27 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    clsContact.home_address_state = StartFindTextBetween(cn, Encoding.Default.GetString(bytes26), Encoding.Default.GetString(bytes27), 0, out num14);
+                                                    clsContact.home_address_state = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes26), Encoding.Default.GetString(bytes27), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_state))
                                                     {
                                                         clsContact.home_address_state = ExtractLeadingToken(clsContact.home_address_state);
@@ -766,14 +766,14 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes28 = ExtractEvenCharBytes(StringTable.LoadString1096());
                                                     byte[] bytes29 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    // Street lookups start from num14, and three marker
+                                                    // Street lookups start from position, and three marker
                                                     // pairs are tried in order. Their start markers
                                                     // LoadString1096 and LoadString1095 also bound the
                                                     // phone lookups, so a street result can cover the
                                                     // same span as a phone. Any result equal to
                                                     // home_phone or homephone2 is reset before
                                                     // ExtractLeadingToken.
-                                                    clsContact.home_address_street = StartFindTextBetween(cn, Encoding.Default.GetString(bytes28), Encoding.Default.GetString(bytes29), num14, out num14);
+                                                    clsContact.home_address_street = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes28), Encoding.Default.GetString(bytes29), position, out position);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
                                                         clsContact.home_address_street = StringTable.GetString1();
@@ -791,7 +791,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes30 = ExtractEvenCharBytes(StringTable.LoadString1095());
                                                     byte[] bytes31 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    clsContact.home_address_street = StartFindTextBetween(cn, Encoding.Default.GetString(bytes30), Encoding.Default.GetString(bytes31), num14, out num14);
+                                                    clsContact.home_address_street = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes30), Encoding.Default.GetString(bytes31), position, out position);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
                                                         clsContact.home_address_street = StringTable.GetString1();
@@ -809,7 +809,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes32 = ExtractEvenCharBytes(StringTable.LoadString1095());
                                                     byte[] bytes33 = ExtractEvenCharBytes(StringTable.LoadString1105());
-                                                    clsContact.home_address_street = StartFindTextBetween(cn, Encoding.Default.GetString(bytes32), Encoding.Default.GetString(bytes33), num14, out num14);
+                                                    clsContact.home_address_street = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes32), Encoding.Default.GetString(bytes33), position, out position);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
                                                         clsContact.home_address_street = StringTable.GetString1();
@@ -825,15 +825,15 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.title_nick_name))
                                                 {
-                                                    // This substitution changes cn for the rest of the
+                                                    // This substitution changes searchText for the rest of the
                                                     // segment. The job_title, homepage, mobile, fax and
                                                     // email1 lookups after it see the changed text, but
                                                     // only when title_nick_name was still empty on
                                                     // entry.
-                                                    cn = cn.Replace(StringTable.LoadString862(), StringTable.LoadString1106());
+                                                    searchText = searchText.Replace(StringTable.LoadString862(), StringTable.LoadString1106());
                                                     byte[] bytes34 = ExtractEvenCharBytes(StringTable.LoadString1096());
                                                     byte[] bytes35 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    clsContact.title_nick_name = StartFindTextBetween(cn, Encoding.UTF8.GetString(bytes34), Encoding.UTF8.GetString(bytes35), 0, out num14);
+                                                    clsContact.title_nick_name = StartFindTextBetween(searchText, Encoding.UTF8.GetString(bytes34), Encoding.UTF8.GetString(bytes35), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.title_nick_name))
                                                     {
                                                         clsContact.title_nick_name = ExtractLeadingToken(clsContact.title_nick_name);
@@ -846,7 +846,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes36 = ExtractEvenCharBytes(StringTable.LoadString1107());
                                                     byte[] bytes37 = ExtractEvenCharBytes(StringTable.LoadString1108());
-                                                    clsContact.job_title = StartFindTextBetween(cn, Encoding.Default.GetString(bytes36), Encoding.Default.GetString(bytes37), 0, out num14);
+                                                    clsContact.job_title = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes36), Encoding.Default.GetString(bytes37), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.job_title))
                                                     {
                                                         clsContact.job_title = ExtractLeadingToken(clsContact.job_title);
@@ -856,7 +856,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes38 = ExtractEvenCharBytes(StringTable.LoadString1109());
                                                     byte[] bytes39 = ExtractEvenCharBytes(StringTable.LoadString1110());
-                                                    clsContact.business_homepage = StartFindTextBetween(cn, Encoding.Default.GetString(bytes38), Encoding.Default.GetString(bytes39), 0, out num14);
+                                                    clsContact.business_homepage = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes38), Encoding.Default.GetString(bytes39), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.business_homepage))
                                                     {
                                                         clsContact.business_homepage = ExtractLeadingToken(clsContact.business_homepage);
@@ -866,7 +866,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes40 = ExtractEvenCharBytes(StringTable.LoadString1111());
                                                     byte[] bytes41 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    clsContact.business_homepage = StartFindTextBetween(cn, Encoding.Default.GetString(bytes40), Encoding.Default.GetString(bytes41), 0, out num14);
+                                                    clsContact.business_homepage = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes40), Encoding.Default.GetString(bytes41), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.business_homepage))
                                                     {
                                                         clsContact.business_homepage = ExtractLeadingToken(clsContact.business_homepage);
@@ -879,7 +879,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes42 = ExtractEvenCharBytes(StringTable.LoadString1112());
                                                     byte[] bytes43 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    clsContact.job_title = StartFindTextBetween(cn, Encoding.Default.GetString(bytes42), Encoding.Default.GetString(bytes43), 0, out num14);
+                                                    clsContact.job_title = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes42), Encoding.Default.GetString(bytes43), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.job_title))
                                                     {
                                                         clsContact.job_title = ExtractLeadingToken(clsContact.job_title);
@@ -889,7 +889,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes44 = ExtractEvenCharBytes(StringTable.LoadString1113());
                                                     byte[] bytes45 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    clsContact.mobile_no = StartFindTextBetween(cn, Encoding.Default.GetString(bytes44), Encoding.Default.GetString(bytes45), 0, out num14);
+                                                    clsContact.mobile_no = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes44), Encoding.Default.GetString(bytes45), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.mobile_no))
                                                     {
                                                         clsContact.mobile_no = ExtractLeadingToken(clsContact.mobile_no);
@@ -899,7 +899,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes46 = ExtractEvenCharBytes(StringTable.LoadString1114());
                                                     byte[] bytes47 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    clsContact.business_fax_number = StartFindTextBetween(cn, Encoding.Default.GetString(bytes46), Encoding.Default.GetString(bytes47), 0, out num14);
+                                                    clsContact.business_fax_number = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes46), Encoding.Default.GetString(bytes47), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.business_fax_number))
                                                     {
                                                         clsContact.business_fax_number = ExtractLeadingToken(clsContact.business_fax_number);
@@ -913,44 +913,44 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes48 = ExtractEvenCharBytes(StringTable.LoadString1115());
                                                     byte[] bytes49 = ExtractEvenCharBytes(StringTable.LoadString1116());
-                                                    clsContact.email1 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out num14);
+                                                    clsContact.email1 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out position);
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes48 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes49 = ExtractEvenCharBytes(StringTable.LoadString1117());
-                                                        clsContact.email1 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out position);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes48 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes49 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out position);
                                                     }
                                                 }
                                             }
-                                            else if (text23.Contains(StringTable.LoadString863()) && text23.Contains(StringTable.LoadString1082()))
+                                            else if (segment.Contains(StringTable.LoadString863()) && segment.Contains(StringTable.LoadString1082()))
                                             {
-                                                string cn2 = text23;
+                                                string searchText = segment;
                                                 // Only first_name is looked up here, with a single
                                                 // start marker, and trailing 'Q' characters are
                                                 // trimmed from it.
-                                                cn2 = cn2.Replace(StringTable.GetString1119(), StringTable.GetString1120());
+                                                searchText = searchText.Replace(StringTable.GetString1119(), StringTable.GetString1120());
                                                 byte[] bytes50 = ExtractEvenCharBytes(StringTable.GetString1121());
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
-                                                    clsContact.first_name = StartFindTextBetween(cn2, Encoding.Default.GetString(bytes50), StringTable.GetString1(), 0, out num14);
+                                                    clsContact.first_name = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes50), StringTable.GetString1(), 0, out position);
                                                     clsContact.first_name = clsContact.first_name.TrimEnd(new char[]
                                                     {
                                                         'Q'
                                                     });
                                                 }
                                             }
-                                            else if (text23.Contains(StringTable.GetString1122()) || text23.Contains(StringTable.LoadString909()))
+                                            else if (segment.Contains(StringTable.GetString1122()) || segment.Contains(StringTable.LoadString909()))
                                             {
                                                 byte[] bytes51 = ExtractEvenCharBytes(StringTable.GetString1123());
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
-                                                    clsContact.first_name = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), StringTable.GetString1(), 0, out num14);
+                                                    clsContact.first_name = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), StringTable.GetString1(), 0, out position);
                                                     clsContact.first_name = clsContact.first_name.TrimEnd(new char[]
                                                     {
                                                         'Q'
@@ -963,95 +963,95 @@ namespace VelmeVio
                                                 {
                                                     bytes51 = ExtractEvenCharBytes(StringTable.LoadString1115());
                                                     byte[] bytes52 = ExtractEvenCharBytes(StringTable.LoadString1116());
-                                                    clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                    clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes51 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes52 = ExtractEvenCharBytes(StringTable.LoadString1117());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes51 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes52 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes51 = ExtractEvenCharBytes(StringTable.GetString1124());
                                                         bytes52 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                         if (string.IsNullOrEmpty(clsContact.email1))
                                                         {
                                                             bytes51 = ExtractEvenCharBytes(StringTable.GetString1124());
                                                             bytes52 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                            clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                            clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                         }
                                                     }
                                                 }
                                             }
                                             else
                                             {
-                                                if (text23.Contains(StringTable.LoadString1080()))
+                                                if (segment.Contains(StringTable.LoadString1080()))
                                                 {
-                                                    string[] array7 = text23.Split(new string[]
+                                                    string[] pieces = segment.Split(new string[]
                                                     {
                                                         StringTable.LoadString1080()
                                                     },
                                                     StringSplitOptions.RemoveEmptyEntries);
-                                                    for (int j = 1; j < array7.Count<string>(); j++)
+                                                    for (int j = 1; j < pieces.Count<string>(); j++)
                                                     {
-                                                        string text25 = array7[j];
-                                                        fullName = FindTextBetween(text25, StringTable.LoadString840(), StringTable.GetString1());
-                                                        FindTextBetween(text25, StringTable.LoadString863(), StringTable.LoadString885());
-                                                        FindTextBetween(text25, StringTable.LoadString885(), StringTable.LoadString1090());
+                                                        string piece = pieces[j];
+                                                        fullName = FindTextBetween(piece, StringTable.LoadString840(), StringTable.GetString1());
+                                                        FindTextBetween(piece, StringTable.LoadString863(), StringTable.LoadString885());
+                                                        FindTextBetween(piece, StringTable.LoadString885(), StringTable.LoadString1090());
                                                     }
                                                 }
                                                 // In this branch results are stored as found; none
                                                 // passes through ExtractLeadingToken. Only the
-                                                // initials lookup reads the cn3 copy with
+                                                // initials lookup reads the searchText copy with
                                                 // LoadString1090 replaced; the other lookups read
-                                                // text23 directly.
+                                                // segment directly.
                                                 if (string.IsNullOrEmpty(clsContact.initials))
                                                 {
                                                     byte[] bytes53 = ExtractEvenCharBytes(StringTable.LoadString1096());
                                                     byte[] bytes54 = ExtractEvenCharBytes(StringTable.LoadString1112());
-                                                    string cn3 = text23.Replace(StringTable.LoadString1090(), StringTable.LoadString1091());
-                                                    clsContact.initials = StartFindTextBetween(cn3, Encoding.Default.GetString(bytes53), Encoding.Default.GetString(bytes54), 0, out num14);
+                                                    string searchText = segment.Replace(StringTable.LoadString1090(), StringTable.LoadString1091());
+                                                    clsContact.initials = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes53), Encoding.Default.GetString(bytes54), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.company_name))
                                                 {
                                                     byte[] bytes55 = ExtractEvenCharBytes(StringTable.GetString1123());
                                                     byte[] bytes56 = ExtractEvenCharBytes(StringTable.LoadString1097());
-                                                    clsContact.company_name = StartFindTextBetween(text23, Encoding.Default.GetString(bytes55), Encoding.Default.GetString(bytes56), 0, out num14);
+                                                    clsContact.company_name = StartFindTextBetween(segment, Encoding.Default.GetString(bytes55), Encoding.Default.GetString(bytes56), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_city))
                                                 {
                                                     byte[] bytes57 = ExtractEvenCharBytes(StringTable.LoadString1097());
                                                     byte[] bytes58 = ExtractEvenCharBytes(StringTable.LoadString1100());
-                                                    // City, state and street continue from num14, while
+                                                    // City, state and street continue from position, while
                                                     // company, country and postal code restart from 0.
                                                     // The street therefore continues from where the
                                                     // state lookup ended.
-                                                    clsContact.home_address_city = StartFindTextBetween(text23, Encoding.Default.GetString(bytes57), Encoding.Default.GetString(bytes58), num14, out num14);
+                                                    clsContact.home_address_city = StartFindTextBetween(segment, Encoding.Default.GetString(bytes57), Encoding.Default.GetString(bytes58), position, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_country))
                                                 {
                                                     byte[] bytes59 = ExtractEvenCharBytes(StringTable.LoadString1100());
                                                     byte[] bytes60 = ExtractEvenCharBytes(StringTable.LoadString1101());
-                                                    clsContact.home_address_country = StartFindTextBetween(text23, Encoding.Default.GetString(bytes59), Encoding.Default.GetString(bytes60), 0, out num14);
+                                                    clsContact.home_address_country = StartFindTextBetween(segment, Encoding.Default.GetString(bytes59), Encoding.Default.GetString(bytes60), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                 {
                                                     byte[] bytes61 = ExtractEvenCharBytes(StringTable.LoadString1101());
                                                     byte[] bytes62 = ExtractEvenCharBytes(StringTable.LoadString1102());
-                                                    clsContact.home_address_postal_code = StartFindTextBetween(text23, Encoding.Default.GetString(bytes61), Encoding.Default.GetString(bytes62), 0, out num14);
+                                                    clsContact.home_address_postal_code = StartFindTextBetween(segment, Encoding.Default.GetString(bytes61), Encoding.Default.GetString(bytes62), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_state))
                                                 {
                                                     byte[] bytes63 = ExtractEvenCharBytes(StringTable.LoadString1102());
                                                     byte[] bytes64 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                    clsContact.home_address_state = StartFindTextBetween(text23, Encoding.Default.GetString(bytes63), Encoding.Default.GetString(bytes64), num14, out num14);
+                                                    clsContact.home_address_state = StartFindTextBetween(segment, Encoding.Default.GetString(bytes63), Encoding.Default.GetString(bytes64), position, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_street))
                                                 {
@@ -1061,7 +1061,7 @@ namespace VelmeVio
                                                     // LoadString1109 and is reset when it equals a
                                                     // phone, but it is not passed through
                                                     // ExtractLeadingToken.
-                                                    clsContact.home_address_street = StartFindTextBetween(text23, Encoding.Default.GetString(bytes65), Encoding.Default.GetString(bytes66), num14, out num14);
+                                                    clsContact.home_address_street = StartFindTextBetween(segment, Encoding.Default.GetString(bytes65), Encoding.Default.GetString(bytes66), position, out position);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
                                                         clsContact.home_address_street = StringTable.GetString1();
@@ -1079,13 +1079,13 @@ namespace VelmeVio
                                             // email3. A segment that finds nothing leaves that
                                             // slot empty, and the next qualifying segment tries
                                             // the same slot again.
-                                            if (text23.Contains(StringTable.GetString1125()) && text23.Contains(StringTable.GetString1126()))
+                                            if (segment.Contains(StringTable.GetString1125()) && segment.Contains(StringTable.GetString1126()))
                                             {
                                                 if (string.IsNullOrEmpty(clsContact.email1))
                                                 {
                                                     byte[] bytes67 = ExtractEvenCharBytes(StringTable.LoadString1115());
                                                     byte[] bytes68 = ExtractEvenCharBytes(StringTable.LoadString1116());
-                                                    clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                    clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     // Every candidate is checked with IsMatchingPattern
                                                     // and reset to GetString1() if it fails. The next
                                                     // marker pair is tried only while the field tests
@@ -1099,7 +1099,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes68 = ExtractEvenCharBytes(StringTable.LoadString1117());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email1))
                                                     {
@@ -1109,7 +1109,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes68 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email1))
                                                     {
@@ -1119,7 +1119,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = ExtractEvenCharBytes(StringTable.GetString1124());
                                                         bytes68 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email1))
                                                     {
@@ -1129,7 +1129,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = ExtractEvenCharBytes(StringTable.GetString1124());
                                                         bytes68 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email1))
                                                     {
@@ -1143,7 +1143,7 @@ namespace VelmeVio
                                                         // would pass IsMatchingPattern.
                                                         bytes67 = ExtractEvenCharBytes(StringTable.GetString1127());
                                                         bytes68 = ExtractEvenCharBytes(StringTable.GetString1128());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email1))
                                                     {
@@ -1153,7 +1153,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = ExtractEvenCharBytes(StringTable.GetString1127());
                                                         bytes68 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email1))
                                                     {
@@ -1163,7 +1163,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = ExtractEvenCharBytes(StringTable.LoadString1108());
                                                         bytes68 = ExtractEvenCharBytes(StringTable.GetString1129());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email1))
                                                     {
@@ -1173,7 +1173,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = ExtractEvenCharBytes(StringTable.LoadString1108());
                                                         bytes68 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email1))
                                                     {
@@ -1185,12 +1185,12 @@ namespace VelmeVio
                                                         // copy in which both LoadString815 and
                                                         // LoadString1090 become LoadString1087, searched up
                                                         // to GetString1130.
-                                                        string cn4 = text23;
-                                                        cn4 = cn4.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
-                                                        cn4 = cn4.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
+                                                        string searchText = segment;
+                                                        searchText = searchText.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
+                                                        searchText = searchText.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
                                                         bytes67 = ExtractEvenCharBytes(StringTable.LoadString1115());
                                                         bytes68 = ExtractEvenCharBytes(StringTable.GetString1130());
-                                                        clsContact.email1 = StartFindTextBetween(cn4, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email1))
                                                     {
@@ -1205,7 +1205,7 @@ namespace VelmeVio
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        clsContact.email1 = ExtractMatchingLines(text23);
+                                                        clsContact.email1 = ExtractMatchingLines(segment);
                                                     }
                                                 }
                                                 else if (string.IsNullOrEmpty(clsContact.email2))
@@ -1218,12 +1218,12 @@ namespace VelmeVio
                                                     // skips the second.
                                                     byte[] bytes69 = ExtractEvenCharBytes(StringTable.LoadString1115());
                                                     byte[] bytes70 = ExtractEvenCharBytes(StringTable.LoadString1116());
-                                                    clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                    clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
                                                         bytes69 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes70 = ExtractEvenCharBytes(StringTable.LoadString1117());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email2))
                                                     {
@@ -1233,7 +1233,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes70 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email2))
                                                     {
@@ -1243,7 +1243,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = ExtractEvenCharBytes(StringTable.GetString1124());
                                                         bytes70 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email2))
                                                     {
@@ -1253,7 +1253,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = ExtractEvenCharBytes(StringTable.GetString1124());
                                                         bytes70 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email2))
                                                     {
@@ -1263,7 +1263,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = ExtractEvenCharBytes(StringTable.GetString1127());
                                                         bytes70 = ExtractEvenCharBytes(StringTable.GetString1128());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email2))
                                                     {
@@ -1273,7 +1273,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = ExtractEvenCharBytes(StringTable.GetString1127());
                                                         bytes70 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email2))
                                                     {
@@ -1281,12 +1281,12 @@ namespace VelmeVio
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        string cn5 = text23;
-                                                        cn5 = cn5.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
-                                                        cn5 = cn5.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
+                                                        string searchText = segment;
+                                                        searchText = searchText.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
+                                                        searchText = searchText.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
                                                         bytes69 = ExtractEvenCharBytes(StringTable.LoadString1115());
                                                         bytes70 = ExtractEvenCharBytes(StringTable.GetString1130());
-                                                        clsContact.email2 = StartFindTextBetween(cn5, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email2))
                                                     {
@@ -1296,7 +1296,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = ExtractEvenCharBytes(StringTable.LoadString1108());
                                                         bytes70 = ExtractEvenCharBytes(StringTable.GetString1129());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email2))
                                                     {
@@ -1306,7 +1306,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = ExtractEvenCharBytes(StringTable.LoadString1108());
                                                         bytes70 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email2))
                                                     {
@@ -1318,7 +1318,7 @@ namespace VelmeVio
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        clsContact.email2 = ExtractMatchingLines(text23);
+                                                        clsContact.email2 = ExtractMatchingLines(segment);
                                                     }
                                                 }
                                                 else if (string.IsNullOrEmpty(clsContact.email3))
@@ -1330,12 +1330,12 @@ namespace VelmeVio
                                                     // check.
                                                     byte[] bytes71 = ExtractEvenCharBytes(StringTable.LoadString1115());
                                                     byte[] bytes72 = ExtractEvenCharBytes(StringTable.LoadString1116());
-                                                    clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                    clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
                                                         bytes71 = ExtractEvenCharBytes(StringTable.GetString1131());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.LoadString1097());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1345,7 +1345,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.LoadString1117());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1355,7 +1355,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = ExtractEvenCharBytes(StringTable.LoadString1077());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1365,7 +1365,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = ExtractEvenCharBytes(StringTable.GetString1124());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.LoadString1104());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1375,7 +1375,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = ExtractEvenCharBytes(StringTable.GetString1124());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1385,7 +1385,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = ExtractEvenCharBytes(StringTable.GetString1127());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.GetString1128());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1395,7 +1395,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = ExtractEvenCharBytes(StringTable.GetString1127());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1403,12 +1403,12 @@ namespace VelmeVio
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        string cn6 = text23;
-                                                        cn6 = cn6.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
-                                                        cn6 = cn6.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
+                                                        string searchText = segment;
+                                                        searchText = searchText.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
+                                                        searchText = searchText.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
                                                         bytes71 = ExtractEvenCharBytes(StringTable.LoadString1115());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.GetString1130());
-                                                        clsContact.email3 = StartFindTextBetween(cn6, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1418,7 +1418,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = ExtractEvenCharBytes(StringTable.LoadString1108());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.GetString1129());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1428,7 +1428,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = ExtractEvenCharBytes(StringTable.LoadString1108());
                                                         bytes72 = ExtractEvenCharBytes(StringTable.GetString1118());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!IsMatchingPattern(clsContact.email3))
                                                     {
@@ -1441,9 +1441,9 @@ namespace VelmeVio
                                                     // For email3, the whole-segment fallback is skipped
                                                     // when the segment contains GetString225 or
                                                     // GetText380.
-                                                    if (string.IsNullOrEmpty(clsContact.email3) && !text23.Contains(StringTable.GetString225()) && !text23.Contains(StringTable.GetText380()))
+                                                    if (string.IsNullOrEmpty(clsContact.email3) && !segment.Contains(StringTable.GetString225()) && !segment.Contains(StringTable.GetText380()))
                                                     {
-                                                        clsContact.email3 = ExtractMatchingLines(text23);
+                                                        clsContact.email3 = ExtractMatchingLines(segment);
                                                     }
                                                 }
                                                 // Runs for all three addresses every time a segment
@@ -1465,7 +1465,7 @@ namespace VelmeVio
                                                 }
                                             }
                                         }
-                                        num13++;
+                                        segmentIndex++;
                                     }
                                     // Four strings are removed from fullName before it becomes
                                     // fullname and display_as.
@@ -1500,28 +1500,28 @@ namespace VelmeVio
                                     // entries that count as words.
                                     if (fullName.Contains(StringTable.GetString65()))
                                     {
-                                        string[] array8 = fullName.Split(new char[]
+                                        string[] nameParts = fullName.Split(new char[]
                                         {
                                             ' '
                                         });
                                         // Four or more words are handled like three; only the
                                         // first three are used.
-                                        if (array8.Count<string>() > 3)
+                                        if (nameParts.Count<string>() > 3)
                                         {
-                                            clsContact.first_name = array8[0];
-                                            clsContact.middle_name = array8[1];
-                                            clsContact.last_name = array8[2];
+                                            clsContact.first_name = nameParts[0];
+                                            clsContact.middle_name = nameParts[1];
+                                            clsContact.last_name = nameParts[2];
                                         }
-                                        else if (array8.Count<string>() == 3)
+                                        else if (nameParts.Count<string>() == 3)
                                         {
-                                            clsContact.first_name = array8[0];
-                                            clsContact.middle_name = array8[1];
-                                            clsContact.last_name = array8[2];
+                                            clsContact.first_name = nameParts[0];
+                                            clsContact.middle_name = nameParts[1];
+                                            clsContact.last_name = nameParts[2];
                                         }
-                                        else if (array8.Count<string>() == 2)
+                                        else if (nameParts.Count<string>() == 2)
                                         {
-                                            clsContact.first_name = array8[0];
-                                            clsContact.last_name = array8[1];
+                                            clsContact.first_name = nameParts[0];
+                                            clsContact.last_name = nameParts[1];
                                         }
                                     }
                                     esemessageInfo.contact = clsContact;
