@@ -448,29 +448,29 @@ namespace VelmeVio
 
 			if (currentSelectedFolder != null)
 			{
-				Esedb_table_info m_999 = null;
+				Esedb_table_info tableinfo = null;
 
 				if (!string.IsNullOrEmpty(currentSelectedFolder.table_name))
 				{
-					m_999 = this.GetTableInfo(currentSelectedFolder.table_name, StringTable.GetString1());
+					tableinfo = this.GetTableInfo(currentSelectedFolder.table_name, StringTable.GetString1());
 				}
 				else
 				{
 					// With no table name the lookup falls back to the folder id.
-					m_999 = this.GetTableInfo(currentSelectedFolder.table_name, currentSelectedFolder.folder_id);
+					tableinfo = this.GetTableInfo(currentSelectedFolder.table_name, currentSelectedFolder.folder_id);
 				}
 
 
-				if (m_999 != null)
+				if (tableinfo != null)
 				{
-					var columnlist = TableColumnList(m_999.Table_Name, DatabaseHeaderInfo.HEADER_2003_2007_COLUMN.Split(','));
+					var columnlist = TableColumnList(tableinfo.Table_Name, DatabaseHeaderInfo.HEADER_2003_2007_COLUMN.Split(','));
 
 					if (columnlist != null)
 					{
 
 
 						AppendLog(StringTable.GetString1148());
-						var smesedbdata = this.ExtractMailBoxTableData(m_999.Table_Name, columnlist, false, StringTable.GetString1(), StringTable.GetString1());
+						var smesedbdata = this.ExtractMailBoxTableData(tableinfo.Table_Name, columnlist, false, StringTable.GetString1(), StringTable.GetString1());
 
 						if (smesedbdata != null)
 						{
