@@ -870,7 +870,7 @@ namespace VelmeVio
 		{
 
 
-			string message_header_mooftable_name = StringTable.GetString1196();
+			string attachment_table_name = StringTable.GetString1196();
 
 			var tableinfo = this.GetTableInfo(StringTable.GetString1197(), StringTable.GetString1());
 			if (tableinfo != null)
@@ -909,7 +909,7 @@ namespace VelmeVio
 								string recordparentid = this.AddUniqueString(StringTable.GetString1200(), rows);
 								if (recordparentid == parentid)
 								{
-									message_header_mooftable_name = this.AddUniqueString(StringTable.GetString1141(), rows);
+									attachment_table_name = this.AddUniqueString(StringTable.GetString1141(), rows);
 								}
 							}
 						}
@@ -918,7 +918,7 @@ namespace VelmeVio
 				}
 			}
 
-			return message_header_mooftable_name;
+			return attachment_table_name;
 		}
 		/// <summary>
 		/// A linear search by id. For one database type an unknown mailbox gets the name in
