@@ -1006,12 +1006,12 @@ namespace VelmeVio
 		{
 
 
-			var fst = FilterFoldersByParent(folderlist, folder_parent_id);
-			if (fst != null)
+			var subfolders = FilterFoldersByParent(folderlist, folder_parent_id);
+			if (subfolders != null)
 			{
-				if (fst.Count > 0)
+				if (subfolders.Count > 0)
 				{
-					foreach (var folder in fst)
+					foreach (var folder in subfolders)
 					{
 						AppendLog(StringTable.GetString1204() + folder.folder_name);
 						if (treeView1.InvokeRequired)
