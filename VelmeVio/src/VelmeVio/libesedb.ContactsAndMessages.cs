@@ -739,8 +739,7 @@ namespace VelmeVio
                         // This replaces the message created at the top, so nothing set on the
                         // earlier instance survives. Delivery and submit times are both taken from
                         // the mail's Date.
-                        objmessage = (MapiMessage)MapiMessage.FromMailMessage(objmail);
-                        var xdate = objmail.Date;
+                        objmessage = MapiMessage.FromMailMessage(objmail);
                         objmessage.DeliveryTime = objmail.Date;
                         objmessage.ClientSubmitTime = objmail.Date;
                     }
