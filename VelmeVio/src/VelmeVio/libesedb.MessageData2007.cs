@@ -60,7 +60,7 @@ namespace VelmeVio
 			string businessphone2 = "";
 			string fax = "";
 			string homepage = "";
-			string sbhomepage = "";
+			string businesshomepage = "";
 			string company_name = "";
 			string titlenickname = "";
 			string nickname = "";
@@ -864,7 +864,7 @@ namespace VelmeVio
 								contact.business_phone2 = businessphone2 = AddUniqueString(StringTable.LoadString1021(), columnData);
 								contact.business_fax_number = fax = AddUniqueString(StringTable.LoadString1022(), columnData);
 								contact.personal_homepage = homepage = AddUniqueString(StringTable.LoadString1023(), columnData);
-								contact.business_homepage = sbhomepage = AddUniqueString(StringTable.LoadString1024(), columnData);
+								contact.business_homepage = businesshomepage = AddUniqueString(StringTable.LoadString1024(), columnData);
 								contact.company_name = company_name = AddUniqueString(StringTable.LoadString1025(), columnData);
 								contact.title_nick_name = titlenickname = AddUniqueString(StringTable.LoadString1026(), columnData);
 								contact.nickname = nickname = AddUniqueString(StringTable.LoadString1027(), columnData);
