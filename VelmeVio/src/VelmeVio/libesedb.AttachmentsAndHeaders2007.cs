@@ -448,29 +448,29 @@ namespace VelmeVio
 
 			if (currentSelectedFolder != null)
 			{
-				Esedb_table_info m_999 = null;
+				Esedb_table_info tableinfo = null;
 
 				if (!string.IsNullOrEmpty(currentSelectedFolder.table_name))
 				{
-					m_999 = this.GetTableInfo(currentSelectedFolder.table_name, StringTable.GetString1());
+					tableinfo = this.GetTableInfo(currentSelectedFolder.table_name, StringTable.GetString1());
 				}
 				else
 				{
 					// With no table name the lookup falls back to the folder id.
-					m_999 = this.GetTableInfo(currentSelectedFolder.table_name, currentSelectedFolder.folder_id);
+					tableinfo = this.GetTableInfo(currentSelectedFolder.table_name, currentSelectedFolder.folder_id);
 				}
 
 
-				if (m_999 != null)
+				if (tableinfo != null)
 				{
-					var columnlist = TableColumnList(m_999.Table_Name, DatabaseHeaderInfo.HEADER_2003_2007_COLUMN.Split(','));
+					var columnlist = TableColumnList(tableinfo.Table_Name, DatabaseHeaderInfo.HEADER_2003_2007_COLUMN.Split(','));
 
 					if (columnlist != null)
 					{
 
 
 						AppendLog(StringTable.GetString1148());
-						var smesedbdata = this.ExtractMailBoxTableData(m_999.Table_Name, columnlist, false, StringTable.GetString1(), StringTable.GetString1());
+						var smesedbdata = this.ExtractMailBoxTableData(tableinfo.Table_Name, columnlist, false, StringTable.GetString1(), StringTable.GetString1());
 
 						if (smesedbdata != null)
 						{
@@ -870,7 +870,7 @@ namespace VelmeVio
 		{
 
 
-			string message_header_mooftable_name = StringTable.GetString1196();
+			string attachment_table_name = StringTable.GetString1196();
 
 			var tableinfo = this.GetTableInfo(StringTable.GetString1197(), StringTable.GetString1());
 			if (tableinfo != null)
@@ -909,7 +909,7 @@ namespace VelmeVio
 								string recordparentid = this.GetColumnValue(StringTable.GetString1200(), rows);
 								if (recordparentid == parentid)
 								{
-									message_header_mooftable_name = this.GetColumnValue(StringTable.GetString1141(), rows);
+									attachment_table_name = this.GetColumnValue(StringTable.GetString1141(), rows);
 								}
 							}
 						}
@@ -918,7 +918,7 @@ namespace VelmeVio
 				}
 			}
 
-			return message_header_mooftable_name;
+			return attachment_table_name;
 		}
 		/// <summary>
 		/// A linear search by id. For one database type an unknown mailbox gets the name in
@@ -1006,12 +1006,12 @@ namespace VelmeVio
 		{
 
 
-			var fst = FilterFoldersByParent(folderlist, folder_parent_id);
-			if (fst != null)
+			var subfolders = FilterFoldersByParent(folderlist, folder_parent_id);
+			if (subfolders != null)
 			{
-				if (fst.Count > 0)
+				if (subfolders.Count > 0)
 				{
-					foreach (var folder in fst)
+					foreach (var folder in subfolders)
 					{
 						AppendLog(StringTable.GetString1204() + folder.folder_name);
 						if (treeView1.InvokeRequired)

@@ -60,7 +60,7 @@ namespace VelmeVio
 			string businessphone2 = "";
 			string fax = "";
 			string homepage = "";
-			string sbhomepage = "";
+			string businesshomepage = "";
 			string company_name = "";
 			string titlenickname = "";
 			string nickname = "";
@@ -864,7 +864,7 @@ namespace VelmeVio
 								contact.business_phone2 = businessphone2 = GetColumnValue(StringTable.LoadString1021(), columnData);
 								contact.business_fax_number = fax = GetColumnValue(StringTable.LoadString1022(), columnData);
 								contact.personal_homepage = homepage = GetColumnValue(StringTable.LoadString1023(), columnData);
-								contact.business_homepage = sbhomepage = GetColumnValue(StringTable.LoadString1024(), columnData);
+								contact.business_homepage = businesshomepage = GetColumnValue(StringTable.LoadString1024(), columnData);
 								contact.company_name = company_name = GetColumnValue(StringTable.LoadString1025(), columnData);
 								contact.title_nick_name = titlenickname = GetColumnValue(StringTable.LoadString1026(), columnData);
 								contact.nickname = nickname = GetColumnValue(StringTable.LoadString1027(), columnData);

@@ -20,105 +20,105 @@ namespace VelmeVio
         /// </summary>
         public void ESELoadESE2013MessageData(dramezo.MailBoxMessageHeader objheader, dramezo.MailboxFolder currentSelectedFolder)
         {
-            // text3 to text8 collect subject, time zone, location, start, end and full name across
+            // subject, timeZone, location, startTime, endTime and fullName are collected across
             // the branches below. They start as StringTable.GetString1(). The IsNullOrEmpty tests
             // below decide whether a lookup still has to run, so the first value found for each is
             // kept.
-            string text = null;
-            string text2 = StringTable.GetString1();
-            string text3 = StringTable.GetString1();
-            string text4 = StringTable.GetString1();
-            string text5 = StringTable.GetString1();
-            string text6 = StringTable.GetString1();
-            string text7 = StringTable.GetString1();
-            string text8 = StringTable.GetString1();
+            string bodyText = null;
+            string attachmentData = StringTable.GetString1();
+            string subject = StringTable.GetString1();
+            string timeZone = StringTable.GetString1();
+            string location = StringTable.GetString1();
+            string startTime = StringTable.GetString1();
+            string endTime = StringTable.GetString1();
+            string fullName = StringTable.GetString1();
             dramezo.ESEmessageInfo esemessageInfo = new dramezo.ESEmessageInfo();
             if (objheader != null)
             {
-                List<Microsoft.Isam.Esent.Interop.ColumnInfo> list = null;
+                List<Microsoft.Isam.Esent.Interop.ColumnInfo> columns = null;
                 // The table name is LoadString1057 followed by the folder's table_name. If
                 // GetTableInfo does not find it, no body, attachment or item details are loaded, but
                 // an ESEmessageInfo is still attached at the end.
-                string text9 = StringTable.LoadString1057() + currentSelectedFolder.table_name;
-                if (this.GetTableInfo(text9, StringTable.GetString1()) != null)
+                string tableName = StringTable.LoadString1057() + currentSelectedFolder.table_name;
+                if (this.GetTableInfo(tableName, StringTable.GetString1()) != null)
                 {
                     // Only the columns named in the comma-separated MESSAGE_2013_2016_2019_COLUMN
                     // list are requested.
-                    list = TableColumnList(text9, dramezo.DatabaseHeaderInfo.MESSAGE_2013_2016_2019_COLUMN.Split(new char[]
+                    columns = TableColumnList(tableName, dramezo.DatabaseHeaderInfo.MESSAGE_2013_2016_2019_COLUMN.Split(new char[]
                     {
                         ','
                     }));
-                    if (list != null)
+                    if (columns != null)
                     {
                         // Reads the one row whose LoadString1058 column equals the header's
                         // message_header_id, limited to the requested columns.
-                        dramezo.Esedb_Data_Rows esedb_Data_Rows = ExtractMailBoxTableDataSingleRow(text9, list, true, StringTable.LoadString1058(), objheader.message_header_id);
+                        dramezo.Esedb_Data_Rows esedb_Data_Rows = ExtractMailBoxTableDataSingleRow(tableName, columns, true, StringTable.LoadString1058(), objheader.message_header_id);
                         if (esedb_Data_Rows != null)
                         {
                             List<Hashtable> rows = esedb_Data_Rows.Rows;
                             if (rows != null)
                             {
-                                string text10 = this.GetColumnValue(StringTable.LoadString1059(), rows);
-                                text = this.GetColumnValue(StringTable.LoadString1060(), rows);
+                                string bodyFormat = this.GetColumnValue(StringTable.LoadString1059(), rows);
+                                bodyText = this.GetColumnValue(StringTable.LoadString1060(), rows);
                                 // The format column picks which body field is filled. GetString366
                                 // sends the text through HexToText into html_body. LoadString1061
                                 // passes the raw text to DecompressRtf for rtf_body. Any
                                 // other value goes through HexToText, minus GetText488, into
                                 // txt_body. Only one of the three fields is set.
-                                if (text10 == StringTable.GetString366())
+                                if (bodyFormat == StringTable.GetString366())
                                 {
-                                    esemessageInfo.html_body = HexToText(text);
+                                    esemessageInfo.html_body = HexToText(bodyText);
                                 }
-                                else if (text10 == StringTable.LoadString1061())
+                                else if (bodyFormat == StringTable.LoadString1061())
                                 {
                                     // The raw column text goes to DecompressRtf as is,
                                     // without HexToText first.
-                                    esemessageInfo.rtf_body = DecompressRtf(text, false);
+                                    esemessageInfo.rtf_body = DecompressRtf(bodyText, false);
                                 }
                                 else
                                 {
-                                    text = HexToText(text);
-                                    esemessageInfo.txt_body = text.Replace(StringTable.GetText488(), StringTable.GetString1());
+                                    bodyText = HexToText(bodyText);
+                                    esemessageInfo.txt_body = bodyText.Replace(StringTable.GetText488(), StringTable.GetString1());
                                 }
                                 // Attachment ids are parsed only when the header's flag,
                                 // lower-cased, equals LoadString1062. A null flag skips parsing.
                                 if (objheader.message_hasattachment != null && objheader.message_hasattachment.ToLower() == StringTable.LoadString1062())
                                 {
-                                    text2 = this.GetColumnValue(StringTable.LoadString1063(), rows);
-                                    if (!string.IsNullOrEmpty(text2))
+                                    attachmentData = this.GetColumnValue(StringTable.LoadString1063(), rows);
+                                    if (!string.IsNullOrEmpty(attachmentData))
                                     {
-                                        List<dramezo.clsAttachment> list2 = new List<dramezo.clsAttachment>();
+                                        List<dramezo.clsAttachment> attachments = new List<dramezo.clsAttachment>();
                                         if (esemessageInfo.message_attachments == null)
                                         {
                                             // Layout read from the attachment column: the two
                                             // characters at index 4 give the entry count, and
                                             // everything from index 6 is shared evenly among the
                                             // entries. Example: a value whose characters 4 and 5
-                                            // are "03", followed by 120 more characters, gives num
+                                            // are "03", followed by 120 more characters, gives attachmentCount
                                             // = 3 and a width of 40 per entry. A value of 10
                                             // characters or fewer, or a count of zero, adds no
                                             // entries, but the list is still stored below.
-                                            if (text2.Length > 10)
+                                            if (attachmentData.Length > 10)
                                             {
-                                                string text11 = text2.Substring(4, 2);
-                                                if (!string.IsNullOrEmpty(text11))
+                                                string countHex = attachmentData.Substring(4, 2);
+                                                if (!string.IsNullOrEmpty(countHex))
                                                 {
                                                     // Read as a hex byte, so "0C" means twelve
                                                     // entries.
-                                                    int num = int.Parse(text11, NumberStyles.HexNumber);
-                                                    if (num > 0)
+                                                    int attachmentCount = int.Parse(countHex, NumberStyles.HexNumber);
+                                                    if (attachmentCount > 0)
                                                     {
-                                                        string text12 = text2.Substring(6);
+                                                        string entriesText = attachmentData.Substring(6);
                                                         // Integer division: 125 characters over 3 entries
                                                         // gives a width of 41. A count larger than the
                                                         // remainder's length gives 0, and no entries are
                                                         // added.
-                                                        int num2 = text12.Length / num;
-                                                        if (num2 > 0)
+                                                        int entryLength = entriesText.Length / attachmentCount;
+                                                        if (entryLength > 0)
                                                         {
-                                                            foreach (string text13 in Extensions.Split(text12, num2))
+                                                            foreach (string entry in Extensions.Split(entriesText, entryLength))
                                                             {
-                                                                if (!string.IsNullOrEmpty(text13) && text13.Length > 6)
+                                                                if (!string.IsNullOrEmpty(entry) && entry.Length > 6)
                                                                 {
                                                                     // Each entry drops its first 6 characters and the
                                                                     // rest is right-padded with '0' to at least 16
@@ -127,12 +127,12 @@ namespace VelmeVio
                                                                     // "1A2B3C4D" becomes "1A2B3C4D00000000". Longer
                                                                     // remainders are kept whole, not cut to 16. Entries
                                                                     // of 6 characters or fewer are skipped.
-                                                                    string text14 = text13.Substring(6).PadRight(16, '0');
-                                                                    if (!string.IsNullOrEmpty(text14))
+                                                                    string attachmentId = entry.Substring(6).PadRight(16, '0');
+                                                                    if (!string.IsNullOrEmpty(attachmentId))
                                                                     {
-                                                                        list2.Add(new dramezo.clsAttachment
+                                                                        attachments.Add(new dramezo.clsAttachment
                                                                         {
-                                                                            attachment_id = text14
+                                                                            attachment_id = attachmentId
                                                                         });
                                                                     }
                                                                 }
@@ -144,7 +144,7 @@ namespace VelmeVio
                                             // Stored even when no entry was parsed.
                                             // SaveAttachmentsFromFolder below then receives an
                                             // empty list rather than being skipped.
-                                            esemessageInfo.message_attachments = list2;
+                                            esemessageInfo.message_attachments = attachments;
                                         }
                                     }
                                 }
@@ -155,44 +155,44 @@ namespace VelmeVio
                                 if (objheader.message_type.ToLower() == StringTable.GetText688() || objheader.message_type.ToLower() == StringTable.LoadString1064())
                                 {
                                     objheader.message_type = StringTable.GetText481();
-                                    string text15 = this.GetColumnValue(StringTable.LoadString1065(), rows);
+                                    string rawText = this.GetColumnValue(StringTable.LoadString1065(), rows);
                                     this.GetColumnValue(StringTable.LoadString1066(), rows);
                                     // The decoded column is cut into segments on three separators.
                                     // For each field, the first segment that yields a value wins;
                                     // later segments are searched only while the field is still
                                     // empty.
-                                    string[] array = HexToText(text15).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
+                                    string[] segments = HexToText(rawText).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
                                     {
                                         StringTable.LoadString817(),
                                         StringTable.GetText568(),
                                         StringTable.LoadString1067()
                                     },
                                     StringSplitOptions.RemoveEmptyEntries);
-                                    foreach (string text16 in array)
+                                    foreach (string segment in segments)
                                     {
-                                        if (!string.IsNullOrEmpty(text16))
+                                        if (!string.IsNullOrEmpty(segment))
                                         {
                                             // Location is tried with three marker pairs in turn.
                                             // The first pair that finds something stops the rest,
                                             // and later segments are then not searched for it.
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text16, StringTable.LoadString1068(), StringTable.LoadString1069());
+                                                location = FindTextBetween(segment, StringTable.LoadString1068(), StringTable.LoadString1069());
                                             }
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text16, StringTable.LoadString819(), StringTable.LoadString1070());
+                                                location = FindTextBetween(segment, StringTable.LoadString819(), StringTable.LoadString1070());
                                             }
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text16, StringTable.LoadString862(), StringTable.LoadString1070());
+                                                location = FindTextBetween(segment, StringTable.LoadString862(), StringTable.LoadString1070());
                                             }
-                                            if (string.IsNullOrEmpty(text6))
+                                            if (string.IsNullOrEmpty(startTime))
                                             {
-                                                text6 = FindTextBetween(text16, StringTable.LoadString1071(), StringTable.LoadString1072());
+                                                startTime = FindTextBetween(segment, StringTable.LoadString1071(), StringTable.LoadString1072());
                                                 try
                                                 {
-                                                    if (!string.IsNullOrEmpty(text6) && text6.Contains(StringTable.LoadString1073()))
+                                                    if (!string.IsNullOrEmpty(startTime) && startTime.Contains(StringTable.LoadString1073()))
                                                     {
                                                         // The slice keeps up to 8 characters before the
                                                         // marker and drops the last 2 characters of the
@@ -200,77 +200,75 @@ namespace VelmeVio
                                                         // marker at index 12 gives Substring(4, 24). With
                                                         // the marker at index 5 the slice starts at 0 and
                                                         // runs for 28 characters.
-                                                        int num3 = text6.IndexOf(StringTable.LoadString1073());
-                                                        int num4 = 0;
-                                                        if (num3 > 8)
+                                                        int markerIndex = startTime.IndexOf(StringTable.LoadString1073());
+                                                        int sliceStart = 0;
+                                                        if (markerIndex > 8)
                                                         {
-                                                            num4 = num3 - 8;
+                                                            sliceStart = markerIndex - 8;
                                                         }
-                                                        text6 = text6.Substring(num4, text6.Length - num4 - 2);
+                                                        startTime = startTime.Substring(sliceStart, startTime.Length - sliceStart - 2);
                                                         // The slice must match the LoadString1074 format
                                                         // exactly. It is read as UTC, kept in UTC, and then
                                                         // formatted with ToString() in the current culture.
-                                                        // If Substring or ParseExact throws, text6 keeps
+                                                        // If Substring or ParseExact throws, startTime keeps
                                                         // what it held at that moment: the raw marker text,
                                                         // or the slice when only the parse failed.
-                                                        DateTime dateTime = DateTime.ParseExact(text6, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
-                                                        text6 = dateTime.ToString();
+                                                        startTime = DateTime.ParseExact(startTime, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal).ToString();
                                                     }
                                                 }
                                                 catch { }
                                             }
-                                            if (string.IsNullOrEmpty(text7))
+                                            if (string.IsNullOrEmpty(endTime))
                                             {
-                                                text7 = FindTextBetween(text16, StringTable.LoadString1071(), StringTable.LoadString1075());
+                                                endTime = FindTextBetween(segment, StringTable.LoadString1071(), StringTable.LoadString1075());
                                                 try
                                                 {
-                                                    if (!string.IsNullOrEmpty(text7) && text7.Contains(StringTable.LoadString1073()))
+                                                    if (!string.IsNullOrEmpty(endTime) && endTime.Contains(StringTable.LoadString1073()))
                                                     {
                                                         // Same slicing and parsing as for the start value.
-                                                        // On failure, text7 keeps the raw or sliced text.
-                                                        int num5 = text7.IndexOf(StringTable.LoadString1073());
-                                                        int num6 = 0;
-                                                        if (num5 > 8)
+                                                        // On failure, endTime keeps the raw or sliced text.
+                                                        int markerIndex = endTime.IndexOf(StringTable.LoadString1073());
+                                                        int sliceStart = 0;
+                                                        if (markerIndex > 8)
                                                         {
-                                                            num6 = num5 - 8;
+                                                            sliceStart = markerIndex - 8;
                                                         }
-                                                        text7 = text7.Substring(num6, text7.Length - num6 - 2);
-                                                        DateTime dateTime2 = DateTime.ParseExact(text7, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
-                                                        text7 = dateTime2.ToString();
+                                                        endTime = endTime.Substring(sliceStart, endTime.Length - sliceStart - 2);
+                                                        endTime = DateTime.ParseExact(endTime, StringTable.LoadString1074(), CultureInfo.InstalledUICulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal).ToString();
                                                     }
                                                 }
                                                 catch { }
                                             }
-                                            if (string.IsNullOrEmpty(text4))
+                                            if (string.IsNullOrEmpty(timeZone))
                                             {
-                                                text4 = FindTextBetween(text16, StringTable.LoadString821(), StringTable.LoadString1070());
+                                                timeZone = FindTextBetween(segment, StringTable.LoadString821(), StringTable.LoadString1070());
                                             }
                                         }
                                     }
                                     // The scan runs only when neither marker pair produced a
                                     // value. If just one side was found, the other side takes the
                                     // header date below instead.
-                                    if (string.IsNullOrEmpty(text6) && string.IsNullOrEmpty(text7))
+                                    if (string.IsNullOrEmpty(startTime) && string.IsNullOrEmpty(endTime))
                                     {
                                         // Year window for the scan. Both bounds are exclusive, so
                                         // for a header dated in year Y the bounds are Y-1 and Y+1
                                         // and only FILETIMEs falling in Y are kept. If
                                         // message_date does not parse, both bounds stay at the
                                         // current year, the strict comparisons accept no year, and
-                                        // list3 stays empty.
-                                        int num7 = DateTime.Now.Year;
-                                        int num8 = num7;
+                                        // timestamps stays empty.
+                                        int lowerYear = DateTime.Now.Year;
+                                        int upperYear = lowerYear;
                                         try
                                         {
                                             // Only the year of the header date is used.
                                             // DateTime.Parse applies the current culture's rules.
                                             int year = DateTime.Parse(objheader.message_date).Year;
-                                            num7 = year - 1;
-                                            num8 = year + 1;
+                                            lowerYear = year - 1;
+                                            upperYear = year + 1;
                                         }
                                         catch { }
-                                        List<string> list3 = new List<string>();
-                                        string text17 = text15;
+                                        List<string> timestamps = new List<string>();
+                                        string scanText = rawText;
                                         // Scans the raw column text, not the decoded text. Each
                                         // pass reads 16 hex digits as 8 bytes in BitConverter byte
                                         // order (little-endian on Windows) and treats them as a
@@ -278,25 +276,25 @@ namespace VelmeVio
                                         // Example: a 40-digit string is read at offsets 0, 2, ...
                                         // 24, giving thirteen candidates, before fewer than 16
                                         // digits remain.
-                                        while (!string.IsNullOrEmpty(text17))
+                                        while (!string.IsNullOrEmpty(scanText))
                                         {
                                             try
                                             {
-                                                if (text17.Length >= 16)
+                                                if (scanText.Length >= 16)
                                                 {
-                                                    byte[] array2 = HexToBytes(text17.Substring(0, 16).ToString());
-                                                    if (array2.Length == 8)
+                                                    byte[] fileTimeBytes = HexToBytes(scanText.Substring(0, 16));
+                                                    if (fileTimeBytes.Length == 8)
                                                     {
                                                         // Negative values and values beyond the DateTime
                                                         // range make FromFileTimeUtc throw; the catch below
                                                         // skips them and the scan moves on.
-                                                        DateTime dateTime3 = DateTime.FromFileTimeUtc(BitConverter.ToInt64(array2, 0));
-                                                        int year2 = dateTime3.Year;
-                                                        if (year2 > num7 && year2 < num8)
+                                                        DateTime timestamp = DateTime.FromFileTimeUtc(BitConverter.ToInt64(fileTimeBytes, 0));
+                                                        int timestampYear = timestamp.Year;
+                                                        if (timestampYear > lowerYear && timestampYear < upperYear)
                                                         {
                                                             // Kept as culture-formatted strings, the same form
                                                             // the marker path produces with ToString().
-                                                            list3.Add(dateTime3.ToString());
+                                                            timestamps.Add(timestamp.ToString());
                                                         }
                                                     }
                                                 }
@@ -306,15 +304,15 @@ namespace VelmeVio
                                             // at every byte offset are therefore tried, not only
                                             // 8-byte-aligned ones. A remainder of two digits or
                                             // fewer ends the scan.
-                                            if (!string.IsNullOrEmpty(text17))
+                                            if (!string.IsNullOrEmpty(scanText))
                                             {
-                                                if (text17.Length > 2)
+                                                if (scanText.Length > 2)
                                                 {
-                                                    text17 = text17.Substring(2);
+                                                    scanText = scanText.Substring(2);
                                                 }
                                                 else
                                                 {
-                                                    text17 = StringTable.GetString1();
+                                                    scanText = StringTable.GetString1();
                                                 }
                                             }
                                         }
@@ -323,37 +321,36 @@ namespace VelmeVio
                                         // and the end then falls back to the header date below.
                                         // The strings are DateTime.ToString() output, so they
                                         // follow the current culture's format.
-                                        if (list3.Count > 1)
+                                        if (timestamps.Count > 1)
                                         {
-                                            FindMinAndMaxDates(list3, out text6, out text7);
+                                            FindMinAndMaxDates(timestamps, out startTime, out endTime);
                                         }
-                                        else if (list3.Count == 1)
+                                        else if (timestamps.Count == 1)
                                         {
-                                            text6 = list3[0];
+                                            startTime = timestamps[0];
                                         }
                                     }
                                     // Fallback so that an appointment with no usable start or end
                                     // still carries the header's date string in that field.
-                                    if (string.IsNullOrEmpty(text6))
+                                    if (string.IsNullOrEmpty(startTime))
                                     {
-                                        text6 = objheader.message_date;
+                                        startTime = objheader.message_date;
                                     }
-                                    if (string.IsNullOrEmpty(text7))
+                                    if (string.IsNullOrEmpty(endTime))
                                     {
-                                        text7 = objheader.message_date;
+                                        endTime = objheader.message_date;
                                     }
                                     // The subject always comes from the header, not from the
                                     // stored column.
-                                    text3 = objheader.message_subject;
-                                    dramezo.clsAppointment esemessageInfo_calendar = new dramezo.clsAppointment
+                                    subject = objheader.message_subject;
+                                    esemessageInfo.calendar = new dramezo.clsAppointment
                                     {
-                                        appointment_timezone = text4,
-                                        appointment_location = text5,
-                                        appointment_start = text6,
-                                        appointment_end = text7,
-                                        appointment_subject = text3
+                                        appointment_timezone = timeZone,
+                                        appointment_location = location,
+                                        appointment_start = startTime,
+                                        appointment_end = endTime,
+                                        appointment_subject = subject
                                     };
-                                    esemessageInfo.calendar = esemessageInfo_calendar;
                                 }
                                 // Task start and due are kept as the raw text between the markers,
                                 // without the exact-format parsing the appointment branch applies.
@@ -362,105 +359,105 @@ namespace VelmeVio
                                     dramezo.clsTask clsTask = new dramezo.clsTask();
                                     // Same column and the same three separators as the appointment
                                     // branch.
-                                    string text18 = this.GetColumnValue(StringTable.LoadString1065(), rows);
-                                    string[] array3 = HexToText(text18).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
+                                    string rawText = this.GetColumnValue(StringTable.LoadString1065(), rows);
+                                    string[] segments = HexToText(rawText).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
                                     {
                                         StringTable.LoadString817(),
                                         StringTable.GetText568(),
                                         StringTable.LoadString1067()
                                     },
                                     StringSplitOptions.RemoveEmptyEntries);
-                                    foreach (string text19 in array3)
+                                    foreach (string segment in segments)
                                     {
-                                        if (!string.IsNullOrEmpty(text19))
+                                        if (!string.IsNullOrEmpty(segment))
                                         {
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text19, StringTable.LoadString1068(), StringTable.LoadString1069());
+                                                location = FindTextBetween(segment, StringTable.LoadString1068(), StringTable.LoadString1069());
                                             }
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text19, StringTable.LoadString819(), StringTable.LoadString1070());
+                                                location = FindTextBetween(segment, StringTable.LoadString819(), StringTable.LoadString1070());
                                             }
-                                            if (string.IsNullOrEmpty(text5))
+                                            if (string.IsNullOrEmpty(location))
                                             {
-                                                text5 = FindTextBetween(text19, StringTable.LoadString862(), StringTable.LoadString1070());
+                                                location = FindTextBetween(segment, StringTable.LoadString862(), StringTable.LoadString1070());
                                             }
                                             // Each task field keeps its first non-empty match
                                             // across segments.
                                             if (string.IsNullOrEmpty(clsTask.task_start))
                                             {
-                                                clsTask.task_start = FindTextBetween(text19, StringTable.LoadString1071(), StringTable.LoadString1072());
+                                                clsTask.task_start = FindTextBetween(segment, StringTable.LoadString1071(), StringTable.LoadString1072());
                                             }
                                             if (string.IsNullOrEmpty(clsTask.task_due))
                                             {
-                                                clsTask.task_due = FindTextBetween(text19, StringTable.LoadString1071(), StringTable.LoadString1075());
+                                                clsTask.task_due = FindTextBetween(segment, StringTable.LoadString1071(), StringTable.LoadString1075());
                                             }
                                             if (string.IsNullOrEmpty(clsTask.task_timezone))
                                             {
-                                                clsTask.task_timezone = FindTextBetween(text19, StringTable.LoadString821(), StringTable.LoadString1070());
+                                                clsTask.task_timezone = FindTextBetween(segment, StringTable.LoadString821(), StringTable.LoadString1070());
                                             }
                                         }
                                     }
                                     // Fallback scan over the second half of the raw text only.
                                     // Example: a 400-digit value is scanned from digit 200. Unlike
                                     // the appointment scan, a single candidate is discarded. Start
-                                    // and due are set only when two or more were found, and text6
-                                    // and text7 are overwritten with them.
+                                    // and due are set only when two or more were found, and startTime
+                                    // and endTime are overwritten with them.
                                     if (string.IsNullOrEmpty(clsTask.task_start) && string.IsNullOrEmpty(clsTask.task_due))
                                     {
-                                        int num10 = DateTime.Now.Year;
-                                        int num11 = num10;
+                                        int lowerYear = DateTime.Now.Year;
+                                        int upperYear = lowerYear;
                                         try
                                         {
-                                            num10 = DateTime.Parse(objheader.message_date).Year;
-                                            num11 = num10 + 1;
-                                            num10--;
+                                            lowerYear = DateTime.Parse(objheader.message_date).Year;
+                                            upperYear = lowerYear + 1;
+                                            lowerYear--;
                                         }
                                         catch { }
-                                        List<string> list4 = new List<string>();
-                                        // Example: a 400-digit value gives num12 = 200, so the
+                                        List<string> timestamps = new List<string>();
+                                        // Example: a 400-digit value gives halfLength = 200, so the
                                         // scan starts at digit 200.
-                                        int num12 = text18.Length / 2;
-                                        string text20 = text18.Substring(num12);
-                                        while (!string.IsNullOrEmpty(text20))
+                                        int halfLength = rawText.Length / 2;
+                                        string scanText = rawText.Substring(halfLength);
+                                        while (!string.IsNullOrEmpty(scanText))
                                         {
                                             try
                                             {
-                                                if (text20.Length >= 16)
+                                                if (scanText.Length >= 16)
                                                 {
-                                                    byte[] array4 = HexToBytes(text20.Substring(0, 16).ToString());
-                                                    if (array4.Length == 8)
+                                                    byte[] fileTimeBytes = HexToBytes(scanText.Substring(0, 16));
+                                                    if (fileTimeBytes.Length == 8)
                                                     {
                                                         // Same FILETIME decoding as the appointment scan,
-                                                        // filtered by num10 and num11.
-                                                        DateTime dateTime4 = DateTime.FromFileTimeUtc(BitConverter.ToInt64(array4, 0));
-                                                        int year3 = dateTime4.Year;
-                                                        if (year3 > num10 && year3 < num11)
+                                                        // filtered by lowerYear and upperYear.
+                                                        DateTime timestamp = DateTime.FromFileTimeUtc(BitConverter.ToInt64(fileTimeBytes, 0));
+                                                        int timestampYear = timestamp.Year;
+                                                        if (timestampYear > lowerYear && timestampYear < upperYear)
                                                         {
-                                                            list4.Add(dateTime4.ToString());
+                                                            timestamps.Add(timestamp.ToString());
                                                         }
                                                     }
                                                 }
                                             }
                                             catch { }
-                                            if (!string.IsNullOrEmpty(text20))
+                                            if (!string.IsNullOrEmpty(scanText))
                                             {
-                                                if (text20.Length > 2)
+                                                if (scanText.Length > 2)
                                                 {
-                                                    text20 = text20.Substring(2);
+                                                    scanText = scanText.Substring(2);
                                                 }
                                                 else
                                                 {
-                                                    text20 = StringTable.GetString1();
+                                                    scanText = StringTable.GetString1();
                                                 }
                                             }
                                         }
-                                        if (list4.Count > 1)
+                                        if (timestamps.Count > 1)
                                         {
-                                            FindMinAndMaxDates(list4, out text6, out text7);
-                                            clsTask.task_start = text6;
-                                            clsTask.task_due = text7;
+                                            FindMinAndMaxDates(timestamps, out startTime, out endTime);
+                                            clsTask.task_start = startTime;
+                                            clsTask.task_due = endTime;
                                         }
                                     }
                                     // Subject and owner come from the header, not from the stored
@@ -477,12 +474,12 @@ namespace VelmeVio
                                     // These substitutions run on the raw column text before
                                     // HexToText. They act on sequences of hex digits, not on
                                     // decoded characters.
-                                    string text21 = this.GetColumnValue(StringTable.LoadString1065(), rows).Replace(StringTable.LoadString1076(), StringTable.LoadString1077()).Replace(StringTable.LoadString1078(), StringTable.LoadString1077()).Replace(StringTable.LoadString1079(), StringTable.LoadString1077());
-                                    int num13 = 0;
+                                    string rawText = this.GetColumnValue(StringTable.LoadString1065(), rows).Replace(StringTable.LoadString1076(), StringTable.LoadString1077()).Replace(StringTable.LoadString1078(), StringTable.LoadString1077()).Replace(StringTable.LoadString1079(), StringTable.LoadString1077());
+                                    int segmentIndex = 0;
                                     // Contact text is cut on LoadString1080 and LoadString1067, a
                                     // different separator set from the appointment and task
                                     // splits.
-                                    string[] array5 = HexToText(text21).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
+                                    string[] segments = HexToText(rawText).Replace(StringTable.GetText488(), StringTable.GetString1()).Split(new string[]
                                     {
                                         StringTable.LoadString1080(),
                                         StringTable.LoadString1067()
@@ -490,57 +487,57 @@ namespace VelmeVio
                                     StringSplitOptions.RemoveEmptyEntries);
                                     // Only segments containing at least one of these seven markers
                                     // are kept. All other segments play no part in the contact.
-                                    List<string> list5 = new List<string>();
-                                    foreach (string text22 in array5)
+                                    List<string> keptSegments = new List<string>();
+                                    foreach (string segment in segments)
                                     {
-                                        if (!string.IsNullOrEmpty(text22))
+                                        if (!string.IsNullOrEmpty(segment))
                                         {
-                                            if (text22.Contains(StringTable.LoadString863()) || text22.Contains(StringTable.LoadString854()) || text22.Contains(StringTable.LoadString862()) || text22.Contains(StringTable.LoadString886()) || text22.Contains(StringTable.LoadString833()) || text22.Contains(StringTable.LoadString1081()) || text22.Contains(StringTable.LoadString1082()))
+                                            if (segment.Contains(StringTable.LoadString863()) || segment.Contains(StringTable.LoadString854()) || segment.Contains(StringTable.LoadString862()) || segment.Contains(StringTable.LoadString886()) || segment.Contains(StringTable.LoadString833()) || segment.Contains(StringTable.LoadString1081()) || segment.Contains(StringTable.LoadString1082()))
                                             {
-                                                list5.Add(text22);
+                                                keptSegments.Add(segment);
                                             }
                                         }
                                     }
-                                    // num14 is a single position cursor shared by every
+                                    // position is a single cursor shared by every
                                     // StartFindTextBetween call, across all kept segments. Each
                                     // executed call overwrites it through its out parameter,
-                                    // whether that call started at 0 or at num14. Calls skipped
+                                    // whether that call started at 0 or at position. Calls skipped
                                     // because their field is already filled leave it unchanged. A
-                                    // lookup that passes num14 as its start therefore continues
+                                    // lookup that passes position as its start therefore continues
                                     // after whatever the last executed lookup returned, which may
                                     // belong to an earlier segment. Adding, removing or reordering
                                     // any lookup in the contact code shifts where those later
                                     // searches begin.
-                                    int num14 = 0;
+                                    int position = 0;
                                     // Each kept segment enters only the first branch of the chain
                                     // below whose test it passes, tested in order. The email block
                                     // after the chain runs for every kept segment.
-                                    foreach (string text23 in list5)
+                                    foreach (string segment in keptSegments)
                                     {
-                                        if (!string.IsNullOrEmpty(text23))
+                                        if (!string.IsNullOrEmpty(segment))
                                         {
                                             // A segment holding both markers is split on
                                             // LoadString863. Piece 0 is a display candidate, and
-                                            // later pieces carrying LoadString840 supply text8,
+                                            // later pieces carrying LoadString840 supply fullName,
                                             // the full name.
-                                            if (text23.Contains(StringTable.LoadString840()) && text23.Contains(StringTable.LoadString1082()))
+                                            if (segment.Contains(StringTable.LoadString840()) && segment.Contains(StringTable.LoadString1082()))
                                             {
-                                                string[] array6 = text23.Split(new string[]
+                                                string[] pieces = segment.Split(new string[]
                                                 {
                                                     StringTable.LoadString863()
                                                 },
                                                 StringSplitOptions.RemoveEmptyEntries);
                                                 // Count<string>() is LINQ over the array and equals
                                                 // its Length.
-                                                for (int j = 0; j < array6.Count<string>(); j++)
+                                                for (int j = 0; j < pieces.Count<string>(); j++)
                                                 {
-                                                    string text24 = array6[j];
-                                                    // display_as set here is replaced by text8 after the
+                                                    string piece = pieces[j];
+                                                    // display_as set here is replaced by fullName after the
                                                     // loop. From this step, only the copy placed in
                                                     // email1 survives into the contact.
                                                     if (j == 0)
                                                     {
-                                                        clsContact.display_as = text24;
+                                                        clsContact.display_as = piece;
                                                         if (clsContact.display_as.ToLower().Contains(StringTable.LoadString911()))
                                                         {
                                                             clsContact.display_as = clsContact.display_as.Replace(StringTable.LoadString909(), StringTable.GetString225()).Trim();
@@ -559,25 +556,25 @@ namespace VelmeVio
                                                             clsContact.email1 = clsContact.display_as;
                                                         }
                                                     }
-                                                    else if (text24.Contains(StringTable.LoadString840()))
+                                                    else if (piece.Contains(StringTable.LoadString840()))
                                                     {
                                                         // LoadString1083 is tried first, and LoadString840
                                                         // only when it finds nothing. Every later piece
-                                                        // carrying LoadString840 overwrites text8, so the
+                                                        // carrying LoadString840 overwrites fullName, so the
                                                         // last such piece over all segments decides the full
                                                         // name.
-                                                        text8 = FindTextBetween(text24, StringTable.LoadString1083(), StringTable.GetString1());
-                                                        if (string.IsNullOrEmpty(text8))
+                                                        fullName = FindTextBetween(piece, StringTable.LoadString1083(), StringTable.GetString1());
+                                                        if (string.IsNullOrEmpty(fullName))
                                                         {
-                                                            text8 = FindTextBetween(text24, StringTable.LoadString840(), StringTable.GetString1());
+                                                            fullName = FindTextBetween(piece, StringTable.LoadString840(), StringTable.GetString1());
                                                         }
-                                                        if (!string.IsNullOrEmpty(text8))
+                                                        if (!string.IsNullOrEmpty(fullName))
                                                         {
-                                                            text8 = text8.Replace(StringTable.LoadString1084(), StringTable.GetString1());
-                                                            text8 = text8.Replace(StringTable.LoadString1085(), StringTable.GetString1());
+                                                            fullName = fullName.Replace(StringTable.LoadString1084(), StringTable.GetString1());
+                                                            fullName = fullName.Replace(StringTable.LoadString1085(), StringTable.GetString1());
                                                             // Trailing 'Q' characters are trimmed as a run:
                                                             // "NameQQ" becomes "Name".
-                                                            text8 = text8.TrimEnd(new char[]
+                                                            fullName = fullName.TrimEnd(new char[]
                                                             {
                                                                 'Q'
                                                             });
@@ -585,22 +582,22 @@ namespace VelmeVio
                                                     }
                                                 }
                                             }
-                                            else if (text23.Contains(StringTable.LoadString1081()) || text23.Contains(StringTable.LoadString833()) || text23.Contains(StringTable.LoadString864()) || text23.Contains(StringTable.LoadString862()))
+                                            else if (segment.Contains(StringTable.LoadString1081()) || segment.Contains(StringTable.LoadString833()) || segment.Contains(StringTable.LoadString864()) || segment.Contains(StringTable.LoadString862()))
                                             {
-                                                // cn is a per-segment working copy. Its
+                                                // searchText is a per-segment working copy. Its
                                                 // substitutions change the text StartFindTextBetween
-                                                // sees, but not text23, which the email block after
+                                                // sees, but not segment, which the email block after
                                                 // the chain still reads unchanged.
-                                                string cn = text23;
+                                                string searchText = segment;
                                                 // Applied in this order; each Replace sees the
                                                 // output of the earlier ones, so reordering can
                                                 // change which text the markers match.
-                                                cn = cn.Replace(StringTable.GetText485(), StringTable.LoadString1086());
-                                                cn = cn.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
-                                                cn = cn.Replace(StringTable.LoadString1088(), StringTable.LoadString1089());
-                                                cn = cn.Replace(StringTable.LoadString1090(), StringTable.LoadString1091());
-                                                cn = cn.Replace(StringTable.GetText486(), StringTable.LoadString1092());
-                                                cn = cn.Replace(StringTable.LoadString864(), StringTable.LoadString1093());
+                                                searchText = searchText.Replace(StringTable.GetText485(), StringTable.LoadString1086());
+                                                searchText = searchText.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
+                                                searchText = searchText.Replace(StringTable.LoadString1088(), StringTable.LoadString1089());
+                                                searchText = searchText.Replace(StringTable.LoadString1090(), StringTable.LoadString1091());
+                                                searchText = searchText.Replace(StringTable.GetText486(), StringTable.LoadString1092());
+                                                searchText = searchText.Replace(StringTable.LoadString864(), StringTable.LoadString1093());
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
                                                     // Markers are turned into bytes with
@@ -612,7 +609,7 @@ namespace VelmeVio
                                                     // yield different marker strings.
                                                     byte[] bytes = HexToByteArray(StringTable.LoadString1094());
                                                     byte[] bytes2 = HexToByteArray(StringTable.LoadString1095());
-                                                    clsContact.first_name = StartFindTextBetween(cn, Encoding.Default.GetString(bytes), Encoding.Default.GetString(bytes2), 0, out num14);
+                                                    clsContact.first_name = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes), Encoding.Default.GetString(bytes2), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
@@ -620,7 +617,7 @@ namespace VelmeVio
                                                     // with GetString1(), cut down afterwards by
                                                     // ExtractLeadingToken.
                                                     byte[] bytes3 = HexToByteArray(StringTable.LoadString1096());
-                                                    clsContact.first_name = StartFindTextBetween(cn, Encoding.Default.GetString(bytes3), StringTable.GetString1(), 0, out num14);
+                                                    clsContact.first_name = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes3), StringTable.GetString1(), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.first_name))
                                                     {
                                                         clsContact.first_name = ExtractLeadingToken(clsContact.first_name);
@@ -630,7 +627,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes4 = HexToByteArray(StringTable.LoadString1095());
                                                     byte[] bytes5 = HexToByteArray(StringTable.LoadString1096());
-                                                    clsContact.home_phone = StartFindTextBetween(cn, Encoding.Default.GetString(bytes4), Encoding.Default.GetString(bytes5), 0, out num14);
+                                                    clsContact.home_phone = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes4), Encoding.Default.GetString(bytes5), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_phone))
                                                     {
                                                         clsContact.home_phone = ExtractLeadingToken(clsContact.home_phone);
@@ -642,7 +639,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes6 = HexToByteArray(StringTable.LoadString1095());
                                                     byte[] bytes7 = HexToByteArray(StringTable.LoadString1097());
-                                                    clsContact.home_phone = StartFindTextBetween(cn, Encoding.Default.GetString(bytes6), Encoding.Default.GetString(bytes7), 0, out num14);
+                                                    clsContact.home_phone = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes6), Encoding.Default.GetString(bytes7), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_phone))
                                                     {
                                                         clsContact.home_phone = ExtractLeadingToken(clsContact.home_phone);
@@ -652,7 +649,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes8 = HexToByteArray(StringTable.LoadString1097());
                                                     byte[] bytes9 = HexToByteArray(StringTable.LoadString1098());
-                                                    clsContact.initials = StartFindTextBetween(cn, Encoding.Default.GetString(bytes8), Encoding.Default.GetString(bytes9), 0, out num14);
+                                                    clsContact.initials = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes8), Encoding.Default.GetString(bytes9), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.initials))
                                                     {
                                                         clsContact.initials = ExtractLeadingToken(clsContact.initials);
@@ -665,7 +662,7 @@ namespace VelmeVio
                                                     // LoadString1096.
                                                     byte[] bytes10 = HexToByteArray(StringTable.LoadString1096());
                                                     byte[] bytes11 = HexToByteArray(StringTable.LoadString1096());
-                                                    clsContact.initials = StartFindTextBetween(cn, Encoding.Default.GetString(bytes10), Encoding.Default.GetString(bytes11), 0, out num14);
+                                                    clsContact.initials = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes10), Encoding.Default.GetString(bytes11), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.initials))
                                                     {
                                                         clsContact.initials = ExtractLeadingToken(clsContact.initials);
@@ -675,7 +672,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes12 = HexToByteArray(StringTable.LoadString1098());
                                                     byte[] bytes13 = HexToByteArray(StringTable.LoadString1099());
-                                                    clsContact.last_name = StartFindTextBetween(cn, Encoding.Default.GetString(bytes12), Encoding.Default.GetString(bytes13), 0, out num14);
+                                                    clsContact.last_name = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes12), Encoding.Default.GetString(bytes13), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.last_name))
                                                     {
                                                         clsContact.last_name = ExtractLeadingToken(clsContact.last_name);
@@ -685,11 +682,11 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes14 = HexToByteArray(StringTable.LoadString1095());
                                                     byte[] bytes15 = HexToByteArray(StringTable.LoadString1099());
-                                                    // Starts at num14 rather than 0. With the same start
+                                                    // Starts at position rather than 0. With the same start
                                                     // marker as home_phone, it can land on a later
                                                     // occurrence of that marker than the one
                                                     // home_phone's search from 0 found.
-                                                    clsContact.homephone2 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes14), Encoding.Default.GetString(bytes15), num14, out num14);
+                                                    clsContact.homephone2 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes14), Encoding.Default.GetString(bytes15), position, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.homephone2))
                                                     {
                                                         clsContact.homephone2 = ExtractLeadingToken(clsContact.homephone2);
@@ -700,24 +697,24 @@ namespace VelmeVio
                                                     byte[] bytes16 = HexToByteArray(StringTable.LoadString1095());
                                                     byte[] bytes17 = HexToByteArray(StringTable.LoadString1096());
                                                     // Same marker pair as the first home_phone try, but
-                                                    // searched from num14 onward. It can therefore
+                                                    // searched from position onward. It can therefore
                                                     // return a later match of that pair than
                                                     // home_phone's search from 0.
-                                                    clsContact.otherfaxno = StartFindTextBetween(cn, Encoding.Default.GetString(bytes16), Encoding.Default.GetString(bytes17), num14, out num14);
+                                                    clsContact.otherfaxno = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes16), Encoding.Default.GetString(bytes17), position, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.otherfaxno))
                                                     {
                                                         clsContact.otherfaxno = ExtractLeadingToken(clsContact.otherfaxno);
                                                     }
                                                 }
-                                                // City continues from num14. Country, postal code
+                                                // City continues from position. Country, postal code
                                                 // and state restart from 0, and each still
-                                                // overwrites num14 for the street lookups after
+                                                // overwrites position for the street lookups after
                                                 // them.
                                                 if (string.IsNullOrEmpty(clsContact.home_address_city))
                                                 {
                                                     byte[] bytes18 = HexToByteArray(StringTable.LoadString1098());
                                                     byte[] bytes19 = HexToByteArray(StringTable.LoadString1100());
-                                                    clsContact.home_address_city = StartFindTextBetween(cn, Encoding.Default.GetString(bytes18), Encoding.Default.GetString(bytes19), num14, out num14);
+                                                    clsContact.home_address_city = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes18), Encoding.Default.GetString(bytes19), position, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_city))
                                                     {
                                                         clsContact.home_address_city = ExtractLeadingToken(clsContact.home_address_city);
@@ -727,7 +724,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes20 = HexToByteArray(StringTable.LoadString1100());
                                                     byte[] bytes21 = HexToByteArray(StringTable.LoadString1101());
-                                                    clsContact.home_address_country = StartFindTextBetween(cn, Encoding.Default.GetString(bytes20), Encoding.Default.GetString(bytes21), 0, out num14);
+                                                    clsContact.home_address_country = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes20), Encoding.Default.GetString(bytes21), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_country))
                                                     {
                                                         clsContact.home_address_country = ExtractLeadingToken(clsContact.home_address_country);
@@ -737,7 +734,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes22 = HexToByteArray(StringTable.LoadString1101());
                                                     byte[] bytes23 = HexToByteArray(StringTable.LoadString1102());
-                                                    clsContact.home_address_postal_code = StartFindTextBetween(cn, Encoding.Default.GetString(bytes22), Encoding.Default.GetString(bytes23), 0, out num14);
+                                                    clsContact.home_address_postal_code = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes22), Encoding.Default.GetString(bytes23), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                     {
                                                         clsContact.home_address_postal_code = ExtractLeadingToken(clsContact.home_address_postal_code);
@@ -749,7 +746,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes24 = HexToByteArray(StringTable.LoadString1101());
                                                     byte[] bytes25 = HexToByteArray(StringTable.LoadString1103());
-                                                    clsContact.home_address_postal_code = StartFindTextBetween(cn, Encoding.Default.GetString(bytes24), Encoding.Default.GetString(bytes25), 0, out num14);
+                                                    clsContact.home_address_postal_code = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes24), Encoding.Default.GetString(bytes25), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                     {
                                                         clsContact.home_address_postal_code = ExtractLeadingToken(clsContact.home_address_postal_code);
@@ -759,7 +756,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes26 = HexToByteArray(StringTable.LoadString1102());
                                                     byte[] bytes27 = HexToByteArray(StringTable.LoadString1104());
-                                                    clsContact.home_address_state = StartFindTextBetween(cn, Encoding.Default.GetString(bytes26), Encoding.Default.GetString(bytes27), 0, out num14);
+                                                    clsContact.home_address_state = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes26), Encoding.Default.GetString(bytes27), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.home_address_state))
                                                     {
                                                         clsContact.home_address_state = ExtractLeadingToken(clsContact.home_address_state);
@@ -769,14 +766,14 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes28 = HexToByteArray(StringTable.LoadString1096());
                                                     byte[] bytes29 = HexToByteArray(StringTable.LoadString1104());
-                                                    // Street lookups start from num14, and three marker
+                                                    // Street lookups start from position, and three marker
                                                     // pairs are tried in order. Their start markers
                                                     // LoadString1096 and LoadString1095 also bound the
                                                     // phone lookups, so a street result can cover the
                                                     // same span as a phone. Any result equal to
                                                     // home_phone or homephone2 is reset before
                                                     // ExtractLeadingToken.
-                                                    clsContact.home_address_street = StartFindTextBetween(cn, Encoding.Default.GetString(bytes28), Encoding.Default.GetString(bytes29), num14, out num14);
+                                                    clsContact.home_address_street = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes28), Encoding.Default.GetString(bytes29), position, out position);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
                                                         clsContact.home_address_street = StringTable.GetString1();
@@ -794,7 +791,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes30 = HexToByteArray(StringTable.LoadString1095());
                                                     byte[] bytes31 = HexToByteArray(StringTable.LoadString1104());
-                                                    clsContact.home_address_street = StartFindTextBetween(cn, Encoding.Default.GetString(bytes30), Encoding.Default.GetString(bytes31), num14, out num14);
+                                                    clsContact.home_address_street = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes30), Encoding.Default.GetString(bytes31), position, out position);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
                                                         clsContact.home_address_street = StringTable.GetString1();
@@ -812,7 +809,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes32 = HexToByteArray(StringTable.LoadString1095());
                                                     byte[] bytes33 = HexToByteArray(StringTable.LoadString1105());
-                                                    clsContact.home_address_street = StartFindTextBetween(cn, Encoding.Default.GetString(bytes32), Encoding.Default.GetString(bytes33), num14, out num14);
+                                                    clsContact.home_address_street = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes32), Encoding.Default.GetString(bytes33), position, out position);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
                                                         clsContact.home_address_street = StringTable.GetString1();
@@ -828,15 +825,15 @@ namespace VelmeVio
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.title_nick_name))
                                                 {
-                                                    // This substitution changes cn for the rest of the
+                                                    // This substitution changes searchText for the rest of the
                                                     // segment. The job_title, homepage, mobile, fax and
                                                     // email1 lookups after it see the changed text, but
                                                     // only when title_nick_name was still empty on
                                                     // entry.
-                                                    cn = cn.Replace(StringTable.LoadString862(), StringTable.LoadString1106());
+                                                    searchText = searchText.Replace(StringTable.LoadString862(), StringTable.LoadString1106());
                                                     byte[] bytes34 = HexToByteArray(StringTable.LoadString1096());
                                                     byte[] bytes35 = HexToByteArray(StringTable.LoadString1104());
-                                                    clsContact.title_nick_name = StartFindTextBetween(cn, Encoding.UTF8.GetString(bytes34), Encoding.UTF8.GetString(bytes35), 0, out num14);
+                                                    clsContact.title_nick_name = StartFindTextBetween(searchText, Encoding.UTF8.GetString(bytes34), Encoding.UTF8.GetString(bytes35), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.title_nick_name))
                                                     {
                                                         clsContact.title_nick_name = ExtractLeadingToken(clsContact.title_nick_name);
@@ -849,7 +846,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes36 = HexToByteArray(StringTable.LoadString1107());
                                                     byte[] bytes37 = HexToByteArray(StringTable.LoadString1108());
-                                                    clsContact.job_title = StartFindTextBetween(cn, Encoding.Default.GetString(bytes36), Encoding.Default.GetString(bytes37), 0, out num14);
+                                                    clsContact.job_title = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes36), Encoding.Default.GetString(bytes37), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.job_title))
                                                     {
                                                         clsContact.job_title = ExtractLeadingToken(clsContact.job_title);
@@ -859,7 +856,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes38 = HexToByteArray(StringTable.LoadString1109());
                                                     byte[] bytes39 = HexToByteArray(StringTable.LoadString1110());
-                                                    clsContact.business_homepage = StartFindTextBetween(cn, Encoding.Default.GetString(bytes38), Encoding.Default.GetString(bytes39), 0, out num14);
+                                                    clsContact.business_homepage = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes38), Encoding.Default.GetString(bytes39), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.business_homepage))
                                                     {
                                                         clsContact.business_homepage = ExtractLeadingToken(clsContact.business_homepage);
@@ -869,7 +866,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes40 = HexToByteArray(StringTable.LoadString1111());
                                                     byte[] bytes41 = HexToByteArray(StringTable.LoadString1104());
-                                                    clsContact.business_homepage = StartFindTextBetween(cn, Encoding.Default.GetString(bytes40), Encoding.Default.GetString(bytes41), 0, out num14);
+                                                    clsContact.business_homepage = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes40), Encoding.Default.GetString(bytes41), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.business_homepage))
                                                     {
                                                         clsContact.business_homepage = ExtractLeadingToken(clsContact.business_homepage);
@@ -882,7 +879,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes42 = HexToByteArray(StringTable.LoadString1112());
                                                     byte[] bytes43 = HexToByteArray(StringTable.LoadString1104());
-                                                    clsContact.job_title = StartFindTextBetween(cn, Encoding.Default.GetString(bytes42), Encoding.Default.GetString(bytes43), 0, out num14);
+                                                    clsContact.job_title = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes42), Encoding.Default.GetString(bytes43), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.job_title))
                                                     {
                                                         clsContact.job_title = ExtractLeadingToken(clsContact.job_title);
@@ -892,7 +889,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes44 = HexToByteArray(StringTable.LoadString1113());
                                                     byte[] bytes45 = HexToByteArray(StringTable.LoadString1104());
-                                                    clsContact.mobile_no = StartFindTextBetween(cn, Encoding.Default.GetString(bytes44), Encoding.Default.GetString(bytes45), 0, out num14);
+                                                    clsContact.mobile_no = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes44), Encoding.Default.GetString(bytes45), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.mobile_no))
                                                     {
                                                         clsContact.mobile_no = ExtractLeadingToken(clsContact.mobile_no);
@@ -902,7 +899,7 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes46 = HexToByteArray(StringTable.LoadString1114());
                                                     byte[] bytes47 = HexToByteArray(StringTable.LoadString1104());
-                                                    clsContact.business_fax_number = StartFindTextBetween(cn, Encoding.Default.GetString(bytes46), Encoding.Default.GetString(bytes47), 0, out num14);
+                                                    clsContact.business_fax_number = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes46), Encoding.Default.GetString(bytes47), 0, out position);
                                                     if (!string.IsNullOrEmpty(clsContact.business_fax_number))
                                                     {
                                                         clsContact.business_fax_number = ExtractLeadingToken(clsContact.business_fax_number);
@@ -916,44 +913,44 @@ namespace VelmeVio
                                                 {
                                                     byte[] bytes48 = HexToByteArray(StringTable.LoadString1115());
                                                     byte[] bytes49 = HexToByteArray(StringTable.LoadString1116());
-                                                    clsContact.email1 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out num14);
+                                                    clsContact.email1 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out position);
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes48 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes49 = HexToByteArray(StringTable.LoadString1117());
-                                                        clsContact.email1 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out position);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes48 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes49 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(cn, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes48), Encoding.Default.GetString(bytes49), 0, out position);
                                                     }
                                                 }
                                             }
-                                            else if (text23.Contains(StringTable.LoadString863()) && text23.Contains(StringTable.LoadString1082()))
+                                            else if (segment.Contains(StringTable.LoadString863()) && segment.Contains(StringTable.LoadString1082()))
                                             {
-                                                string cn2 = text23;
+                                                string searchText = segment;
                                                 // Only first_name is looked up here, with a single
                                                 // start marker, and trailing 'Q' characters are
                                                 // trimmed from it.
-                                                cn2 = cn2.Replace(StringTable.GetString1119(), StringTable.GetString1120());
+                                                searchText = searchText.Replace(StringTable.GetString1119(), StringTable.GetString1120());
                                                 byte[] bytes50 = HexToByteArray(StringTable.GetString1121());
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
-                                                    clsContact.first_name = StartFindTextBetween(cn2, Encoding.Default.GetString(bytes50), StringTable.GetString1(), 0, out num14);
+                                                    clsContact.first_name = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes50), StringTable.GetString1(), 0, out position);
                                                     clsContact.first_name = clsContact.first_name.TrimEnd(new char[]
                                                     {
                                                         'Q'
                                                     });
                                                 }
                                             }
-                                            else if (text23.Contains(StringTable.GetString1122()) || text23.Contains(StringTable.LoadString909()))
+                                            else if (segment.Contains(StringTable.GetString1122()) || segment.Contains(StringTable.LoadString909()))
                                             {
                                                 byte[] bytes51 = HexToByteArray(StringTable.GetString1123());
                                                 if (string.IsNullOrEmpty(clsContact.first_name))
                                                 {
-                                                    clsContact.first_name = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), StringTable.GetString1(), 0, out num14);
+                                                    clsContact.first_name = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), StringTable.GetString1(), 0, out position);
                                                     clsContact.first_name = clsContact.first_name.TrimEnd(new char[]
                                                     {
                                                         'Q'
@@ -966,95 +963,95 @@ namespace VelmeVio
                                                 {
                                                     bytes51 = HexToByteArray(StringTable.LoadString1115());
                                                     byte[] bytes52 = HexToByteArray(StringTable.LoadString1116());
-                                                    clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                    clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes51 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes52 = HexToByteArray(StringTable.LoadString1117());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes51 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes52 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
                                                         bytes51 = HexToByteArray(StringTable.GetString1124());
                                                         bytes52 = HexToByteArray(StringTable.LoadString1104());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                         if (string.IsNullOrEmpty(clsContact.email1))
                                                         {
                                                             bytes51 = HexToByteArray(StringTable.GetString1124());
                                                             bytes52 = HexToByteArray(StringTable.GetString1118());
-                                                            clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out num14);
+                                                            clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes51), Encoding.Default.GetString(bytes52), 0, out position);
                                                         }
                                                     }
                                                 }
                                             }
                                             else
                                             {
-                                                if (text23.Contains(StringTable.LoadString1080()))
+                                                if (segment.Contains(StringTable.LoadString1080()))
                                                 {
-                                                    string[] array7 = text23.Split(new string[]
+                                                    string[] pieces = segment.Split(new string[]
                                                     {
                                                         StringTable.LoadString1080()
                                                     },
                                                     StringSplitOptions.RemoveEmptyEntries);
-                                                    for (int j = 1; j < array7.Count<string>(); j++)
+                                                    for (int j = 1; j < pieces.Count<string>(); j++)
                                                     {
-                                                        string text25 = array7[j];
-                                                        text8 = FindTextBetween(text25, StringTable.LoadString840(), StringTable.GetString1());
-                                                        FindTextBetween(text25, StringTable.LoadString863(), StringTable.LoadString885());
-                                                        FindTextBetween(text25, StringTable.LoadString885(), StringTable.LoadString1090());
+                                                        string piece = pieces[j];
+                                                        fullName = FindTextBetween(piece, StringTable.LoadString840(), StringTable.GetString1());
+                                                        FindTextBetween(piece, StringTable.LoadString863(), StringTable.LoadString885());
+                                                        FindTextBetween(piece, StringTable.LoadString885(), StringTable.LoadString1090());
                                                     }
                                                 }
                                                 // In this branch results are stored as found; none
                                                 // passes through ExtractLeadingToken. Only the
-                                                // initials lookup reads the cn3 copy with
+                                                // initials lookup reads the searchText copy with
                                                 // LoadString1090 replaced; the other lookups read
-                                                // text23 directly.
+                                                // segment directly.
                                                 if (string.IsNullOrEmpty(clsContact.initials))
                                                 {
                                                     byte[] bytes53 = HexToByteArray(StringTable.LoadString1096());
                                                     byte[] bytes54 = HexToByteArray(StringTable.LoadString1112());
-                                                    string cn3 = text23.Replace(StringTable.LoadString1090(), StringTable.LoadString1091());
-                                                    clsContact.initials = StartFindTextBetween(cn3, Encoding.Default.GetString(bytes53), Encoding.Default.GetString(bytes54), 0, out num14);
+                                                    string searchText = segment.Replace(StringTable.LoadString1090(), StringTable.LoadString1091());
+                                                    clsContact.initials = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes53), Encoding.Default.GetString(bytes54), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.company_name))
                                                 {
                                                     byte[] bytes55 = HexToByteArray(StringTable.GetString1123());
                                                     byte[] bytes56 = HexToByteArray(StringTable.LoadString1097());
-                                                    clsContact.company_name = StartFindTextBetween(text23, Encoding.Default.GetString(bytes55), Encoding.Default.GetString(bytes56), 0, out num14);
+                                                    clsContact.company_name = StartFindTextBetween(segment, Encoding.Default.GetString(bytes55), Encoding.Default.GetString(bytes56), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_city))
                                                 {
                                                     byte[] bytes57 = HexToByteArray(StringTable.LoadString1097());
                                                     byte[] bytes58 = HexToByteArray(StringTable.LoadString1100());
-                                                    // City, state and street continue from num14, while
+                                                    // City, state and street continue from position, while
                                                     // company, country and postal code restart from 0.
                                                     // The street therefore continues from where the
                                                     // state lookup ended.
-                                                    clsContact.home_address_city = StartFindTextBetween(text23, Encoding.Default.GetString(bytes57), Encoding.Default.GetString(bytes58), num14, out num14);
+                                                    clsContact.home_address_city = StartFindTextBetween(segment, Encoding.Default.GetString(bytes57), Encoding.Default.GetString(bytes58), position, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_country))
                                                 {
                                                     byte[] bytes59 = HexToByteArray(StringTable.LoadString1100());
                                                     byte[] bytes60 = HexToByteArray(StringTable.LoadString1101());
-                                                    clsContact.home_address_country = StartFindTextBetween(text23, Encoding.Default.GetString(bytes59), Encoding.Default.GetString(bytes60), 0, out num14);
+                                                    clsContact.home_address_country = StartFindTextBetween(segment, Encoding.Default.GetString(bytes59), Encoding.Default.GetString(bytes60), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_postal_code))
                                                 {
                                                     byte[] bytes61 = HexToByteArray(StringTable.LoadString1101());
                                                     byte[] bytes62 = HexToByteArray(StringTable.LoadString1102());
-                                                    clsContact.home_address_postal_code = StartFindTextBetween(text23, Encoding.Default.GetString(bytes61), Encoding.Default.GetString(bytes62), 0, out num14);
+                                                    clsContact.home_address_postal_code = StartFindTextBetween(segment, Encoding.Default.GetString(bytes61), Encoding.Default.GetString(bytes62), 0, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_state))
                                                 {
                                                     byte[] bytes63 = HexToByteArray(StringTable.LoadString1102());
                                                     byte[] bytes64 = HexToByteArray(StringTable.LoadString1104());
-                                                    clsContact.home_address_state = StartFindTextBetween(text23, Encoding.Default.GetString(bytes63), Encoding.Default.GetString(bytes64), num14, out num14);
+                                                    clsContact.home_address_state = StartFindTextBetween(segment, Encoding.Default.GetString(bytes63), Encoding.Default.GetString(bytes64), position, out position);
                                                 }
                                                 if (string.IsNullOrEmpty(clsContact.home_address_street))
                                                 {
@@ -1064,7 +1061,7 @@ namespace VelmeVio
                                                     // LoadString1109 and is reset when it equals a
                                                     // phone, but it is not passed through
                                                     // ExtractLeadingToken.
-                                                    clsContact.home_address_street = StartFindTextBetween(text23, Encoding.Default.GetString(bytes65), Encoding.Default.GetString(bytes66), num14, out num14);
+                                                    clsContact.home_address_street = StartFindTextBetween(segment, Encoding.Default.GetString(bytes65), Encoding.Default.GetString(bytes66), position, out position);
                                                     if (clsContact.home_address_street == clsContact.home_phone)
                                                     {
                                                         clsContact.home_address_street = StringTable.GetString1();
@@ -1082,13 +1079,13 @@ namespace VelmeVio
                                             // email3. A segment that finds nothing leaves that
                                             // slot empty, and the next qualifying segment tries
                                             // the same slot again.
-                                            if (text23.Contains(StringTable.GetString1125()) && text23.Contains(StringTable.GetString1126()))
+                                            if (segment.Contains(StringTable.GetString1125()) && segment.Contains(StringTable.GetString1126()))
                                             {
                                                 if (string.IsNullOrEmpty(clsContact.email1))
                                                 {
                                                     byte[] bytes67 = HexToByteArray(StringTable.LoadString1115());
                                                     byte[] bytes68 = HexToByteArray(StringTable.LoadString1116());
-                                                    clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                    clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     // Every candidate is checked with ContainsTagPair
                                                     // and reset to GetString1() if it fails. The next
                                                     // marker pair is tried only while the field tests
@@ -1102,7 +1099,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes68 = HexToByteArray(StringTable.LoadString1117());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email1))
                                                     {
@@ -1112,7 +1109,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes68 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email1))
                                                     {
@@ -1122,7 +1119,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = HexToByteArray(StringTable.GetString1124());
                                                         bytes68 = HexToByteArray(StringTable.LoadString1104());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email1))
                                                     {
@@ -1132,7 +1129,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = HexToByteArray(StringTable.GetString1124());
                                                         bytes68 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email1))
                                                     {
@@ -1146,7 +1143,7 @@ namespace VelmeVio
                                                         // would pass ContainsTagPair.
                                                         bytes67 = HexToByteArray(StringTable.GetString1127());
                                                         bytes68 = HexToByteArray(StringTable.GetString1128());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email1))
                                                     {
@@ -1156,7 +1153,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = HexToByteArray(StringTable.GetString1127());
                                                         bytes68 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email1))
                                                     {
@@ -1166,7 +1163,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = HexToByteArray(StringTable.LoadString1108());
                                                         bytes68 = HexToByteArray(StringTable.GetString1129());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email1))
                                                     {
@@ -1176,7 +1173,7 @@ namespace VelmeVio
                                                     {
                                                         bytes67 = HexToByteArray(StringTable.LoadString1108());
                                                         bytes68 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email1 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email1))
                                                     {
@@ -1188,12 +1185,12 @@ namespace VelmeVio
                                                         // copy in which both LoadString815 and
                                                         // LoadString1090 become LoadString1087, searched up
                                                         // to GetString1130.
-                                                        string cn4 = text23;
-                                                        cn4 = cn4.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
-                                                        cn4 = cn4.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
+                                                        string searchText = segment;
+                                                        searchText = searchText.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
+                                                        searchText = searchText.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
                                                         bytes67 = HexToByteArray(StringTable.LoadString1115());
                                                         bytes68 = HexToByteArray(StringTable.GetString1130());
-                                                        clsContact.email1 = StartFindTextBetween(cn4, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out num14);
+                                                        clsContact.email1 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes67), Encoding.Default.GetString(bytes68), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email1))
                                                     {
@@ -1208,7 +1205,7 @@ namespace VelmeVio
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email1))
                                                     {
-                                                        clsContact.email1 = ExtractEmailAddresses(text23);
+                                                        clsContact.email1 = ExtractEmailAddresses(segment);
                                                     }
                                                 }
                                                 else if (string.IsNullOrEmpty(clsContact.email2))
@@ -1221,12 +1218,12 @@ namespace VelmeVio
                                                     // skips the second.
                                                     byte[] bytes69 = HexToByteArray(StringTable.LoadString1115());
                                                     byte[] bytes70 = HexToByteArray(StringTable.LoadString1116());
-                                                    clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                    clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
                                                         bytes69 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes70 = HexToByteArray(StringTable.LoadString1117());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email2))
                                                     {
@@ -1236,7 +1233,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes70 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email2))
                                                     {
@@ -1246,7 +1243,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = HexToByteArray(StringTable.GetString1124());
                                                         bytes70 = HexToByteArray(StringTable.LoadString1104());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email2))
                                                     {
@@ -1256,7 +1253,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = HexToByteArray(StringTable.GetString1124());
                                                         bytes70 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email2))
                                                     {
@@ -1266,7 +1263,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = HexToByteArray(StringTable.GetString1127());
                                                         bytes70 = HexToByteArray(StringTable.GetString1128());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email2))
                                                     {
@@ -1276,7 +1273,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = HexToByteArray(StringTable.GetString1127());
                                                         bytes70 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email2))
                                                     {
@@ -1284,12 +1281,12 @@ namespace VelmeVio
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        string cn5 = text23;
-                                                        cn5 = cn5.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
-                                                        cn5 = cn5.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
+                                                        string searchText = segment;
+                                                        searchText = searchText.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
+                                                        searchText = searchText.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
                                                         bytes69 = HexToByteArray(StringTable.LoadString1115());
                                                         bytes70 = HexToByteArray(StringTable.GetString1130());
-                                                        clsContact.email2 = StartFindTextBetween(cn5, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email2))
                                                     {
@@ -1299,7 +1296,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = HexToByteArray(StringTable.LoadString1108());
                                                         bytes70 = HexToByteArray(StringTable.GetString1129());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email2))
                                                     {
@@ -1309,7 +1306,7 @@ namespace VelmeVio
                                                     {
                                                         bytes69 = HexToByteArray(StringTable.LoadString1108());
                                                         bytes70 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email2 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out num14);
+                                                        clsContact.email2 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes69), Encoding.Default.GetString(bytes70), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email2))
                                                     {
@@ -1321,7 +1318,7 @@ namespace VelmeVio
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email2))
                                                     {
-                                                        clsContact.email2 = ExtractEmailAddresses(text23);
+                                                        clsContact.email2 = ExtractEmailAddresses(segment);
                                                     }
                                                 }
                                                 else if (string.IsNullOrEmpty(clsContact.email3))
@@ -1333,12 +1330,12 @@ namespace VelmeVio
                                                     // check.
                                                     byte[] bytes71 = HexToByteArray(StringTable.LoadString1115());
                                                     byte[] bytes72 = HexToByteArray(StringTable.LoadString1116());
-                                                    clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                    clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
                                                         bytes71 = HexToByteArray(StringTable.GetString1131());
                                                         bytes72 = HexToByteArray(StringTable.LoadString1097());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1348,7 +1345,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes72 = HexToByteArray(StringTable.LoadString1117());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1358,7 +1355,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = HexToByteArray(StringTable.LoadString1077());
                                                         bytes72 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1368,7 +1365,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = HexToByteArray(StringTable.GetString1124());
                                                         bytes72 = HexToByteArray(StringTable.LoadString1104());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1378,7 +1375,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = HexToByteArray(StringTable.GetString1124());
                                                         bytes72 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1388,7 +1385,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = HexToByteArray(StringTable.GetString1127());
                                                         bytes72 = HexToByteArray(StringTable.GetString1128());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1398,7 +1395,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = HexToByteArray(StringTable.GetString1127());
                                                         bytes72 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1406,12 +1403,12 @@ namespace VelmeVio
                                                     }
                                                     if (string.IsNullOrEmpty(clsContact.email3))
                                                     {
-                                                        string cn6 = text23;
-                                                        cn6 = cn6.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
-                                                        cn6 = cn6.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
+                                                        string searchText = segment;
+                                                        searchText = searchText.Replace(StringTable.LoadString815(), StringTable.LoadString1087());
+                                                        searchText = searchText.Replace(StringTable.LoadString1090(), StringTable.LoadString1087());
                                                         bytes71 = HexToByteArray(StringTable.LoadString1115());
                                                         bytes72 = HexToByteArray(StringTable.GetString1130());
-                                                        clsContact.email3 = StartFindTextBetween(cn6, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(searchText, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1421,7 +1418,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = HexToByteArray(StringTable.LoadString1108());
                                                         bytes72 = HexToByteArray(StringTable.GetString1129());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1431,7 +1428,7 @@ namespace VelmeVio
                                                     {
                                                         bytes71 = HexToByteArray(StringTable.LoadString1108());
                                                         bytes72 = HexToByteArray(StringTable.GetString1118());
-                                                        clsContact.email3 = StartFindTextBetween(text23, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out num14);
+                                                        clsContact.email3 = StartFindTextBetween(segment, Encoding.Default.GetString(bytes71), Encoding.Default.GetString(bytes72), 0, out position);
                                                     }
                                                     if (!ContainsTagPair(clsContact.email3))
                                                     {
@@ -1444,9 +1441,9 @@ namespace VelmeVio
                                                     // For email3, the whole-segment fallback is skipped
                                                     // when the segment contains GetString225 or
                                                     // GetText380.
-                                                    if (string.IsNullOrEmpty(clsContact.email3) && !text23.Contains(StringTable.GetString225()) && !text23.Contains(StringTable.GetText380()))
+                                                    if (string.IsNullOrEmpty(clsContact.email3) && !segment.Contains(StringTable.GetString225()) && !segment.Contains(StringTable.GetText380()))
                                                     {
-                                                        clsContact.email3 = ExtractEmailAddresses(text23);
+                                                        clsContact.email3 = ExtractEmailAddresses(segment);
                                                     }
                                                 }
                                                 // Runs for all three addresses every time a segment
@@ -1468,14 +1465,14 @@ namespace VelmeVio
                                                 }
                                             }
                                         }
-                                        num13++;
+                                        segmentIndex++;
                                     }
-                                    // Four strings are removed from text8 before it becomes
+                                    // Four strings are removed from fullName before it becomes
                                     // fullname and display_as.
-                                    text8 = text8.Replace(StringTable.GetString1133(), StringTable.GetString1());
-                                    text8 = text8.Replace(StringTable.GetString1134(), StringTable.GetString1());
-                                    text8 = text8.Replace(StringTable.GetString1135(), StringTable.GetString1());
-                                    text8 = text8.Replace(StringTable.GetString1136(), StringTable.GetString1());
+                                    fullName = fullName.Replace(StringTable.GetString1133(), StringTable.GetString1());
+                                    fullName = fullName.Replace(StringTable.GetString1134(), StringTable.GetString1());
+                                    fullName = fullName.Replace(StringTable.GetString1135(), StringTable.GetString1());
+                                    fullName = fullName.Replace(StringTable.GetString1136(), StringTable.GetString1());
                                     // Repeated after all segments for two reasons. The in-loop
                                     // checks compare the street before ExtractLeadingToken trims
                                     // it. They also compare only against phones known at that
@@ -1489,42 +1486,42 @@ namespace VelmeVio
                                     {
                                         clsContact.home_address_street = StringTable.GetString1();
                                     }
-                                    // fullname and display_as both come from text8, overriding the
+                                    // fullname and display_as both come from fullName, overriding the
                                     // display_as set from the first split piece.
-                                    clsContact.fullname = text8;
+                                    clsContact.fullname = fullName;
                                     clsContact.subject = objheader.message_subject;
-                                    clsContact.display_as = text8;
-                                    // Name split on single spaces, applied only when text8
+                                    clsContact.display_as = fullName;
+                                    // Name split on single spaces, applied only when fullName
                                     // contains GetString65. It overwrites first_name and last_name
                                     // found by the marker lookups. Example: "w1 w2 w3 w4" gives
                                     // first w1, middle w2 and last w3, and drops w4. "w1 w2" sets
                                     // first and last and leaves middle_name untouched. A single
                                     // word changes nothing. Consecutive spaces produce empty
                                     // entries that count as words.
-                                    if (text8.Contains(StringTable.GetString65()))
+                                    if (fullName.Contains(StringTable.GetString65()))
                                     {
-                                        string[] array8 = text8.Split(new char[]
+                                        string[] nameParts = fullName.Split(new char[]
                                         {
                                             ' '
                                         });
                                         // Four or more words are handled like three; only the
                                         // first three are used.
-                                        if (array8.Count<string>() > 3)
+                                        if (nameParts.Count<string>() > 3)
                                         {
-                                            clsContact.first_name = array8[0];
-                                            clsContact.middle_name = array8[1];
-                                            clsContact.last_name = array8[2];
+                                            clsContact.first_name = nameParts[0];
+                                            clsContact.middle_name = nameParts[1];
+                                            clsContact.last_name = nameParts[2];
                                         }
-                                        else if (array8.Count<string>() == 3)
+                                        else if (nameParts.Count<string>() == 3)
                                         {
-                                            clsContact.first_name = array8[0];
-                                            clsContact.middle_name = array8[1];
-                                            clsContact.last_name = array8[2];
+                                            clsContact.first_name = nameParts[0];
+                                            clsContact.middle_name = nameParts[1];
+                                            clsContact.last_name = nameParts[2];
                                         }
-                                        else if (array8.Count<string>() == 2)
+                                        else if (nameParts.Count<string>() == 2)
                                         {
-                                            clsContact.first_name = array8[0];
-                                            clsContact.last_name = array8[1];
+                                            clsContact.first_name = nameParts[0];
+                                            clsContact.last_name = nameParts[1];
                                         }
                                     }
                                     esemessageInfo.contact = clsContact;
