@@ -959,11 +959,11 @@ namespace VelmeVio
 			if (MailBoxFolderList != null)
 			{
 				rfolderlist = new List<MailboxFolder>();
-				foreach (MailboxFolder mflist in MailBoxFolderList)
+				foreach (MailboxFolder folder in MailBoxFolderList)
 				{
-					if (mflist.mailbox_id == mailbox_id)
+					if (folder.mailbox_id == mailbox_id)
 					{
-						rfolderlist.Add(mflist);
+						rfolderlist.Add(folder);
 					}
 
 				}
@@ -979,19 +979,19 @@ namespace VelmeVio
 			if (folderlist != null)
 			{
 				rfolderlist = new List<MailboxFolder>();
-				foreach (MailboxFolder mflist in folderlist)
+				foreach (MailboxFolder folder in folderlist)
 				{
-					if (mflist.parent_folder_id == folder_parent_id)
+					if (folder.parent_folder_id == folder_parent_id)
 					{
-						rfolderlist.Add(mflist);
+						rfolderlist.Add(folder);
 					}
 
 					// A top-level folder is a child of its own mailbox when its parent id is the
 					// GetString1203 marker. This lets the mailbox id serve as the root parent. A
 					// folder matching both tests is added twice.
-					if (mflist.mailbox_id == folder_parent_id && mflist.parent_folder_id == StringTable.GetString1203())
+					if (folder.mailbox_id == folder_parent_id && folder.parent_folder_id == StringTable.GetString1203())
 					{
-						rfolderlist.Add(mflist);
+						rfolderlist.Add(folder);
 					}
 				}
 			}

@@ -803,26 +803,26 @@ namespace VelmeVio
                                 // Empty pieces, for example from a trailing comma, are skipped at
                                 // 748 and add no recipient.
                                 string[] strto = objheader.message_to.Split(',');
-                                foreach (string strfrom in strto)
+                                foreach (string recipient in strto)
                                 {
-                                    if (!string.IsNullOrEmpty(strfrom))
+                                    if (!string.IsNullOrEmpty(recipient))
                                     {
                                         string displayname = Resources.StringTable.GetString1();
                                         string emailid = Resources.StringTable.GetString1();
                                         // An entry with the marker but no '<' keeps the initial
                                         // GetString1 value for both name and address, and is still
                                         // added as a recipient.
-                                        if (strfrom.Contains(Resources.StringTable.GetString225()))
+                                        if (recipient.Contains(Resources.StringTable.GetString225()))
                                         {
                                             // Only the first two parts are used: text before the
                                             // first '<' is the name, taken untrimmed, and text
                                             // after it is the address. Anything after a second '<'
                                             // is dropped.
-                                            string[] strfromdisplay = strfrom.Split('<');
-                                            if (strfromdisplay.Count() > 1)
+                                            string[] recipientParts = recipient.Split('<');
+                                            if (recipientParts.Count() > 1)
                                             {
-                                                displayname = strfromdisplay[0];
-                                                emailid = strfromdisplay[1];
+                                                displayname = recipientParts[0];
+                                                emailid = recipientParts[1];
                                                 emailid = emailid.Replace(Resources.StringTable.GetText380(), Resources.StringTable.GetString1());
 
                                                 // An entry that starts with '<' has no name part, so
@@ -837,8 +837,8 @@ namespace VelmeVio
                                         {
                                             // Without the marker, the whole entry serves as both
                                             // address and display name.
-                                            displayname = strfrom;
-                                            emailid = strfrom;
+                                            displayname = recipient;
+                                            emailid = recipient;
                                         }
 
 
@@ -863,20 +863,20 @@ namespace VelmeVio
                                 objheader.message_cc = objheader.message_cc.Replace(Resources.StringTable.GetString3(), Resources.StringTable.GetText380());
 
                                 string[] strcc = objheader.message_cc.Split(',');
-                                foreach (string strfrom in strcc)
+                                foreach (string recipient in strcc)
                                 {
-                                    if (!string.IsNullOrEmpty(strfrom))
+                                    if (!string.IsNullOrEmpty(recipient))
                                     {
                                         string displayname = Resources.StringTable.GetString1();
                                         string emailid = Resources.StringTable.GetString1();
 
-                                        if (strfrom.Contains(Resources.StringTable.GetString225()))
+                                        if (recipient.Contains(Resources.StringTable.GetString225()))
                                         {
-                                            string[] strfromdisplay = strfrom.Split('<');
-                                            if (strfromdisplay.Count() > 1)
+                                            string[] recipientParts = recipient.Split('<');
+                                            if (recipientParts.Count() > 1)
                                             {
-                                                displayname = strfromdisplay[0];
-                                                emailid = strfromdisplay[1];
+                                                displayname = recipientParts[0];
+                                                emailid = recipientParts[1];
                                                 emailid = emailid.Replace(Resources.StringTable.GetText380(), Resources.StringTable.GetString1());
 
                                                 if (string.IsNullOrEmpty(displayname))
@@ -887,8 +887,8 @@ namespace VelmeVio
                                         }
                                         else
                                         {
-                                            displayname = strfrom;
-                                            emailid = strfrom;
+                                            displayname = recipient;
+                                            emailid = recipient;
                                         }
                                         objmessage.Recipients.Add(emailid, displayname, MapiRecipientType.MAPI_CC);
                                     }
@@ -907,20 +907,20 @@ namespace VelmeVio
                                 objheader.message_bcc = objheader.message_bcc.Replace(Resources.StringTable.GetString3(), Resources.StringTable.GetText380());
 
                                 string[] strbcc = objheader.message_bcc.Split(',');
-                                foreach (string strfrom in strbcc)
+                                foreach (string recipient in strbcc)
                                 {
-                                    if (!string.IsNullOrEmpty(strfrom))
+                                    if (!string.IsNullOrEmpty(recipient))
                                     {
                                         string displayname = Resources.StringTable.GetString1();
                                         string emailid = Resources.StringTable.GetString1();
 
-                                        if (strfrom.Contains(Resources.StringTable.GetString225()))
+                                        if (recipient.Contains(Resources.StringTable.GetString225()))
                                         {
-                                            string[] strfromdisplay = strfrom.Split('<');
-                                            if (strfromdisplay.Count() > 1)
+                                            string[] recipientParts = recipient.Split('<');
+                                            if (recipientParts.Count() > 1)
                                             {
-                                                displayname = strfromdisplay[0];
-                                                emailid = strfromdisplay[1];
+                                                displayname = recipientParts[0];
+                                                emailid = recipientParts[1];
                                                 emailid = emailid.Replace(Resources.StringTable.GetText380(), Resources.StringTable.GetString1());
 
                                                 if (string.IsNullOrEmpty(displayname))
@@ -931,8 +931,8 @@ namespace VelmeVio
                                         }
                                         else
                                         {
-                                            displayname = strfrom;
-                                            emailid = strfrom;
+                                            displayname = recipient;
+                                            emailid = recipient;
                                         }
                                         objmessage.Recipients.Add(emailid, displayname, MapiRecipientType.MAPI_BCC);
                                     }

@@ -282,7 +282,7 @@ namespace VelmeVio
         /// <returns></returns>
         private List<string> AddUniqueString(string strMissingValue, List<string> contentList)
         {
-            // This overload adds strMissingValue only if an exact, case-sensitive match is not
+            // This adds strMissingValue only if an exact, case-sensitive match is not
             // already in the list. It changes the list passed in and returns that same list, so
             // assigning the result changes nothing.
             bool check_missing_value = false;
